@@ -1,4 +1,5 @@
 using System;
+using DrateTo.Util;
 // 注意相依性：必須額外＋入 Win32.cs 這個 Source File，或是在 VS-IDE 中用滑氏，或是在 VS-Code 中編輯 *.csproj，或是用指令列方式指定。
 
 namespace FindHidPid
