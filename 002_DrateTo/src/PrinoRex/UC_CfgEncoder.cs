@@ -10,7 +10,6 @@ using XPTable;
 using XPTable.Models;
 using XPTable.Renderers;
 using XPTable.Editors;
-using XPTable.Sorting;
 
 using DrateTo.Util;
 
