@@ -1,0 +1,462 @@
+/*
+ * Stand-in for the Windows device libraries the program P/Invokes (hid, setupapi, cfgmgr32,
+ * kernel32, user32, winusb, JLink_x64, inpoutx64), so it runs under Mono on Linux against
+ * simulated devices instead of USB hardware. Every DLL name maps to this one file (dllmap), so all
+ * views share one state.
+ *
+ * Devices plugged in: CYNERO_DEVICES, read at each enumeration: unset or "all" = all, "none" =
+ * nothing, else a comma list of kit (HID 1E4E:720D), ej899 (720B), ej732 (7401), alratro (HID
+ * E000:0002 mi_00 with R32 framing, plus its WinUSB interface mi_01) and camera (not a device of
+ * this library). Writes are stored and read back. Register spaces: kit RegOp 0x11 (local), 0x14/0x15
+ * (CC) and 0x12/0x52 (I2C to the I2CM_SetInfo slave, 16-bit address) are 64 KiB byte spaces per
+ * device; I2C slaves keep one space per address width (1, 2, 4 bytes); slave 0xB0 with a 4-byte
+ * address, R32, kit SPI (0x40/0x41 with zero delay) and J-Link reach one ALRATRO memory; WinUSB bulk
+ * writes land in it at the address in 0x40020700. CC bursts over 128 bytes go through the kit
+ * buffer at 0x8200 of the local space. E-marker registers are taken big-endian, returned LE.
+ *
+ * Presets of every 16-bit space: F000=A2 (EJ899/OIAC chip id), 800B=A1 (Saturn), F1F0=A0 (EJ732
+ * CHIP_ID), F1F2=20 (EJ732 boot ok); ALRATRO: 40020000=A0 (CHIP_ID), 4002023C=600 (boot status).
+ * Self-clearing: 818B bit 7 (Saturn erase). An actuator mailbox at A runs its I2C transfer when 1 or
+ * 2 is written to A right after the host's header burst to A+1 (DevCyneRo.I2CM_Actuator_ExecTask).
+ *
+ * ROM-loader engine over an SPI NOR flash (JEDEC EF 40 16, erase 20/D8/60, program 02, read 03,
+ * status 05) of each chip; codes written to CMD run at once, then CMD reads 0:
+ *   16-bit spaces (EJ899 ROMLD, and EJ732 RF_Addr): F100-F103 flash address LE (SW_EXT_SPI_RW_ADDR0-3),
+ *   F104-F105 buffer (EXT_DMA_CHIP_ADDR_LOW/HIGH), F106-F107 length (EXT_DMA_READ_LEN_LOW/HIGH),
+ *   F108 CMD (EXT_DMA_ENABLE), F109 busy, always 0 (EXT_DMA_MANUAL_TRIG), F10A byte to send
+ *   (EXT_DMA_WRITE_CMD), F10B byte read (EXT_DMA_RDATA2SPI), F114-F117 CRC compare LE
+ *   (EXT_DMA_COMPARE_LL-MM), F118 bit 1 CRC mode / bit 4 CRC error (MTP_DEBUG_CTRL_ADDR).
+ *   ALRATRO: 40020200 flash address, 204 buffer, 208 length, 20C byte to send (bits 0-7) and byte
+ *   read (bits 8-15), 210 CMD (bits 0-3), 214 bit 9 CRC mode / bit 12 CRC error, 21C CRC compare.
+ *   CMD: 1 read length bytes at the flash address into the buffer (CRC mode: CRC-32 of them against
+ *   the compare value), 2 send the byte, 3 send it and end, 5 read one byte and end, 6 send length
+ *   buffer bytes and end, 7 read length bytes into the buffer and end.
+ */
+#include <errno.h>
+#include <pthread.h>
+#include <stdint.h>
+#include <stdio.h>
+#include <stdlib.h>
+#include <string.h>
+#include <strings.h>
+
+enum { HID = 1, WINUSB = 2, PARENT = 3, KIT = 0, R32 = 1, ND = 5, BUF = 1124, MAXD = 1100 };
+enum { K_L = 1, K_CC, K_RX, K_I2C, K_EMR, K_MTP, K_SN, K_OTP, K_ALR };
+#define SP(d, k, s) ((uint32_t)(d) << 24 | (uint32_t)(k) << 16 | (s))
+#define FL 0x800000u
+#define ALR SP(0xFF, K_ALR, 0)
+#define H_FILE 0x7F000100u
+#define H_USB 0x7F000200u
+#define H_SET 0x7F100000u
+
+static const struct { const char *tok; int cls, fr, vid, pid; const char *path; } devs[ND] = {
+    {"kit", HID, KIT, 0x1E4E, 0x720D, "\\\\?\\hid#vid_1e4e&pid_720d#7&1a2b3c00&0&0000#{4d1e55b2-f16f-11cf-88cb-001111000030}"},
+    {"ej899", HID, KIT, 0x1E4E, 0x720B, "\\\\?\\hid#vid_1e4e&pid_720b#7&1a2b3c01&0&0000#{4d1e55b2-f16f-11cf-88cb-001111000030}"},
+    {"ej732", HID, KIT, 0x1E4E, 0x7401, "\\\\?\\hid#vid_1e4e&pid_7401#7&1a2b3c02&0&0000#{4d1e55b2-f16f-11cf-88cb-001111000030}"},
+    {"alratro", HID, R32, 0xE000, 0x0002, "\\\\?\\hid#vid_e000&pid_0002&mi_00#7&1a2b3c03&0&0000#{4d1e55b2-f16f-11cf-88cb-001111000030}"},
+    {"alratro", WINUSB, R32, 0xE000, 0x0002, "\\\\?\\usb#vid_e000&pid_0002&mi_01#7&1a2b3c03&0&0001#{86ade2a4-72fd-4f90-85a2-08db66753c5c}"},
+};
+static const uint8_t hidguid[16] = {0xB2, 0x55, 0x1E, 0x4D, 0x6F, 0xF1, 0xCF, 0x11, 0x88, 0xCB, 0x00, 0x11, 0x11, 0x00, 0x00, 0x30};
+static const uint8_t usbguid[16] = {0xA4, 0xE2, 0xAD, 0x86, 0xFD, 0x72, 0x90, 0x4F, 0x85, 0xA2, 0x08, 0xDB, 0x66, 0x75, 0x3C, 0x5C};
+static const uint8_t jedec[3] = {0xEF, 0x40, 0x16};
+
+typedef struct { uint32_t cb; uint8_t guid[16]; uint32_t flags; uintptr_t res; } IFDATA;
+typedef struct { uint32_t cb; uint8_t guid[16]; uint32_t inst; uintptr_t res; } DEVINFO;
+typedef struct { uint32_t cmd, fa, buf, len, wb, rb, cmp, cfg, w; } ENG;
+static const ENG E16 = {0xF108, 0xF100, 0xF104, 0xF106, 0xF10A, 0xF10B, 0xF114, 0xF118, 2};
+static const ENG EA = {0x40020210, 0x40020200, 0x40020204, 0x40020208, 0x4002020C, 0x4002020D, 0x4002021C, 0x40020215, 4};
+
+static pthread_mutex_t mx = PTHREAD_MUTEX_INITIALIZER;
+static __thread int lasterr;
+static uint8_t rsp[ND][BUF], req[BUF], tmp[65536], ports[65536], slave[ND], pin;
+static struct { uint32_t sp, a, n; } lb;                       /* last header burst (mailbox) */
+static struct { uint32_t fl, a; int pos; uint8_t cmd; } S;     /* current SPI transaction */
+
+static int fail(int e) { lasterr = errno = e; return 0; }
+static uint32_t be16(const uint8_t *p) { return p[0] << 8 | p[1]; }
+static uint32_t be32(const uint8_t *p) { return (uint32_t)p[0] << 24 | p[1] << 16 | p[2] << 8 | p[3]; }
+static uint32_t le32(const uint8_t *p) { return (uint32_t)p[3] << 24 | p[2] << 16 | p[1] << 8 | p[0]; }
+static uint32_t clamp(uint32_t n) { return n > MAXD ? MAXD : n; }
+static int in(uint32_t x, uint32_t a, uint32_t n) { return x - a < n; }
+
+static int plugged(int e)
+{
+    const char *s = getenv("CYNERO_DEVICES");
+    char b[256], *t, *sv;
+    if (!s || !*s || !strcasecmp(s, "all")) return 1;
+    snprintf(b, sizeof b, "%s", s);
+    for (t = strtok_r(b, ", ", &sv); t; t = strtok_r(NULL, ", ", &sv))
+        if (!strcasecmp(t, devs[e].tok)) return 1;
+    return 0;
+}
+
+/* ---- sparse memory: 4 KiB pages keyed by (space, address) ---- */
+typedef struct page { uint32_t sp, base; struct page *next; uint8_t d[4096]; } page;
+static page *tab[4096];
+
+static int is16(uint32_t sp)
+{
+    int k = sp >> 16 & 0xFF;
+    return k == K_L || k == K_CC || k == K_RX || (k == K_I2C && (sp & 0xFF) == 2);
+}
+
+static uint8_t *pg(uint32_t sp, uint32_t a)
+{
+    static const struct { int alr; uint32_t a; uint8_t v; } pre[] = {
+        {0, 0xF000, 0xA2}, {0, 0x800B, 0xA1}, {0, 0xF1F0, 0xA0}, {0, 0xF1F2, 0x20}, {1, 0x40020000, 0xA0}, {1, 0x4002023D, 0x06}};
+    uint32_t base = a & ~0xFFFu, h = (sp * 31 + (base >> 12)) & 4095, i;
+    page *p;
+    for (p = tab[h]; p; p = p->next)
+        if (p->sp == sp && p->base == base) return p->d + (a & 0xFFF);
+    p = malloc(sizeof *p);
+    p->sp = sp, p->base = base, p->next = tab[h], tab[h] = p;
+    memset(p->d, (sp & FL) || (sp >> 16 & 0xFF) == K_MTP ? 0xFF : 0, 4096);
+    for (i = 0; i < sizeof pre / sizeof pre[0]; i++)
+        if ((pre[i].alr ? sp == ALR : is16(sp)) && (pre[i].a & ~0xFFFu) == base) p->d[pre[i].a & 0xFFF] = pre[i].v;
+    return p->d + (a & 0xFFF);
+}
+
+static void drop(uint32_t sp, uint32_t lo, uint32_t n)    /* erase: pages come back filled */
+{
+    page **pp, *p;
+    int h;
+    for (h = 0; h < 4096; h++)
+        for (pp = &tab[h]; (p = *pp);)
+            if (p->sp == sp && in(p->base, lo, n)) *pp = p->next, free(p);
+            else pp = &p->next;
+}
+
+#define st8(sp, a, v) (*pg(sp, a) = (v))
+#define rd8(sp, a) (*pg(sp, a))
+static void rd(uint32_t sp, uint32_t a, uint8_t *o, uint32_t n) { while (n--) *o++ = rd8(sp, a++); }
+static uint32_t rdn(uint32_t sp, uint32_t a, uint32_t w) { uint32_t v = 0; while (w--) v = v << 8 | rd8(sp, a + w); return v; }
+
+/* ---- SPI NOR flash, fed byte by byte ---- */
+static int hasaddr(uint8_t c) { return c == 0x02 || c == 0x03 || c == 0x20 || c == 0xD8; }
+
+static void spi_tx(uint32_t fl, uint8_t b)
+{
+    if (S.fl != fl) S.pos = 0, S.fl = fl;
+    if (S.pos == 0) S.cmd = b, S.a = 0;
+    else if (hasaddr(S.cmd) && S.pos <= 3) S.a = S.a << 8 | b;
+    else if (S.cmd == 0x02) *pg(fl, S.a) &= b, S.a++;
+    S.pos++;
+}
+
+static uint8_t spi_rx(uint32_t fl)
+{
+    int i = S.pos++ - 1;
+    if (S.fl != fl || i < 0) return 0xFF;
+    if (S.cmd == 0x9F) return i < 3 ? jedec[i] : 0xFF;
+    if (S.cmd == 0x03) return rd8(fl, S.a++);
+    return S.cmd == 0x05 || S.cmd == 0x35 || S.cmd == 0x15 ? 0 : 0xFF;
+}
+
+static void spi_end(uint32_t fl)
+{
+    if (S.fl == fl && S.pos)
+    {
+        if (S.cmd == 0x20) drop(fl, S.a & ~0xFFFu, 0x1000);
+        if (S.cmd == 0xD8) drop(fl, S.a & ~0xFFFFu, 0x10000);
+        if (S.cmd == 0x60 || S.cmd == 0xC7) drop(fl, 0, 0xFFFFFFFF);
+    }
+    S.pos = 0;
+}
+
+static void run(uint32_t sp, const ENG *e, int code)
+{
+    uint32_t fl = sp | FL, fa = rdn(sp, e->fa, 4), buf = rdn(sp, e->buf, e->w), n = rdn(sp, e->len, e->w), i, c = ~0u, k;
+    if (code == 1 && (rd8(sp, e->cfg) & 2))
+    {
+        for (i = 0; i < n; i++)
+            for (c ^= rd8(fl, fa + i), k = 0; k < 8; k++) c = c >> 1 ^ (0xEDB88320u & -(c & 1));
+        st8(sp, e->cfg, (rd8(sp, e->cfg) & ~0x10) | (~c != rdn(sp, e->cmp, 4) ? 0x10 : 0));
+    }
+    else if (code == 1) for (i = 0; i < n; i++) st8(sp, buf + i, rd8(fl, fa + i));
+    else if (code == 2 || code == 3) spi_tx(fl, rd8(sp, e->wb));
+    else if (code == 5) st8(sp, e->rb, spi_rx(fl));
+    else if (code == 6) for (i = 0; i < n; i++) spi_tx(fl, rd8(sp, buf + i));
+    else if (code == 7) for (i = 0; i < n; i++) st8(sp, buf + i, spi_rx(fl));
+    if (code == 3 || code >= 5) spi_end(fl);
+    st8(sp, e->cmd, 0);
+}
+
+static void i2c(int d, uint8_t s, const uint8_t *w, uint32_t wl, uint8_t *o, uint32_t rl);
+static void wr(uint32_t sp, uint32_t a, const uint8_t *src, uint32_t n);
+
+static void act(uint32_t sp, uint32_t A)    /* actuator mailbox: [A+2] target, [A+3] wrLen, [A+4] rdLen */
+{
+    uint8_t w[256], o[256];
+    uint32_t wl = rd8(sp, A + 3), rl = rd8(sp, A + 4), i;
+    rd(sp, A + 5, w, wl);
+    i2c(sp >> 24, rd8(sp, A + 2), w, wl, o, rl);
+    for (i = 0; i < rl; i++) st8(sp, A + 5 + wl + i, o[i]);
+    st8(sp, A, 0), st8(sp, A + 1, 1), lb.n = 0;
+}
+
+static void wr(uint32_t sp, uint32_t a, const uint8_t *src, uint32_t n)
+{
+    const ENG *e = is16(sp) ? &E16 : sp == ALR ? &EA : NULL;
+    uint8_t keep = e && in(e->cfg, a, n) ? rd8(sp, e->cfg) & 0x10 : 0;
+    uint32_t i, k = sp >> 16 & 0xFF, rx = SP(sp >> 24, K_RX, 0);
+    for (i = 0; i < n; i++) st8(sp, a + i, src[i]);
+    if (!e) return;
+    if (in(e->cfg, a, n)) st8(sp, e->cfg, (rd8(sp, e->cfg) & ~0x10) | keep);
+    if (in(e->cmd, a, n)) run(sp, e, rd8(sp, e->cmd) & 0x0F);
+    if (e != &E16) return;
+    if (in(0x818B, a, n)) st8(sp, 0x818B, rd8(sp, 0x818B) & 0x7F);
+    if (n >= 4) lb.sp = sp, lb.a = a, lb.n = n;
+    else if (n == 1 && (src[0] == 1 || src[0] == 2) && lb.sp == sp && lb.a == a + 1 && lb.n == 4u + rd8(sp, a + 3)) act(sp, a);
+    if (a != 0x90E0 || n != 1) return;
+    i = rd8(sp, 0x9070) << 8 | rd8(sp, 0x9071);                      /* OIAC: RX chip behind TX */
+    if (k == K_CC && src[0] == 0xEA) st8(sp, 0x9061, rd8(rx, i));
+    if (k == K_CC && src[0] == 0xEB) wr(rx, i, pg(sp, 0x9072), 1);
+    if (k == K_CC && (src[0] == 0xE1 || src[0] == 0xE2)) pin = src[0];
+    if (k == K_RX && src[0] == 0xE3) st8(sp, 0x9060, pin == 0xE1 ? 0xA1 : 0xA0);
+}
+
+static void i2c(int d, uint8_t s, const uint8_t *w, uint32_t wl, uint8_t *o, uint32_t rl)
+{
+    uint32_t k;
+    if (s == 0xB0 && wl >= 4)
+    {
+        wr(ALR, be32(w), w + 4, wl - 4), rd(ALR, be32(w), o, rl);
+        return;
+    }
+    for (k = 1; k <= 4; k *= 2)
+        if (wl > k) wr(SP(d, K_I2C, s << 8 | k), k == 1 ? w[0] : k == 2 ? be16(w) : be32(w), w + k, wl - k);
+    if (rl && (wl == 1 || wl == 2 || wl == 4)) rd(SP(d, K_I2C, s << 8 | wl), wl == 1 ? w[0] : wl == 2 ? be16(w) : be32(w), o, rl);
+}
+
+/* ---- kit framing: q[1] command, reply error at [4], data from [5] ---- */
+static void regop(int d, uint8_t c, const uint8_t *q, uint8_t *o)
+{
+    uint32_t n = be16(q + 2), t = q[4], a = be16(q + 5), i, L = SP(d, K_L, 0);
+    uint32_t sp = c == 0x11 ? L : c == 0x12 || c == 0x52 ? SP(d, K_I2C, slave[d] << 8 | 2) : SP(d, K_CC, 0);
+    int big = c == 0x14 && n > 128;
+    const uint8_t *p = q + 5;
+    if (t == 1) for (i = 0; i < n && i < MAXD / 2; i++) o[i] = rd8(sp, be16(p + 2 * i));
+    if (t == 2) for (i = 0; i < n && i < MAXD / 3; i++) wr(sp, be16(p + 3 * i), p + 3 * i + 2, 1);
+    if ((t == 3 || t == 0x43) && big) for (i = 0; i < n; i++) st8(L, 0x8200 + i, rd8(sp, a + i));
+    else if (t == 3 || t == 0x43) rd(sp, a, o, clamp(n));
+    if ((t == 4 || t == 0x44) && big) rd(L, 0x8200, tmp, n), wr(sp, a, tmp, n);
+    else if (t == 4 || t == 0x44 || t == 5) wr(sp, a, q + 7, clamp(n));
+}
+
+static void kit(int d, const uint8_t *q, uint8_t *r)
+{
+    uint8_t c = q[1], sop = q[2] & 1, op = q[3], *o = r + 5, b[4] = {q[11], q[10], q[9], q[8]};
+    uint32_t a = be16(q + 4), n = clamp(be16(q + 6)), i;
+    if (c == 0x11 || c == 0x12 || c == 0x14 || c == 0x15 || c == 0x52) regop(d, c, q, o);
+    if (c == 0x21) slave[d] = q[2];
+    if (c == 0x22 || c == 0x62) i2c(d, q[2], q + 9, clamp(be16(q + 5)), o, clamp(be16(q + 7)));
+    if (c == 0x40 && !q[2]) rd(ALR, be32(q + 6), o, clamp(be16(q + 4)));
+    if (c == 0x41 && !q[2] && !q[3]) wr(ALR, be32(q + 6), q + 10, clamp(be16(q + 4)));
+    else if (c == 0x41 && op == 3) rd(SP(d, K_EMR, sop), a * 4, o, clamp(n * 4));
+    else if (c == 0x41 && op == 4) wr(SP(d, K_EMR, sop), a * 4, b, 4);
+    else if (c == 0x41 && op == 5) wr(SP(d, K_EMR, sop), a * 4, q + 8, 1);
+    if (c != 0x42) return;
+    if (op == 0xA0) rd(SP(d, K_SN, sop), 0, o, 256);
+    if (op == 0xA1) wr(SP(d, K_SN, sop), a, q + 8, n);
+    if (op == 0xB0) rd(SP(d, K_OTP, q[8]), 0, o, n);
+    if (op == 0xB1) wr(SP(d, K_OTP, q[8]), a, q + 10, n), memcpy(o, q + 10, n);
+    if (op == 0xC0) for (i = 0; i < n; i++) st8(SP(d, K_MTP, sop), a + i, 0xFF);
+    if (op == 0xC1) rd(SP(d, K_MTP, sop), a, o, 256);
+    if (op == 0xC2) wr(SP(d, K_MTP, sop), a, q + 8, 256);
+}
+
+/* ---- R32 framing (ALRATRO's own HID): LE address [4..7] and count [8..11], error at [2] ---- */
+static void r32(const uint8_t *q, uint8_t *r)
+{
+    uint32_t c = q[1], a = le32(q + 4), n = le32(q + 8), i;
+    if (c == 0x11) rd(ALR, a, r + 12, clamp(n * 4));
+    if (c == 0x12) wr(ALR, a, q + 12, clamp(n * 4));
+    if (c == 0x13) rd(ALR, a, r + 12, clamp(n));
+    if (c == 0x14) wr(ALR, a, q + 12, clamp(n));
+    for (i = 0; c == 0x15 && i < a && i < MAXD / 4; i++) rd(ALR, le32(q + 8 + 4 * i), r + 8 + 4 * i, 4);
+    for (i = 0; c == 0x16 && i < a && i < MAXD / 8; i++) wr(ALR, le32(q + 8 + 8 * i), q + 12 + 8 * i, 4);
+    for (i = 0; c == 0x21 && i < clamp(n); i++) spi_tx(ALR | FL, q[12 + i]);
+    if (c == 0x21) spi_end(ALR | FL);
+}
+
+/* ---- hid ---- */
+static int hdev(void *h)
+{
+    uintptr_t v = (uintptr_t)h - H_FILE;
+    return v < ND && plugged(v) ? (int)v : -1;
+}
+
+void HidD_GetHidGuid(uint8_t *g) { memcpy(g, hidguid, 16); }
+int HidD_GetPreparsedData(void *h, void **p) { *p = (void *)0x7F000F00; return hdev(h) >= 0 || fail(6); }
+int HidD_FreePreparsedData(void **p) { return 1; }
+int HidP_GetCaps(void *p, void *caps) { return 0x00110000; }
+
+int HidD_SetFeature(void *h, uint8_t *b, int n)
+{
+    int d;
+    pthread_mutex_lock(&mx);
+    if ((d = hdev(h)) < 0 || devs[d].cls != HID) return pthread_mutex_unlock(&mx), fail(1167);
+    memset(req, 0, BUF), memcpy(req, b, n < BUF ? n : BUF);
+    memset(rsp[d], 0, BUF), rsp[d][1] = req[1];
+    if (devs[d].fr == R32) r32(req, rsp[d]);
+    else kit(d, req, rsp[d]);
+    pthread_mutex_unlock(&mx);
+    return 1;
+}
+
+int HidD_GetFeature(void *h, uint8_t *b, int n)
+{
+    int d;
+    pthread_mutex_lock(&mx);
+    if ((d = hdev(h)) >= 0 && n > 1) memcpy(b + 1, rsp[d] + 1, (n < BUF ? n : BUF) - 1);
+    pthread_mutex_unlock(&mx);
+    return d >= 0 || fail(1167);
+}
+
+/* ---- setupapi / cfgmgr32: a set handle holds its class and the devices plugged in ---- */
+void *SetupDiGetClassDevs(const uint8_t *guid, const char *enumr, void *hwnd, uint32_t flags)
+{
+    uintptr_t cls = guid ? (!memcmp(guid, hidguid, 16) ? HID : !memcmp(guid, usbguid, 16) ? WINUSB : 0) : enumr && !strcasecmp(enumr, "USB") ? PARENT : 0;
+    int e;
+    for (e = 0; e < ND; e++) cls |= (uintptr_t)plugged(e) << (e + 4);
+    return (void *)(H_SET | cls);
+}
+
+static int nth(void *set, uint32_t i)
+{
+    uintptr_t v = (uintptr_t)set;
+    int e, cls = v & 0xF;
+    for (e = 0; (v & ~0xFFFu) == H_SET && e < ND; e++)
+        if ((v >> (e + 4) & 1) && (cls == PARENT || devs[e].cls == cls) && i-- == 0) return e;
+    return -1;
+}
+
+int SetupDiEnumDeviceInterfaces(void *set, uint32_t info, const uint8_t *guid, uint32_t i, IFDATA *d)
+{
+    int e = nth(set, i);
+    if (e < 0) return fail(259);
+    memcpy(d->guid, guid, 16), d->flags = 1, d->res = e + 1;
+    return 1;
+}
+
+int SetupDiGetDeviceInterfaceDetail(void *set, IFDATA *d, uint8_t *detail, uint32_t size, uint32_t *req_, DEVINFO *info)
+{
+    int e = (int)d->res - 1;
+    uint32_t need;
+    if (e < 0 || e >= ND) return fail(87);
+    need = 4 + strlen(devs[e].path) + 1;
+    if (req_) *req_ = need;
+    if (!detail || size < need) return fail(122);
+    if (*(uint32_t *)detail != 8 && *(uint32_t *)detail != 5) return fail(1784);
+    strcpy((char *)detail + 4, devs[e].path);
+    if (info) info->inst = 0x100 + e;
+    return 1;
+}
+
+int SetupDiDestroyDeviceInfoList(void *set) { return 1; }
+
+int SetupDiEnumDeviceInfo(void *set, uint32_t i, DEVINFO *info)
+{
+    int e = nth(set, i);
+    if (e < 0) return fail(259);
+    info->inst = 0x200 + e;
+    return 1;
+}
+
+int SetupDiGetDeviceRegistryProperty(void *set, DEVINFO *info, uint32_t prop, uint32_t *type, char *buf, uint32_t size, uint32_t *req_)
+{
+    static const char loc[] = "Port_#0003.Hub_#0001";
+    if (prop != 13) return fail(13);
+    if (type) *type = 1;
+    if (req_) *req_ = sizeof loc;
+    if (!buf || size < sizeof loc) return fail(122);
+    memcpy(buf, loc, sizeof loc);
+    return 1;
+}
+
+int CM_Get_Parent(uint32_t *parent, uint32_t inst, int flags)
+{
+    if (inst - 0x100 >= ND) return 0x0D;
+    *parent = inst + 0x100;
+    return 0;
+}
+
+int CM_Get_Device_ID(uint32_t inst, char *buf, int len, int flags)
+{
+    uint32_t e = inst - 0x200;
+    if (e >= ND) return 0x0D;
+    snprintf(buf, len, "USB\\VID_%04X&PID_%04X\\5&1A2B3C%02X&0&3", devs[e].vid, devs[e].pid, e);
+    return 0;
+}
+
+/* ---- kernel32 / user32 ---- */
+void *CreateFile(const char *name, uint32_t acc, uint32_t share, void *sec, uint32_t disp, uint32_t flags, void *tmpl)
+{
+    int e;
+    for (e = 0; name && e < ND; e++)
+        if (plugged(e) && !strcasecmp(name, devs[e].path)) return (void *)(uintptr_t)(H_FILE + e);
+    fail(2);
+    return (void *)-1;
+}
+
+int CloseHandle(void *h) { return 1; }
+int GetLastError(void) { return lasterr; }
+void *RegisterDeviceNotification(void *hwnd, void *filter, int flags) { return (void *)0x7F000E00; }
+int UnregisterDeviceNotification(void *h) { return 1; }
+
+/* ---- winusb: one interface with bulk IN 0x81 and bulk OUT 0x02, 512-byte packets ---- */
+int WinUsb_Initialize(void *file, void **h)
+{
+    int d = hdev(file);
+    if (d < 0 || devs[d].cls != WINUSB) return fail(6);
+    *h = (void *)(uintptr_t)(H_USB + d);
+    return 1;
+}
+
+int WinUsb_Free(void *h) { return 1; }
+
+int WinUsb_QueryInterfaceSettings(void *h, uint8_t alt, uint8_t *desc)
+{
+    static const uint8_t d[9] = {9, 4, 1, 0, 2, 0xFF, 0, 0, 0};
+    memcpy(desc, d, 9);
+    return 1;
+}
+
+int WinUsb_QueryPipe(void *h, uint8_t alt, uint8_t i, uint8_t *pi)
+{
+    if (i > 1) return fail(259);
+    memset(pi, 0, 12), pi[0] = 2, pi[4] = i ? 0x02 : 0x81, pi[6] = 0x00, pi[7] = 0x02;
+    return 1;
+}
+
+int WinUsb_SetPipePolicy(void *h, uint8_t pipe, uint32_t type, uint32_t len, void *val) { return 1; }
+
+int WinUsb_WritePipe(void *h, uint8_t pipe, const uint8_t *buf, uint32_t n, uint32_t *done, void *ovl)
+{
+    pthread_mutex_lock(&mx);
+    if (hdev((void *)((uintptr_t)h - H_USB + H_FILE)) < 0) return pthread_mutex_unlock(&mx), fail(1167);
+    wr(ALR, rdn(ALR, 0x40020700, 4), buf, n), *done = n;
+    pthread_mutex_unlock(&mx);
+    return 1;
+}
+
+int WinUsb_ReadPipe(void *h, uint8_t pipe, uint8_t *buf, uint32_t n, uint32_t *done, void *ovl) { *done = 0; return fail(121); }
+
+/* ---- JLink_x64: a probe connected to the ALRATRO memory ---- */
+void JLINKARM_Open(void) {}
+void JLINKARM_Close(void) {}
+uint32_t JLINKARM_GetDLLVersion(void) { return 69000; }
+uint32_t JLINKARM_GetSN(void) { return 123456; }
+uint32_t JLINKARM_TIF_Select(int sel) { return 0; }
+void JLINKARM_SetSpeed(int speed) {}
+void JLINKARM_ExecCommand(const char *cmd, char *buf, uint32_t n) { if (buf && n) buf[0] = 0; }
+int JLINKARM_Connect(void) { return 1; }
+int JLINKARM_IsConnected(void) { return 1; }
+uint32_t JLINKARM_GetId(void) { return 0x4BA00477; }
+void JLINKARM_ReadMem(uint32_t a, uint32_t n, uint8_t *buf) { pthread_mutex_lock(&mx), rd(ALR, a, buf, n), pthread_mutex_unlock(&mx); }
+void JLINKARM_WriteMem(uint32_t a, uint32_t n, const uint8_t *buf) { pthread_mutex_lock(&mx), wr(ALR, a, buf, n), pthread_mutex_unlock(&mx); }
+
+/* ---- inpoutx64: a 64 K port space ---- */
+int IsInpOutDriverOpen(void) { return 1; }
+uint8_t DlPortReadPortUchar(uint16_t port) { return ports[port]; }
+void DlPortWritePortUchar(uint16_t port, uint8_t v) { ports[port] = v; }
