@@ -306,7 +306,7 @@ namespace DrateTo.Util
         public static byte[] HexToByteArrayR(string strData)
         {
             // Byte order reversed, e.g. "01 02" gives {0x02, 0x01}.
-            return HexToByteArray(strData).Reverse().ToArray();
+            return Enumerable.Reverse(HexToByteArray(strData)).ToArray();
         }
         /// <summary>
         /// Returns null instead of throwing on bad input, so callers must check for null.
