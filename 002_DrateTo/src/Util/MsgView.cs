@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
 using log4net;
-using DrateTo.Config;
 using DrateTo.Properties;
 
 namespace DrateTo.Util

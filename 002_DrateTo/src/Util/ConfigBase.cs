@@ -1,0 +1,37 @@
+using System;
+using System.IO;
+using System.Xml.Serialization;
+
+namespace DrateTo.Util
+{
+    /// <summary>
+    /// XML configuration file. A relative file name is taken from the program folder
+    /// (CaUtil.InstallPath), so the program finds its configuration whatever the working directory.
+    /// </summary>
+    public class ConfigBase
+    {
+        public static string GetFullName(string fileName)
+        {
+            return Path.IsPathRooted(fileName) ? fileName : CaUtil.InstallPath + fileName;
+        }
+
+        /// <summary>
+        /// Reads fileName as an object of type; a missing or malformed file throws.
+        /// </summary>
+        public static object Load(string fileName, Type type)
+        {
+            using (StreamReader reader = new StreamReader(GetFullName(fileName)))
+            {
+                return new XmlSerializer(type).Deserialize(reader);
+            }
+        }
+
+        public void Save(string fileName)
+        {
+            using (StreamWriter writer = new StreamWriter(GetFullName(fileName), false))
+            {
+                new XmlSerializer(GetType()).Serialize(writer, this);
+            }
+        }
+    }
+}
