@@ -38,6 +38,25 @@ namespace DrateTo.Hardware
         public const byte Cmd_RegOp_Path_CC = 0x14;
         public const byte Cmd_RegOp_Path_CC_I2C = 0x15;
 
+        /// <summary>
+        /// RegOp path codes the register map picks per access path: the registers of the device
+        /// itself, a chip behind the kit's I2C, or a chip over CC.
+        /// </summary>
+        public enum RB_UP_SELECT
+        {
+            RB_UP_REG1B = Cmd_RegOp_Path_Local,
+            RB_UP_REG3B = Cmd_RegOp_Path_I2C,
+            RB_UP_HW_CC = Cmd_RegOp_Path_CC,
+        }
+
+        /// <summary>
+        /// Register space read through RegRead: RAM = the chip registers behind the kit's I2C.
+        /// </summary>
+        public enum RWetype
+        {
+            RAM = Cmd_RegOp_Path_I2C,
+        }
+
         public const byte Cmd_I2CM_SetInfo = 0x21;
         public const byte Cmd_I2CM_ExecTask = 0x22;
         public const byte Cmd_I2CM_ExecTask_Internal = 0x62;
@@ -538,7 +557,7 @@ namespace DrateTo.Hardware
             return false;
         }
 
-        public Boolean FindDevice(List<UInt16> pidList, bool bInit, int nTimeout = 3000, int nItfNum = -1)
+        public Boolean FindDevice(List<UInt16> pidList, bool bInit = true, int nTimeout = 3000, int nItfNum = -1)
         {
             if (!DetectDevice(pidList, nTimeout))
                 return false;
@@ -599,7 +618,7 @@ namespace DrateTo.Hardware
             return FindDevice(bInit, list[0]);
         }
 
-        public Boolean FindDevice_ALRATRO(bool bInit, int nTimeout = 3000)
+        public Boolean FindDevice_ALRATRO(bool bInit = true, int nTimeout = 3000)
         {
             List<string> list = null;
             DateTime dtStart = DateTime.Now;
@@ -1218,6 +1237,19 @@ namespace DrateTo.Hardware
             return true;
         }
 
+        /// <summary>
+        /// The OTP operation given as an enum member whose value is the operation code.
+        /// </summary>
+        public Boolean Em_RegOp_ReadOTP(Enum eType, byte bBankNum, byte[] bReadBuf, int nOffset, int nLen)
+        {
+            return Em_RegOp_ReadOTP(Convert.ToByte(eType), bBankNum, bReadBuf, nOffset, nLen);
+        }
+
+        public Boolean Em_RegOp_WriteOTP(Enum eType, byte bBankNum, int nStartAddr, byte[] bReadBuf, int nOffset, int nLen, bool IsChkBank)
+        {
+            return Em_RegOp_WriteOTP(Convert.ToByte(eType), bBankNum, nStartAddr, bReadBuf, nOffset, nLen, IsChkBank);
+        }
+
         public Boolean Em_RegOp_WriteOTP(byte bType, byte bBankNum, int nStartAddr, byte[] bReadBuf, int nOffset, int nLen, bool IsChkBank)
         {
             CmdItf.Cmd = Cmd_Em_Action;
@@ -1806,9 +1838,9 @@ namespace DrateTo.Hardware
         // =========================================
         // EJ899 CyneRo Register Op
         // =========================================
-        public Boolean RegRead(byte bCmd, UInt16 uiAddr, ref byte bData)
+        public Boolean RegRead(int bCmd, UInt16 uiAddr, ref byte bData)
         {
-            CmdItf.Cmd = bCmd;
+            CmdItf.Cmd = (byte)bCmd;
             CmdItf.Len = 1;
             CmdItf.RegOp_Type = RegOp_MultiRead;
             CmdItf.MultiRead_Addr[0] = uiAddr;
@@ -1822,9 +1854,9 @@ namespace DrateTo.Hardware
             return true;
         }
 
-        public Boolean RegWrite(byte bCmd, UInt16 uiAddr, byte bData)
+        public Boolean RegWrite(int bCmd, UInt16 uiAddr, byte bData)
         {
-            CmdItf.Cmd = bCmd;
+            CmdItf.Cmd = (byte)bCmd;
             CmdItf.Len = 1;
             CmdItf.RegOp_Type = RegOp_MultiWrite;
             CmdItf.MultiWrite_RegSet[0].Addr = uiAddr;
@@ -1851,16 +1883,16 @@ namespace DrateTo.Hardware
             CmdItf.RegOp_Type = RegOp_MultiWrite;
         }
 
-        public void RegWrite_Multi_Add(UInt16 uiAddr, byte bData)
+        public void RegWrite_Multi_Add(UInt16 uiAddr, int bData)
         {
             CmdItf.MultiWrite_RegSet[CmdItf.Len].Addr = uiAddr;
-            CmdItf.MultiWrite_RegSet[CmdItf.Len].Data = bData;
+            CmdItf.MultiWrite_RegSet[CmdItf.Len].Data = (byte)bData;
             CmdItf.Len++;
         }
 
-        public Boolean RegWrite_Multi_Exec(byte bCmd)
+        public Boolean RegWrite_Multi_Exec(int bCmd)
         {
-            CmdItf.Cmd = bCmd;
+            CmdItf.Cmd = (byte)bCmd;
             return ExecCmd_RegOp();
         }
 
@@ -1894,9 +1926,9 @@ namespace DrateTo.Hardware
             return true;
         }
 
-        public Boolean RegRead_Burst(byte bCmd, UInt16 uiAddr, byte[] bBuffer, int nOffset, int nCount)
+        public Boolean RegRead_Burst(int bCmd, UInt16 uiAddr, byte[] bBuffer, int nOffset, int nCount)
         {
-            CmdItf.Cmd = bCmd;
+            CmdItf.Cmd = (byte)bCmd;
             CmdItf.Len = (ushort)nCount;
             CmdItf.RegOp_Type = RegOp_BurstRead;
             // The EJ732 op code replaces the normal one only on the CC path, and only while
@@ -1917,11 +1949,11 @@ namespace DrateTo.Hardware
             return true;
         }
 
-        public Boolean RegWrite_Burst(byte bCmd, UInt16 uiAddr, byte[] bBuffer, int nOffset, int nCount, Boolean IsMtp = false)
+        public Boolean RegWrite_Burst(int bCmd, UInt16 uiAddr, byte[] bBuffer, int nOffset, int nCount, Boolean IsMtp = false)
         {
             int i;
 
-            CmdItf.Cmd = bCmd;
+            CmdItf.Cmd = (byte)bCmd;
             CmdItf.Len = (ushort)nCount;
             if (IsMtp)
                 CmdItf.RegOp_Type = RegOp_BurstWriteMtp;
@@ -2036,7 +2068,7 @@ namespace DrateTo.Hardware
             return true;
         }
 
-        public Boolean CC_Connect(Boolean bResetMCU, byte bCnt)
+        public Boolean CC_Connect(Boolean bResetMCU, byte bCnt = 240)
         {
             CmdItf.Cmd = Cmd_CC_Connect;
 

@@ -71,6 +71,30 @@ namespace DrateTo.Util
         public const Int32 Err_Mtp_Sector_Erase = 0x23F2;
         public const Int32 Err_Mtp_Sector_Write = 0x23F3;
         public const Int32 Err_Mtp_Sector_Read = 0x23F4;
+
+        // Codes under the names the ISP and image code use
+        public const Int32 Ec_IspParam_Invalid = Err_Invalid_Parameter;
+        public const Int32 Ec_Flash_NotSupport = Err_FlashId_NotFound;
+        public const Int32 Ec_FileSize_OverLimit = Err_FileSize_OverLimit;
+
+        /// <summary>
+        /// Codes for the command-line tool, passed as (int)ErrCode.Code.X.
+        /// </summary>
+        public enum Code
+        {
+            Success = Err_Success,
+            GeneralError = Err_Failed,
+            ParameterInvalid = Err_Invalid_Parameter,
+        }
+
+        /// <summary>
+        /// Kinds of failure, as codes.
+        /// </summary>
+        public static class ErrType
+        {
+            // Computed and stored check values differ.
+            public const Int32 Inconsistent = Err_CRC_Error;
+        }
         #endregion Result Code
 
         #region Fields
@@ -120,6 +144,14 @@ namespace DrateTo.Util
             Environment.ExitCode = Err;
             Err_Description = string.Format(strMsg, args);
             log.Error(string.Format("[Err={0}]: {1}", Environment.ExitCode, Err_Description));
+        }
+
+        /// <summary>
+        /// As above, for codes kept as uint (cast from error-code enums).
+        /// </summary>
+        public static void SetError(uint Err, string strMsg, params object[] args)
+        {
+            SetError((int)Err, strMsg, args);
         }
     }
 }
