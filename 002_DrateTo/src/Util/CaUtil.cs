@@ -154,9 +154,13 @@ namespace DrateTo.Util
             return string.Format("======== {0} ========", strTitle);
         }
 
+        /// <summary>
+        /// A line written after progress text continues that console line (an empty one just ends
+        /// it) unless Console_ForceNewLine is set.
+        /// </summary>
         private static void ConsoleWrite(string strText, bool bCurLine, ConsoleColor? color)
         {
-            if ((Console_ForceNewLine || !bCurLine) && bLineOpen)
+            if (Console_ForceNewLine && bLineOpen)
             {
                 Console.WriteLine();
                 bLineOpen = false;
@@ -175,6 +179,7 @@ namespace DrateTo.Util
             else
             {
                 Console.WriteLine(strText);
+                bLineOpen = false;
             }
             if (bColor) Console.ResetColor();
         }
@@ -457,14 +462,14 @@ namespace DrateTo.Util
 
         // Each parser reads args[nIndex]; false when nIndex is past the end or the text does not
         // parse. The ref form leaves the value unchanged on failure; the out form (its extra
-        // parameter only tells it apart) sets the default.
+        // parameter only tells it apart) sets 0, "" or null.
 
         /// <summary>
         /// A value that is not an option (does not start with '-').
         /// </summary>
         public static bool Args_Find_Options_String(string[] args, int nIndex, out string strValue, bool _ = false)
         {
-            strValue = null;
+            strValue = "";
             if (nIndex < 0 || nIndex >= args.Length || args[nIndex].Length == 0 || args[nIndex].StartsWith("-")) return false;
             strValue = args[nIndex];
             return true;
