@@ -602,6 +602,10 @@ namespace DrateTo.FunHwSetting
         public const UInt16 RegAdr_VER_BASE = 33018;// $80FA
         public const UInt16 RegAdr_VER_FW = 33022;// $80FE        
         public const UInt16 RegAdr_VER_HW_KERNEL = 62242;// $F322
+        // First register of each version block in the HW setting of an image
+        public const UInt32 ADDR_VER_FAE = RegAdr_VER_FAE;
+        public const UInt32 ADDR_VER_BASE = RegAdr_VER_BASE;
+        public const UInt32 ADDR_VER_HW_KERNEL = RegAdr_VER_HW_KERNEL;
 
 
         public const UInt16 RegAdr_8008 = 32776;// $8008

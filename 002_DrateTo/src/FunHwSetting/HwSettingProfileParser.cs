@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 using log4net;
-using DrateTo.FunRegAccess;
-using DrateTo.FunRegAccess.FunQueueCommand;
 using DrateTo.Util;
 
 namespace DrateTo.FunHwSetting
