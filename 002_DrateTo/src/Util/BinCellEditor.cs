@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Be.Windows.Forms;
 using XPTable;
 using XPTable.Editors;
 using XPTable.Win32;
