@@ -1,10 +1,11 @@
 using System.Windows.Forms;
 
-namespace DrateTo.Util
+namespace DrateTo
 {
     /// <summary>
     /// Runs a block on the thread that owns the control: directly when already there, otherwise
-    /// through Invoke (waits) or BeginInvoke (returns at once).
+    /// through Invoke (waits) or BeginInvoke (returns at once). In namespace DrateTo so that every
+    /// DrateTo.* file sees the extensions without a using line.
     /// </summary>
     public static class ControlExtensions
     {
