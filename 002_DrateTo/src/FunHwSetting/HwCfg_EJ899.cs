@@ -81,6 +81,7 @@ namespace DrateTo.FunHwSetting
             hwSetting.Initial();
             List<HwCfgFun> lstUpdate = new List<HwCfgFun>();
             List<HwCfgFun> lstFun = null;
+            SectionType section = SectionType.None;
             BringUp brgUp = BringUp.None;
             HwCfgFun fun = null;
 
@@ -94,7 +95,7 @@ namespace DrateTo.FunHwSetting
                 object objSection = EnumUtil.GetEnumObj(typeof(SectionType), strLine.Split(' ')[0], false);
                 if (objSection != null)
                 {
-                    SectionType section = (SectionType)objSection;
+                    section = (SectionType)objSection;
                     brgUp = (section == SectionType.NormalUpdate) ? BringUp.Normal : (BringUp)Enum.Parse(typeof(BringUp), section.ToString());
                     ProfileZone zone = Zone_Get(hwSetting, brgUp);
                     lstFun = (section == SectionType.NormalUpdate) ? lstUpdate : (zone == null) ? null : zone.FunList;
@@ -112,10 +113,10 @@ namespace DrateTo.FunHwSetting
 
                 Match m = regexReg.Match(Regex.Replace(strLine, @"\s+", ""));
                 if (!m.Success) continue;
-                // Settings ahead of any function line form a function named after the zone
+                // Settings ahead of any function line form a function named after the section
                 if (fun == null)
                 {
-                    fun = Fun_New(brgUp.ToDescription(), brgUp);
+                    fun = Fun_New(section.ToString(), brgUp);
                     lstFun.Add(fun);
                 }
 
