@@ -1,4 +1,3 @@
-using DrateTo.Forms;
 using DrateTo.Util;
 using System;
 using System.Collections.Generic;
@@ -7,7 +6,6 @@ using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using log4net;
-using DrateTo.Device.QC;
 
 namespace DrateTo.FunEmarker
 {

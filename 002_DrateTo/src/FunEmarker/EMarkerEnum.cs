@@ -1,5 +1,6 @@
 namespace DrateTo.FunEmarker;
 
+using DrateTo.Hardware;
 using DrateTo.Util;
 
 /// <summary>
@@ -87,4 +88,65 @@ public enum TaskResult
     Busy,
     Pass,
     Fail
+}
+
+/// <summary>
+/// Em_RegOp operation codes (DevCyneRo.EmOp_*) and the two e-marker registers Task_Identify reads
+/// with Em_RegOp_Read. The code shows neither register address; they are taken as the identity
+/// words of each image layout (EJ9x3.GetInfo_File: OTP offset 0, MTP offset 64).
+/// </summary>
+public enum SelOp
+{
+    Op_EnterMode = DevCyneRo.EmOp_EnterMode,
+    Op_ExitMode = DevCyneRo.EmOp_ExitMode,
+    Op_MtpInit = DevCyneRo.EmOp_MtpInit,
+    Op_MtpEnd = DevCyneRo.EmOp_MtpEnd,
+    Reg_OtpRxIdDataByte1 = 0x0000,
+    Reg_MtpIdHeaderDebug = 0x0040,
+}
+
+/// <summary>
+/// Em_Control codes of the kit's result LED: ON1 shows a pass, ON2 a fail.
+/// </summary>
+public enum CtrlLED
+{
+    LED_LIGHT_OFF = DevCyneRo.EmCtrl_LED_Rst_Off,
+    LED_LIGHT_ON1 = DevCyneRo.EmCtrl_LED_Rst_Success,
+    LED_LIGHT_ON2 = DevCyneRo.EmCtrl_LED_Rst_Fail,
+}
+
+/// <summary>
+/// Em_Control codes: VCONN on, and identify the kit.
+/// </summary>
+public enum CtrlUSBPD
+{
+    CTRL_VCONN_EN = DevCyneRo.EmCtrl_VconnEn,
+    CTRL_IDENTIFY = DevCyneRo.EmCtrl_Identify,
+}
+
+/// <summary>
+/// Em_Action codes of the OTP bank read and write.
+/// </summary>
+public enum CmdOtp
+{
+    OTP_CMD_MacroReadB0_ = DevCyneRo.EmAct_Hestia_OTP_Read,
+    OTP_CMD_MacroWritB0_ = DevCyneRo.EmAct_Hestia_OTP_Write,
+}
+
+/// <summary>
+/// Em_Action codes of the serial-number read and write in MTP.
+/// </summary>
+public enum CmdMtp
+{
+    MTP_CMD_ToReadSn_ = DevCyneRo.EmAct_Poseidon_SN_Read,
+    MTP_CMD_ToWriteSn_ = DevCyneRo.EmAct_Poseidon_SN_Write,
+}
+
+/// <summary>
+/// OTP operation passed to Em_RegOp_ReadOTP / Em_RegOp_WriteOTP: read all banks, write one.
+/// </summary>
+public enum OTPOp
+{
+    All = DevCyneRo.EmAct_Hestia_OTP_Read,
+    Writing = DevCyneRo.EmAct_Hestia_OTP_Write,
 }

@@ -6,14 +6,12 @@ using System.ComponentModel;
 using System.Collections.Concurrent;
 using DrateTo.Hardware;
 using DrateTo.Util;
-using DrateTo.OverLay;
 using DrateTo.FunHwSetting;
 using System.Collections.Generic;
 using System.ComponentModel.Design;
 using System.Drawing;
 using XPTable.Models;
 using XPTable.Editors;
-using DrateTo.CaStructure;
 
 namespace DrateTo.FunEmarker
 {
