@@ -1,7 +1,6 @@
 using log4net;
 using DrateTo.PrinoRex;
 using DrateTo.FunHwSetting;
-using DrateTo.FunSaturn;
 using DrateTo.Hardware;
 using DrateTo.Util;
 using System;

@@ -7,11 +7,7 @@ using System.Collections.Generic;
 using DrateTo.Hardware;
 using DrateTo.Util;
 using DrateTo.FunHwSetting;
-using DrateTo.FunDebug;
-using DrateTo.FunMmap;
-using DrateTo.FunMPU;
 using DrateTo.PrinoRex;
-using DrateTo.FunEJ8051;
 using DrateTo.FunEmarker;
 
 namespace DrateTo.FunIsp

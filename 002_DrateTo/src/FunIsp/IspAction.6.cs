@@ -2,13 +2,10 @@ using log4net;
 using DrateTo.FunEmarker;
 using DrateTo.FunHwSetting;
 using DrateTo.Hardware;
-using DrateTo.Ja120.ISP;
 using DrateTo.Util;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using static DrateTo.FunIsp.IspPreRWCmd;
-using static DrateTo.FunIsp.IspTable;
 
 namespace DrateTo.FunIsp
 {

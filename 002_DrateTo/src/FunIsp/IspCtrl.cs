@@ -3,13 +3,8 @@ using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 
-using Log4Tech;
 using log4net;
-using DrateTo.Drive;
 using DrateTo.FunHwSetting;
-using DrateTo.GenCode;
-using DrateTo.MyControl;
-using DrateTo.MyUI;
 using DrateTo.Util;
 
 namespace DrateTo.FunIsp

@@ -1,10 +1,7 @@
-using Crc;
-
 using log4net;
 using System.Reflection;
 
 using DrateTo.Util;
-using MyLang;
 
 namespace DrateTo.FunIsp
 {
@@ -66,7 +63,7 @@ namespace DrateTo.FunIsp
         public bool IsCompare = false;
 
         public int nSpecifiedSize = 0;
-        public DrateTo.Util.IspAccPathCfg accPathCfg = IspAccPathCfg.None;
+        public IspAccPathCfg accPathCfg = IspAccPathCfg.None;
 
         public int nFlashSize = 0;
         public int SWD_Speed = 1000; //useless, default value

@@ -1,8 +1,6 @@
 using System;
 using System.Threading;
 
-using MyLang;
-
 namespace DrateTo.FunIsp
 {
     public class IspEngine

@@ -1,5 +1,3 @@
-using MyLang;
-
 namespace DrateTo.FunIsp
 {
     public class RegInfo
