@@ -1,6 +1,7 @@
 using DrateTo.FunHwSetting;
 using DrateTo.Util;
 using System;
+using System.Collections.Generic;
 using System.Reflection;
 using System.Windows.Forms;
 
@@ -65,6 +66,7 @@ namespace DrateTo.FunIsp
                 // Only this panel's fields come from the UI; the rest is written back as loaded.
                 CfgCyneRo cyneRo = CfgCyneRo.Load();
                 cfg = cyneRo.IspCfg.IspEJ732;
+                if (cfg.FilePaths == null) cfg.FilePaths = new List<FilePaths>();
 
                 cfg.AccPath = (EJ732_AccPath)EnumUtil.GetEnumObj(typeof(EJ732_AccPath), cboBox_AccPath.Text, false);
                 cfg.ImageSelect = (EJ732_ImageType)EnumUtil.GetEnumObj(typeof(EJ732_ImageType), cboBox_ImageType.Text, false);

@@ -214,7 +214,7 @@ namespace DrateTo.FunIsp
             // 
             // numUD_SpiSize
             // 
-            this.numUD_SpiSize.Maximum = new decimal(new int[] { 16384, 0, 0, 0 });
+            this.numUD_SpiSize.Maximum = new decimal(new int[] { 65536, 0, 0, 0 });
             this.numUD_SpiSize.Minimum = new decimal(new int[] { 4, 0, 0, 0 });
             this.numUD_SpiSize.Location = new System.Drawing.Point(180, 19);
             this.numUD_SpiSize.Name = "numUD_SpiSize";

@@ -1,6 +1,7 @@
 using DrateTo.FunHwSetting;
 using DrateTo.Util;
 using System;
+using System.Collections.Generic;
 using System.Reflection;
 using System.Windows.Forms;
 
@@ -41,13 +42,13 @@ namespace DrateTo.FunIsp
                 chkBox_ForceDisC_CC.Checked = cfg.ForceDisC_CC;
                 chkBox_ForceDisC_VCONN.Checked = cfg.ForceDisC_VCONN;
                 chkBox_DisableChipReset.Checked = cfg.DisableChipReset;
+                CaUtil.AdjUI_FilesLoactionList(cfg.FilePaths, Isp_FilePathId.Program.ToString(), cboBox_Path_Program);
+                CaUtil.AdjUI_FilesLoactionList(cfg.FilePaths, Isp_FilePathId.Dump.ToString(), cboBox_Path_Dump);
+
                 // A value outside the control's range throws, and the rest of the loading is
                 // skipped.
                 numUD_I2C_Clock.Value = cfg.I2C_Clock;
                 numUD_SpiSize.Value = cfg.SpiSize;
-
-                CaUtil.AdjUI_FilesLoactionList(cfg.FilePaths, Isp_FilePathId.Program.ToString(), cboBox_Path_Program);
-                CaUtil.AdjUI_FilesLoactionList(cfg.FilePaths, Isp_FilePathId.Dump.ToString(), cboBox_Path_Dump);
             }
             catch (Exception ex)
             {
@@ -62,6 +63,7 @@ namespace DrateTo.FunIsp
                 // Only this panel's fields come from the UI; the rest is written back as loaded.
                 CfgCyneRo cyneRo = CfgCyneRo.Load();
                 cfg = cyneRo.IspCfg.IspEJ899;
+                if (cfg.FilePaths == null) cfg.FilePaths = new List<FilePaths>();
 
                 cfg.AccPath = (EJ899_AccPath)EnumUtil.GetEnumObj(typeof(EJ899_AccPath), cboBox_AccPath.Text, false);
                 cfg.I2C0_Addr = (EJ899_I2cAddr)EnumUtil.GetEnumObj(typeof(EJ899_I2cAddr), cboBox_I2C0_Addr.Text, false);
