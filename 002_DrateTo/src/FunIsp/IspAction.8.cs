@@ -280,7 +280,11 @@ namespace DrateTo.FunIsp
             byte[] bBlank = new byte[DMA_ActionCnt];
             for (int i = 0; i < bBlank.Length; i++) bBlank[i] = 0xFF;
 
-            return RegWrite_Burst(DMA_Buffer_Address, bBlank, 0, bBlank.Length);
+            for (int i = 0; i < bBlank.Length; i += DMA_TransferCnt)
+            {
+                if (!RegWrite_Burst((ushort)(DMA_Buffer_Address + i), bBlank, i, DMA_TransferCnt)) return false;
+            }
+            return true;
         }
 
         /// <summary>
