@@ -4,7 +4,7 @@ namespace DrateTo.FunRegMap;
 
 /// <summary>
 /// Values are grouped rather than sequential: 0-10 read status, 20-24 control the MCU and MTP,
-/// 110-133 pick a clock, 200-201 send control messages.
+/// 110-133 pick a clock, 199-202 send control messages.
 /// </summary>
 public enum Action_EJ899
 {
@@ -16,6 +16,16 @@ public enum Action_EJ899
 
     [EnumDescription("Send-Ctrl- Get_Country_Codes")]
     Send_Get_Country_Codes = 201,
+
+    /// <summary>
+    /// LSCI_BIST_Mode and LSCN_Normal_Mode are the lowest and highest send commands; every value
+    /// from one to the other goes to RegMapUtil.EJ899_SendCmd.
+    /// </summary>
+    [EnumDescription("Send-Ctrl- LSCI BIST Mode")]
+    LSCI_BIST_Mode = 199,
+
+    [EnumDescription("Send-Ctrl- LSCN Normal Mode")]
+    LSCN_Normal_Mode = 202,
 
     [EnumDescription("Get-- Basic")]
     Get_Basic = 0,
