@@ -3,11 +3,10 @@ namespace DrateTo.FunIsp
     /// <summary>
     /// EJ732 register addresses (8-bit registers). The ROM loader block F1B0-F1CF and the boot
     /// status F1F1-F1F4 follow FunHwSetting.EJ732; the PD registers sit at the EJ899 offsets moved
-    /// to 90xx/93xx.
+    /// to 90xx/93xx. CHIP_ID reads A0h.
     /// </summary>
     public enum RF_Addr : ushort
     {
-        CHIP_ID = 0xF000,
         CHIP_RESET = 0xF014,
         BYPASS_I2C_SPEED_MODE = 0xF030,
         BYPASS_CONFIGURATION_CC_TYPE_SELECT = 0xF031,
@@ -17,13 +16,13 @@ namespace DrateTo.FunIsp
         SW_RW_CMD_MTP_CTRL = 0xF050,
         MTP_LOAD_KEEP_ADDR_FLAG_TOP = 0xF051,
 
-        // ROM loader: SPI address (LL first), chip buffer address (high byte first), length
+        // ROM loader: SPI address, chip buffer address and length, each LSB first
         SW_EXT_SPI_RW_ADDR0 = 0xF1B0,
         SW_EXT_SPI_RW_ADDR1 = 0xF1B1,
         SW_EXT_SPI_RW_ADDR2 = 0xF1B2,
         SW_EXT_SPI_RW_ADDR3 = 0xF1B3,
-        EXT_DMA_CHIP_ADDR_HIGH = 0xF1B4,
-        EXT_DMA_CHIP_ADDR_LOW = 0xF1B5,
+        EXT_DMA_CHIP_ADDR_LOW = 0xF1B4,
+        EXT_DMA_CHIP_ADDR_HIGH = 0xF1B5,
         EXT_DMA_READ_LEN_LOW = 0xF1B8,
         EXT_DMA_READ_LEN_HIGH = 0xF1B9,
         EXT_DMA_WRITE_CMD = 0xF1BC,             // byte sent by a byte write
@@ -41,6 +40,7 @@ namespace DrateTo.FunIsp
         EXT_DMA_COMPARE_MM = 0xF1CF,
         PAD_CFG_ICE_SPI_QUAD_TYPE0 = 0xF1DC,
         PAD_CFG_ICE_PWM_JUMP_ADDR_DBG_TYPE1 = 0xF1DD,
+        CHIP_ID = 0xF1F0,
         REG_CHK_MATCH_NUM = 0xF1F1,
         REG_CHK_HK_NUM = 0xF1F2,
         REG_START_MFR_NUM = 0xF1F3,
