@@ -41,7 +41,7 @@ namespace DrateTo.Util
         /// <summary>
         /// Data bytes per burst: the buffer minus the 2 address bytes, or the actuator's length.
         /// </summary>
-        public int BurstLen = 32;
+        public ushort BurstLen = 32;
         /// <summary>
         /// One-shot: the next call returns true on a NACK, leaving its read data untouched.
         /// </summary>
@@ -91,7 +91,7 @@ namespace DrateTo.Util
             }
             bSlaveAddr = bAddr;
             uActBase = 0;
-            BurstLen = PMIO0_BufferLength - 2;
+            BurstLen = (ushort)(PMIO0_BufferLength - 2);
 
             if (!DrvSys.Initiate())
             {
@@ -111,7 +111,7 @@ namespace DrateTo.Util
             if (!Initiate(strConfig, bActuator, false)) return false;
             bTargetAddr = bTarget;
             uActBase = UInt16.Parse(strBaseAddr, NumberStyles.HexNumber);
-            BurstLen = nBurstLen;
+            BurstLen = (ushort)nBurstLen;
             return true;
         }
 
