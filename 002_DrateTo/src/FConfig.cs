@@ -12,9 +12,7 @@ using log4net;
 
 using DrateTo.Util;
 using DrateTo.Hardware;
-using DrateTo.FunISP;
 using DrateTo.PrinoRex;
-using DrateTo.FunBenchTest;
 
 
 namespace DrateTo
@@ -481,7 +479,7 @@ namespace DrateTo
                         if (quickConfig == DrateTo.QuickConfig.HdmiCable)
                         {
                             cfg.BasicConfig.FormHeight = 860;
-                            cfg.BasicConfig.DefaultFunction = typeof(DrateTo.FunP_HDMICable.HDMICable_Ctrl).FullName;
+                            cfg.BasicConfig.DefaultFunction = "DrateTo.FunP_HDMICable.HDMICable_Ctrl";
                             // With true, every name except the listed ones is returned, so only
                             // HdmiCable, Utility and RegMap stay enabled.
                             cfg.BasicConfig.DisableFun = GetFunctionName(new List<string>() { FunName.HdmiCable.ToDescription(),

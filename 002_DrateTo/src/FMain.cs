@@ -10,8 +10,6 @@ using DrateTo.Util;
 using DrateTo.Hardware;
 using DrateTo.PrinoRex;
 using DrateTo.FunEmarker;
-using DrateTo.FunUcsi;
-using DrateTo.FunP_HDMICable;
 using DrateTo.FunRedriver;
 using DrateTo.FunRegMap;
 using DrateTo.FunIsp;
