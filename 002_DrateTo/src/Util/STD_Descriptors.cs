@@ -1,0 +1,10 @@
+namespace DrateTo.Util
+{
+    /// <summary>
+    /// Standard USB descriptor type codes (bDescriptorType).
+    /// </summary>
+    public enum STD_Descriptors
+    {
+        STRING = 0x03,
+    }
+}
