@@ -9,7 +9,6 @@ using System.Drawing;
 using DrateTo.Util;
 using XPTable.Events;
 using XPTable.Editors;
-using DrateTo.MyHelp;
 
 namespace DrateTo.PrinoRex
 {

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using DrateTo;
 using DrateTo.Util;
 using DrateTo.Hardware;
-using DrateTo.FuncCommon;
 using DrateTo.PrinoRex;
 
 namespace DrateTo.PrinoRex

@@ -681,8 +681,8 @@ namespace DrateTo.PrinoRex
 
                 // The crop origin is sent one higher than configured, e.g. X = 0 is sent as 1;
                 // width and height are sent as they are.
-                uint valX = UC_P001.CFG_CROP_X + 1;
-                uint valY = UC_P001.CFG_CROP_Y + 1;
+                uint valX = UC_P001.CFG_CROP_X + 1u;
+                uint valY = UC_P001.CFG_CROP_Y + 1u;
 
                 // Burst Addr | NUM=2 , INCR=0
                 //   0        | val0

@@ -6,7 +6,6 @@ using System.Reflection;
 
 using DrateTo;
 using DrateTo.Util;
-using FunLogDebug;
 using log4net;
 using XPTable.Events;
 
