@@ -1,7 +1,6 @@
 using System;
 using System.Reflection;
 using System.Windows.Forms;
-using DrateTo.Util;
 
 namespace DrateTo.PrinoRex
 {
