@@ -27,6 +27,21 @@ namespace DrateTo.Util
     }
 
     /// <summary>
+    /// The command codes of a VDM to the MHL SVID. The decoder only casts the header's command
+    /// code to this type and prints nothing per command, so no code is named here.
+    /// </summary>
+    public enum Svdm_Command_MHL
+    {
+    }
+
+    /// <summary>
+    /// The command codes of a VDM to the Thunderbolt 3 SVID; as for MHL, the decoder names none.
+    /// </summary>
+    public enum Svdm_Command_Thunderbolt3
+    {
+    }
+
+    /// <summary>
     /// Values 1 to 6 are the structured VDM command codes; the leading zeros are only formatting
     /// and do not make the literals octal in C#.
     /// </summary>
