@@ -64,6 +64,12 @@ namespace CyneRo2Cmd
 			Console.WriteLine(".Show Version");
 			Console.WriteLine("   CyneRoCmd -vers");
 			Console.WriteLine("");
+
+			Console.WriteLine(".Access path names after -path");
+			Console.WriteLine("   -alratro-isp: USB_EJ | USB_KIT_I2C_EJ <addr> <kHz> | USB_JLINK_SWD_EJ <kHz>");
+			Console.WriteLine("   -ej732-isp:   USB_EJ732 | USB_KIT_CC_EJ732 | USB_KIT_I2C_EJ732 <addr> <kHz> | USB_EJ732_I2C_EJ732 <addr> <kHz>");
+			Console.WriteLine("                 | USB_KIT_I2C_EJ732_I2C_EJ732 <addr> <kHz> <i2c1 addr> | USB_EJ732_CC_eMarker [sop1|sop2]");
+			Console.WriteLine("");
 		}
 
 		private static bool ProcessCmd(string[] args)
@@ -351,10 +357,10 @@ namespace CyneRo2Cmd
 			{
 				EJ899_GenImg.Opts_FlashType = FlashType.MTP;
 			}
-			// -spi is checked after -mtp, so PIN_SPI wins when both are given.
+			// -spi is checked after -mtp, so SPI wins when both are given.
 			if ((optIdx = CaUtil.Args_Find_Options(args, "-spi")) != -1)
 			{
-				EJ899_GenImg.Opts_FlashType = FlashType.PIN_SPI;
+				EJ899_GenImg.Opts_FlashType = FlashType.SPI;
 
 				EJ899_GenImg.Opts_SpiSize = 32 * 1024;
 				// The optional number after -spi is in KiB, e.g. "-spi 64" gives 65536 bytes. A
@@ -568,25 +574,25 @@ namespace CyneRo2Cmd
 
 			if ((optIdx = CaUtil.Args_Find_Options(args, "-p")) != -1)
 			{
-				ii.op = IspOp.WriteCode;
+				ii.op = IspOp.Program;
 				bFile = true;
 			}
 			else if ((optIdx = CaUtil.Args_Find_Options(args, "-d")) != -1)
 			{
-				ii.op = IspOp.Read;
+				ii.op = IspOp.Dump;
 				bFile = true;
 			}
 			else if ((optIdx = CaUtil.Args_Find_Options(args, "-e")) != -1)
 			{
-				ii.op = IspOp.ClearCode;
+				ii.op = IspOp.Erase;
 			}
 			else if ((optIdx = CaUtil.Args_Find_Options(args, "-ce")) != -1)
 			{
-				ii.op = IspOp.ClearEEPROM;
+				ii.op = IspOp.ChipErase;
 			}
 			else if ((optIdx = CaUtil.Args_Find_Options(args, "-i")) != -1)
 			{
-				ii.op = IspOp.Identity;
+				ii.op = IspOp.GetInfoFromChip;
 			}
 
 			if (bFile)
@@ -599,13 +605,13 @@ namespace CyneRo2Cmd
 			}
 
 			// This rejects the run when none of the operation flags set op.
-			if (ii.op == IspOp.Invalid)
+			if (ii.op == IspOp.Unknow)
 				goto PARAM_ERR;
 
 			if ((optIdx = CaUtil.Args_Find_Options(args, "-full")) != -1)
-				ii.alratro_ImageSelect = ImageType.FullCode;
+				ii.alratro_ImageSelect = ImageType.Full;
 			else if ((optIdx = CaUtil.Args_Find_Options(args, "-isp")) != -1)
-				ii.alratro_ImageSelect = ImageType.IspCode;
+				ii.alratro_ImageSelect = ImageType.ISP;
 			else if ((optIdx = CaUtil.Args_Find_Options(args, "-usercode")) != -1)
 				ii.alratro_ImageSelect = ImageType.UserCode;
 
@@ -632,16 +638,16 @@ namespace CyneRo2Cmd
 				ii.alratro_AccPath = (ALRATRO_AccPath)oVal;
 				switch (ii.alratro_AccPath)
 				{
-					case ALRATRO_AccPath.Internal_PC:
-						// Internal_PC expects a hex address followed by a clock value; SWD_USB
-						// expects a speed.
+					case ALRATRO_AccPath.USB_KIT_I2C_EJ:
+						// USB_KIT_I2C_EJ expects a hex address followed by a clock value;
+						// USB_JLINK_SWD_EJ expects a speed.
 						if (!CaUtil.Args_Find_Options_HexByte(args, optIdx++, out ii.I2C_Addr))
 							goto PARAM_ERR;
 						if (!CaUtil.Args_Find_Options_Short(args, optIdx++, out ii.I2C_Clock))
 							goto PARAM_ERR;
 
 						break;
-					case ALRATRO_AccPath.SWD_USB:
+					case ALRATRO_AccPath.USB_JLINK_SWD_EJ:
 						if (!CaUtil.Args_Find_Options_Int(args, optIdx++, out ii.SWD_Speed))
 							goto PARAM_ERR;
 
@@ -755,43 +761,43 @@ namespace CyneRo2Cmd
 
 			// Only the first image option found in this order is used.
 			if ((optIdx = CaUtil.Args_Find_Options(args, "-pd1")) != -1)
-				ii.ej732_ImageSelect = EJ732_ImageType.PD_Cfg;
+				ii.ej732_ImageSelect = EJ732_ImageType.PD1;
 			else if ((optIdx = CaUtil.Args_Find_Options(args, "-full-pd1")) != -1)
-				ii.ej732_ImageSelect = EJ732_ImageType.FW_Full;
+				ii.ej732_ImageSelect = EJ732_ImageType.FULL_PD1;
 			else if ((optIdx = CaUtil.Args_Find_Options(args, "-pd1-pd2")) != -1)
-				ii.ej732_ImageSelect = EJ732_ImageType.PD_Cfg_PD2;
+				ii.ej732_ImageSelect = EJ732_ImageType.PD1_PD2;
 			else if ((optIdx = CaUtil.Args_Find_Options(args, "-full-pd1-pd2")) != -1)
-				ii.ej732_ImageSelect = EJ732_ImageType.FW_Full_PD2;
+				ii.ej732_ImageSelect = EJ732_ImageType.FULL_PD1_PD2;
 
 			if ((optIdx = CaUtil.Args_Find_Options(args, "-p")) != -1)
 			{
-				ii.op = IspOp.WriteCode;
+				ii.op = IspOp.Program;
 				bFile = true;
 			}
 			else if ((optIdx = CaUtil.Args_Find_Options(args, "-d")) != -1)
 			{
-				ii.op = IspOp.Read;
+				ii.op = IspOp.Dump;
 				bFile = true;
 			}
 			else if ((optIdx = CaUtil.Args_Find_Options(args, "-cmp")) != -1)
 			{
 				// -cmp reads the chip like -d and marks the result for comparison with the named
 				// file.
-				ii.op = IspOp.Read;
+				ii.op = IspOp.Dump;
 				bFile = true;
                 ii.IsCompare = true;
 			}
 			else if ((optIdx = CaUtil.Args_Find_Options(args, "-e")) != -1)
 			{
-				ii.op = IspOp.ClearCode;
+				ii.op = IspOp.Erase;
 			}
 			else if ((optIdx = CaUtil.Args_Find_Options(args, "-ce")) != -1)
 			{
-				ii.op = IspOp.ClearEEPROM;
+				ii.op = IspOp.ChipErase;
 			}
 			else if ((optIdx = CaUtil.Args_Find_Options(args, "-i")) != -1)
 			{
-				ii.op = IspOp.Identity;
+				ii.op = IspOp.GetInfoFromChip;
 			}
 
 			if (bFile)
@@ -803,7 +809,7 @@ namespace CyneRo2Cmd
 					goto PARAM_ERR;
 			}
 
-			if (ii.op == IspOp.Invalid)
+			if (ii.op == IspOp.Unknow)
 				goto PARAM_ERR;
 
 			if ((optIdx = CaUtil.Args_Find_Options(args, "-path")) != -1)
@@ -817,15 +823,15 @@ namespace CyneRo2Cmd
 
 				switch (ii.ej732_AccPath)
 				{
-					case EJ732_AccPath.Internal_I2C0_PD1:
-					case EJ732_AccPath.Internal_I2C0_PD2:
+					case EJ732_AccPath.USB_KIT_I2C_EJ732:
+					case EJ732_AccPath.USB_EJ732_I2C_EJ732:
 						if (!CaUtil.Args_Find_Options_HexByte(args, optIdx++, out ii.I2C_Addr))
 							goto PARAM_ERR;
 						if (!CaUtil.Args_Find_Options_Short(args, optIdx++, out ii.I2C_Clock))
 							goto PARAM_ERR;
 
 						break;
-					case EJ732_AccPath.Internal_I2C0_I2C1:
+					case EJ732_AccPath.USB_KIT_I2C_EJ732_I2C_EJ732:
 						if (!CaUtil.Args_Find_Options_HexByte(args, optIdx++, out ii.I2C_Addr))
 							goto PARAM_ERR;
 						if (!CaUtil.Args_Find_Options_Short(args, optIdx++, out ii.I2C_Clock))
@@ -833,10 +839,10 @@ namespace CyneRo2Cmd
 						if (!CaUtil.Args_Find_Options_HexByte(args, optIdx++, out ii.I2C1_Addr))
 							goto PARAM_ERR;
 						break;
-					case EJ732_AccPath.Marker_C2:
+					case EJ732_AccPath.USB_EJ732_CC_eMarker:
 						ii.eMarker_SOP2 = false;
-						// The word after Marker_C2 is optional. Only "sop2" selects SOP2, and any
-						// other word leaves SOP1.
+						// The word after USB_EJ732_CC_eMarker is optional. Only "sop2" selects
+						// SOP2, and any other word leaves SOP1.
 						if (CaUtil.Args_Find_Options_String(args, optIdx, out sVal))
 						{
 							optIdx++;
