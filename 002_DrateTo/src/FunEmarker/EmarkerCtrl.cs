@@ -63,9 +63,6 @@ namespace DrateTo.FunEmarker
         {
             try
             {
-                // Log_Update reads the log settings from EJ9x3.cfg.
-                EJ9x3.cfg = CfgCyneRo.Load().Emarker;
-
                 for (int i = 0; i < Port_Max; i++)
                 {
                     UC_Port port = new UC_Port();
@@ -74,6 +71,9 @@ namespace DrateTo.FunEmarker
                     portList.Add(port);
                     flowLayoutPanel_Port.Controls.Add(port);
                 }
+
+                // Log_Update reads the log settings from EJ9x3.cfg.
+                EJ9x3.cfg = CfgCyneRo.Load().Emarker;
 
                 CaUtil.AdjUI_ComboBox_FillEnum(EJ9x3_ChipType.Poseidon, tsCboBox_Chip.ComboBox);
                 tsCboBox_Bank.SelectedIndex = 0;
