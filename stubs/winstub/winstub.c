@@ -16,6 +16,13 @@
  *
  * Presets of every 16-bit space: F000=A2 (EJ899/OIAC chip id), 800B=A1 (Saturn), F1F0=A0 (EJ732
  * CHIP_ID), F1F2=20 (EJ732 boot ok); ALRATRO: 40020000=A0 (CHIP_ID), 4002023C=600 (boot status).
+ *
+ * ALRATRO firmware, only what the bench and the USB link test wait for: 40020800=E1000001 (version),
+ * 40020834=1 (A/V play record), 40020830 USB mode (1 U2-P, 2 U2-S, 3 U3-P, 4 U3-S, else power-on U3-P)
+ * picks the product id it enumerates with (0001 PU2, 0002 PU3, 0003 SU2, 0004 SU3), 40020820 test
+ * state (E0 ready). Actions written to 4002082C: A1A1A1A1 forces USB2 (mode 1, or 2 from an S mode),
+ * B2B2B2B2 outputs the bin (state device byte E1). Writing bit 0 of 40020240 resets the chip: state E0,
+ * power-on mode.
  * Self-clearing: 818B bit 7 (Saturn erase). An actuator mailbox at A runs its I2C transfer when 1 or
  * 2 is written to A right after the host's header burst to A+1 (DevCyneRo.I2CM_Actuator_ExecTask).
  *
@@ -103,7 +110,8 @@ static int is16(uint32_t sp)
 static uint8_t *pg(uint32_t sp, uint32_t a)
 {
     static const struct { int alr; uint32_t a; uint8_t v; } pre[] = {
-        {0, 0xF000, 0xA2}, {0, 0x800B, 0xA1}, {0, 0xF1F0, 0xA0}, {0, 0xF1F2, 0x20}, {1, 0x40020000, 0xA0}, {1, 0x4002023D, 0x06}};
+        {0, 0xF000, 0xA2}, {0, 0x800B, 0xA1}, {0, 0xF1F0, 0xA0}, {0, 0xF1F2, 0x20}, {1, 0x40020000, 0xA0}, {1, 0x4002023D, 0x06},
+        {1, 0x40020800, 0x01}, {1, 0x40020803, 0xE1}, {1, 0x40020820, 0xE0}, {1, 0x40020834, 0x01}};
     uint32_t base = a & ~0xFFFu, h = (sp * 31 + (base >> 12)) & 4095, i;
     page *p;
     for (p = tab[h]; p; p = p->next)
@@ -182,6 +190,36 @@ static void run(uint32_t sp, const ENG *e, int code)
 }
 
 static void i2c(int d, uint8_t s, const uint8_t *w, uint32_t wl, uint8_t *o, uint32_t rl);
+
+static void st32(uint32_t a, uint32_t v) { int i; for (i = 0; i < 4; i++) st8(ALR, a + i, v >> 8 * i); }
+
+static void fw(uint32_t a, uint32_t n)    /* ALRATRO firmware: link-test actions and chip reset */
+{
+    uint32_t act = rdn(ALR, 0x4002082C, 4), m = rdn(ALR, 0x40020830, 4);
+    if (in(0x4002082C, a, n) && act == 0xA1A1A1A1) st32(0x40020830, m == 2 || m == 4 ? 2 : 1);
+    if (in(0x4002082C, a, n) && act == 0xB2B2B2B2) st8(ALR, 0x40020820, 0xE1);
+    if (in(0x40020240, a, n) && (rd8(ALR, 0x40020240) & 1)) st32(0x40020820, 0xE0), st32(0x40020830, 0);
+}
+
+static int alrpid(void)
+{
+    static const int pid[5] = {2, 1, 3, 2, 4};
+    uint32_t m;
+    pthread_mutex_lock(&mx), m = rdn(ALR, 0x40020830, 4), pthread_mutex_unlock(&mx);
+    return m < 5 ? pid[m] : 2;
+}
+
+static const char *dpath(int e)    /* the ALRATRO's paths carry the product id of its USB mode */
+{
+    static __thread char b[160];
+    char *p;
+    if (devs[e].vid != 0xE000) return devs[e].path;
+    snprintf(b, sizeof b, "%s", devs[e].path);
+    p = strstr(b, "pid_") + 4;
+    p[0] = '0', p[1] = '0', p[2] = '0', p[3] = '0' + alrpid();
+    return b;
+}
+
 static void wr(uint32_t sp, uint32_t a, const uint8_t *src, uint32_t n);
 
 static void act(uint32_t sp, uint32_t A)    /* actuator mailbox: [A+2] target, [A+3] wrLen, [A+4] rdLen */
@@ -203,6 +241,7 @@ static void wr(uint32_t sp, uint32_t a, const uint8_t *src, uint32_t n)
     if (!e) return;
     if (in(e->cfg, a, n)) st8(sp, e->cfg, (rd8(sp, e->cfg) & ~0x10) | keep);
     if (in(e->cmd, a, n)) run(sp, e, rd8(sp, e->cmd) & 0x0F);
+    if (e == &EA) fw(a, n);
     if (e != &E16) return;
     if (in(0x818B, a, n)) st8(sp, 0x818B, rd8(sp, 0x818B) & 0x7F);
     if (n >= 4) lb.sp = sp, lb.a = a, lb.n = n;
@@ -344,11 +383,11 @@ int SetupDiGetDeviceInterfaceDetail(void *set, IFDATA *d, uint8_t *detail, uint3
     int e = (int)d->res - 1;
     uint32_t need;
     if (e < 0 || e >= ND) return fail(87);
-    need = 4 + strlen(devs[e].path) + 1;
+    need = 4 + strlen(dpath(e)) + 1;
     if (req_) *req_ = need;
     if (!detail || size < need) return fail(122);
     if (*(uint32_t *)detail != 8 && *(uint32_t *)detail != 5) return fail(1784);
-    strcpy((char *)detail + 4, devs[e].path);
+    strcpy((char *)detail + 4, dpath(e));
     if (info) info->inst = 0x100 + e;
     return 1;
 }
@@ -385,7 +424,7 @@ int CM_Get_Device_ID(uint32_t inst, char *buf, int len, int flags)
 {
     uint32_t e = inst - 0x200;
     if (e >= ND) return 0x0D;
-    snprintf(buf, len, "USB\\VID_%04X&PID_%04X\\5&1A2B3C%02X&0&3", devs[e].vid, devs[e].pid, e);
+    snprintf(buf, len, "USB\\VID_%04X&PID_%04X\\5&1A2B3C%02X&0&3", devs[e].vid, devs[e].vid == 0xE000 ? alrpid() : devs[e].pid, e);
     return 0;
 }
 
@@ -394,7 +433,7 @@ void *CreateFile(const char *name, uint32_t acc, uint32_t share, void *sec, uint
 {
     int e;
     for (e = 0; name && e < ND; e++)
-        if (plugged(e) && !strcasecmp(name, devs[e].path)) return (void *)(uintptr_t)(H_FILE + e);
+        if (plugged(e) && !strcasecmp(name, dpath(e))) return (void *)(uintptr_t)(H_FILE + e);
     fail(2);
     return (void *)-1;
 }

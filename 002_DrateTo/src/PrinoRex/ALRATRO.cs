@@ -47,9 +47,11 @@ namespace DrateTo.PrinoRex
         };
 
         /// <summary>
-        /// Preset register-write sets offered by the Config Set page.
+        /// Preset register-write sets offered by the Config Set page: each pipeline block's mirror
+        /// (word 0 bit 14) and upside-down (word 0 bit 10) switched on or off, over the kit's I2C at
+        /// 0xB0.
         /// </summary>
-        public static ConfigSet cfgSet = new ConfigSet();
+        public static ConfigSet cfgSet = CfgSet_Presets();
 
         // Video pipeline blocks: word n of each block
         public static uint RegAdr_IMP1(int n) { return 0x40030000 + (uint)(n * 4); }
@@ -57,6 +59,32 @@ namespace DrateTo.PrinoRex
         public static uint RegAdr_IMP3(int n) { return 0x40032000 + (uint)(n * 4); }
         public static uint RegAdr_UVC1(int n) { return 0x40040000 + (uint)(n * 4); }
         public static uint RegAdr_UVC2(int n) { return 0x40041000 + (uint)(n * 4); }
+
+        private static ConfigSet CfgSet_Presets()
+        {
+            string[] strName = { "Mirror", "Upside Down" };
+            byte[] bBit = { 14, 10 };
+            ClassMain cM = new ClassMain("Video");
+            for (int b = 0; b < bBit.Length; b++)
+            {
+                ClassSub cS = new ClassSub(strName[b]);
+                for (int n = 1; n <= 3; n++)
+                {
+                    uint addr = n == 1 ? RegAdr_IMP1(0) : n == 2 ? RegAdr_IMP2(0) : RegAdr_IMP3(0);
+                    foreach (uint val in new uint[] { 1, 0 })
+                    {
+                        ItemR item = new ItemR(string.Format("IMP{0} {1} {2}", n, strName[b], val == 1 ? "On" : "Off"),
+                                               string.Format("IMP{0}_BIT{1}_{2}", n, bBit[b], val));
+                        item.riSet.Add(new RI { i2cAddr = 0xB0, addr = addr, val = val, bitH = bBit[b], bitL = bBit[b], isUpdate = true });
+                        cS.itemSet.Add(item);
+                    }
+                }
+                cM.classSubSet.Add(cS);
+            }
+            ConfigSet cfg = new ConfigSet();
+            cfg.classMainSet.Add(cM);
+            return cfg;
+        }
 
         public static void Clear_VerInfo()
         {

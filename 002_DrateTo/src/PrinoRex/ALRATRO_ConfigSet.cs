@@ -561,9 +561,9 @@ namespace DrateTo.PrinoRex
             {
                 foreach (TreeNode node in treeView_Config.SelectedNodes)
                 {
-                    // TreeNodeCollection.Remove detaches the node from whatever parent it has, so
-                    // nested selections are removed as well.
-                    treeView_Config.Nodes.Remove(node);
+                    // TreeNode.Remove detaches the node from whatever parent it has, so nested
+                    // selections are removed as well.
+                    node.Remove();
                 }
 
                 // The selection list is emptied because it would still hold the removed nodes.
@@ -875,7 +875,7 @@ namespace DrateTo.PrinoRex
                         else
                         {
                             // Remove Drag Node and its child nodes.
-                            treeView_Config.Nodes.Remove(dragNode);
+                            dragNode.Remove();
 
                             // Add Drag Node.
                             dropNode.Parent.Nodes.Insert(dropNode.Index, dragNode);
@@ -887,7 +887,7 @@ namespace DrateTo.PrinoRex
                         TreeNode clsNode = dragNode.Parent;
 
                         // Remove Drag Node and its child nodes.
-                        treeView_Config.Nodes.Remove(dragNode);
+                        dragNode.Remove();
 
                         // A parent left without children is collapsed.
                         if (clsNode.Nodes.Count == 0) clsNode.Collapse();

@@ -21,7 +21,7 @@ namespace DrateTo.PrinoRex
     public partial class ALRATRO_UsbLinkTest : FeatureCtrl
     {
         // ref folder
-        private static string DocPath = CaUtil.InstallPath + "Profile_AvCapture\\";
+        private static string DocPath = CaUtil.InstallPath + "Profile_AvCapture" + Path.DirectorySeparatorChar;
         private static string strConfigFile = DocPath + "UsbLinkConfig.xml";
         private static string ImageFile_P_UVC = DocPath + "01_ALRATRO_Video_P.bmp";
         private static string ImageFile_S_UVC = DocPath + "01_ALRATRO_Video_S.bmp";
@@ -37,7 +37,7 @@ namespace DrateTo.PrinoRex
             title = "ALRATRO- USB Link Test";
 
             TestCount = 0;
-            ImageDirectory = CaUtil.LogDirectory + "image\\";
+            ImageDirectory = CaUtil.LogDirectory + "image" + Path.DirectorySeparatorChar;
             if (!Directory.Exists(ImageDirectory))
                 Directory.CreateDirectory(ImageDirectory);
             LogInit();

@@ -117,7 +117,7 @@ namespace DrateTo.PrinoRex
 
                 // The preview bitmap sits beside the chosen .bin, for example C:\a\osd.bin gives
                 // C:\a\osd.bmp.
-                string strBitmap = string.Format("{0}\\{1}.bmp", Path.GetDirectoryName(filename), Path.GetFileNameWithoutExtension(filename));
+                string strBitmap = string.Format("{0}{1}{2}.bmp", Path.GetDirectoryName(filename), Path.DirectorySeparatorChar, Path.GetFileNameWithoutExtension(filename));
 
                 OSD_Init();
                 OSD_FromText(filename, strBitmap);
