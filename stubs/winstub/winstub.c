@@ -17,15 +17,17 @@
  * Presets of every 16-bit space: F000=A2 (EJ899/OIAC chip id), 800B=A1 (Saturn), F1F0=A0 (EJ732
  * CHIP_ID), F1F2=20 (EJ732 boot ok); ALRATRO: 40020000=A0 (CHIP_ID), 4002023C=600 (boot status).
  * Self-clearing: 818B bit 7 (Saturn erase). An actuator mailbox at A runs its I2C transfer when 1 or
- * 2 is written to A right after the host's header burst to A+1 (DevCyneRo.I2CM_Actuator_ExecTask).
+ * 2 is written to A right after the host's header burst to A+1 (DevCyneRo.I2CM_Actuator_ExecTask),
+ * on the bus behind the chip: its slaves have spaces of their own.
  *
  * ROM-loader engine over an SPI NOR flash (JEDEC EF 40 16, erase 20/D8/60, program 02, read 03,
  * status 05) of each chip; codes written to CMD run at once, then CMD reads 0:
- *   16-bit spaces (EJ899 ROMLD, and EJ732 RF_Addr): F100-F103 flash address LE (SW_EXT_SPI_RW_ADDR0-3),
- *   F104-F105 buffer (EXT_DMA_CHIP_ADDR_LOW/HIGH), F106-F107 length (EXT_DMA_READ_LEN_LOW/HIGH),
- *   F108 CMD (EXT_DMA_ENABLE), F109 busy, always 0 (EXT_DMA_MANUAL_TRIG), F10A byte to send
- *   (EXT_DMA_WRITE_CMD), F10B byte read (EXT_DMA_RDATA2SPI), F114-F117 CRC compare LE
- *   (EXT_DMA_COMPARE_LL-MM), F118 bit 1 CRC mode / bit 4 CRC error (MTP_DEBUG_CTRL_ADDR).
+ *   16-bit spaces, EJ899 ROMLD: F100-F103 flash address LE, F104-F105 buffer, F106-F107 length,
+ *   F108 CMD, F109 busy, always 0, F10A byte to send, F10B byte read, F114-F117 CRC compare LE,
+ *   F118 bit 1 CRC mode / bit 4 CRC error. EJ732 (FunIsp.RF_Addr) the same at F1B0-F1B3, F1B4-F1B5,
+ *   F1B8-F1B9, F1C0 CMD (EXT_DMA_ENABLE), F1C1 busy, F1BC, F1BD, F1CC-F1CF, F1C5.
+ *   EJ899 MTP: window C000-DFFF; F160 (MTP_CMD) 2 fills it with FF, 3 fills the 256 bytes at
+ *   C000 + (F15C-F15D offset & 1F00); its running bit 4 always reads 0.
  *   ALRATRO: 40020200 flash address, 204 buffer, 208 length, 20C byte to send (bits 0-7) and byte
  *   read (bits 8-15), 210 CMD (bits 0-3), 214 bit 9 CRC mode / bit 12 CRC error, 21C CRC compare.
  *   CMD: 1 read length bytes at the flash address into the buffer (CRC mode: CRC-32 of them against
@@ -64,6 +66,7 @@ typedef struct { uint32_t cb; uint8_t guid[16]; uint32_t flags; uintptr_t res; }
 typedef struct { uint32_t cb; uint8_t guid[16]; uint32_t inst; uintptr_t res; } DEVINFO;
 typedef struct { uint32_t cmd, fa, buf, len, wb, rb, cmp, cfg, w; } ENG;
 static const ENG E16 = {0xF108, 0xF100, 0xF104, 0xF106, 0xF10A, 0xF10B, 0xF114, 0xF118, 2};
+static const ENG E732 = {0xF1C0, 0xF1B0, 0xF1B4, 0xF1B8, 0xF1BC, 0xF1BD, 0xF1CC, 0xF1C5, 2};
 static const ENG EA = {0x40020210, 0x40020200, 0x40020204, 0x40020208, 0x4002020C, 0x4002020D, 0x4002021C, 0x40020215, 4};
 
 static pthread_mutex_t mx = PTHREAD_MUTEX_INITIALIZER;
@@ -189,22 +192,24 @@ static void act(uint32_t sp, uint32_t A)    /* actuator mailbox: [A+2] target, [
     uint8_t w[256], o[256];
     uint32_t wl = rd8(sp, A + 3), rl = rd8(sp, A + 4), i;
     rd(sp, A + 5, w, wl);
-    i2c(sp >> 24, rd8(sp, A + 2), w, wl, o, rl);
+    i2c(sp >> 24 | 0x40, rd8(sp, A + 2), w, wl, o, rl);            /* the bus behind the chip */
     for (i = 0; i < rl; i++) st8(sp, A + 5 + wl + i, o[i]);
     st8(sp, A, 0), st8(sp, A + 1, 1), lb.n = 0;
 }
 
 static void wr(uint32_t sp, uint32_t a, const uint8_t *src, uint32_t n)
 {
-    const ENG *e = is16(sp) ? &E16 : sp == ALR ? &EA : NULL;
+    const ENG *e = !is16(sp) ? (sp == ALR ? &EA : NULL) : in(a, E732.fa, 0x20) ? &E732 : &E16;
     uint8_t keep = e && in(e->cfg, a, n) ? rd8(sp, e->cfg) & 0x10 : 0;
     uint32_t i, k = sp >> 16 & 0xFF, rx = SP(sp >> 24, K_RX, 0);
     for (i = 0; i < n; i++) st8(sp, a + i, src[i]);
     if (!e) return;
     if (in(e->cfg, a, n)) st8(sp, e->cfg, (rd8(sp, e->cfg) & ~0x10) | keep);
     if (in(e->cmd, a, n)) run(sp, e, rd8(sp, e->cmd) & 0x0F);
-    if (e != &E16) return;
+    if (!is16(sp)) return;
     if (in(0x818B, a, n)) st8(sp, 0x818B, rd8(sp, 0x818B) & 0x7F);
+    if (in(0xF160, a, n) && (rd8(sp, 0xF160) & 0x0F) == 2) for (i = 0; i < 0x2000; i++) st8(sp, 0xC000 + i, 0xFF);
+    if (in(0xF160, a, n) && (rd8(sp, 0xF160) & 0x0F) == 3) for (i = 0; i < 0x100; i++) st8(sp, 0xC000 + (rdn(sp, 0xF15C, 2) & 0x1F00) + i, 0xFF);
     if (n >= 4) lb.sp = sp, lb.a = a, lb.n = n;
     else if (n == 1 && (src[0] == 1 || src[0] == 2) && lb.sp == sp && lb.a == a + 1 && lb.n == 4u + rd8(sp, a + 3)) act(sp, a);
     if (a != 0x90E0 || n != 1) return;

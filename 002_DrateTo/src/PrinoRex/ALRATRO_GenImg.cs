@@ -498,6 +498,7 @@ namespace DrateTo.PrinoRex
                 if (regList[idx].Addr == regAddr + 0x03) dat = (uint)((dat & 0x00ffffff) | (regList[idx].Value << 24));
             }
 
+            val = dat;
             sfBinOut.Seek(offOutImage, SeekOrigin.Begin);
             sfBinOut.Write(BitConverter.GetBytes(dat), 0, 4);
             sfBinOut.Seek(0, SeekOrigin.End);

@@ -231,7 +231,7 @@ namespace DrateTo.Util
             if (Console_Mode)
                 StdOut_Content(1, strMsg);
             else
-                MessageBox.Show(strMsg, "CyneRo", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                ShowMsgBox(strMsg, MessageBoxIcon.Information);
         }
 
         public static void ShowMsgBox_Failed(string strFormat, params object[] args)
@@ -241,7 +241,21 @@ namespace DrateTo.Util
             if (Console_Mode)
                 StdOut_Error(strMsg);
             else
-                MessageBox.Show(strMsg, "CyneRo", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                ShowMsgBox(strMsg, MessageBoxIcon.Error);
+        }
+
+        /// <summary>
+        /// A job thread (e.g. IspAction) shows its box on the main window's thread and waits for
+        /// it: under Mono, a message loop on a second thread takes the window's X events and can
+        /// hang it.
+        /// </summary>
+        private static void ShowMsgBox(string strMsg, MessageBoxIcon icon)
+        {
+            Form form = Application.OpenForms.Count > 0 ? Application.OpenForms[0] : null;
+            if (form != null && form.InvokeRequired)
+                form.Invoke(new Action(() => MessageBox.Show(strMsg, "CyneRo", MessageBoxButtons.OK, icon)));
+            else
+                MessageBox.Show(strMsg, "CyneRo", MessageBoxButtons.OK, icon);
         }
 
         /// <summary>
