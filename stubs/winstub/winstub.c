@@ -456,7 +456,54 @@ uint32_t JLINKARM_GetId(void) { return 0x4BA00477; }
 void JLINKARM_ReadMem(uint32_t a, uint32_t n, uint8_t *buf) { pthread_mutex_lock(&mx), rd(ALR, a, buf, n), pthread_mutex_unlock(&mx); }
 void JLINKARM_WriteMem(uint32_t a, uint32_t n, const uint8_t *buf) { pthread_mutex_lock(&mx), wr(ALR, a, buf, n), pthread_mutex_unlock(&mx); }
 
-/* ---- inpoutx64: a 64 K port space ---- */
+/* ---- inpoutx64: a 64 K port space. Two PMIO index/data pairs (020C/020D, 020E/020F) and two ECs
+ * (data/command ports 62/66 and 68/6C: command 80h reads, 81h writes a byte of the EC's RAM; the
+ * command port reads OBF in bit 0, IBF in bit 1 is never set) each hold 256 bytes of registers.
+ * An I2C master block in them (at 80h, at D0h for 020E: +0 CTRL, +1 STS, +2 slave, +3 write
+ * length, +4 read length, +5 buffer) runs its transfer on the kit's I2C slaves when CTRL is
+ * written 01h; CTRL and STS then read 0. Other ports are plain bytes. ---- */
+static const uint16_t iop[4] = {0x20C, 0x20E, 0x62, 0x68};
+static uint8_t io[4][512], ioi[4], ioq[4], ioo[4], iof[4];     /* registers, index, EC command, output, OBF */
+
+static int iosp(uint16_t port, int *dat)
+{
+    int s;
+    for (s = 0; s < 4; s++)
+        if (port == iop[s] || port == iop[s] + (s < 2 ? 1 : 4)) return *dat = (port == iop[s]) == (s >= 2), s;
+    return -1;
+}
+
+static void ioset(int s, uint8_t r, uint8_t v)
+{
+    uint8_t *b = io[s] + (s == 1 ? 0xD0 : 0x80);
+    io[s][r] = v;
+    if (b != io[s] + r || v != 1) return;
+    i2c(0, b[2], b + 5, b[3], tmp, b[4]);
+    memcpy(b + 5, tmp, b[4]), b[0] = b[1] = 0;
+}
+
 int IsInpOutDriverOpen(void) { return 1; }
-uint8_t DlPortReadPortUchar(uint16_t port) { return ports[port]; }
-void DlPortWritePortUchar(uint16_t port, uint8_t v) { ports[port] = v; }
+
+uint8_t DlPortReadPortUchar(uint16_t port)
+{
+    int dat, s = iosp(port, &dat);
+    uint8_t v = ports[port];
+    pthread_mutex_lock(&mx);
+    if (s >= 0 && s < 2) v = dat ? io[s][ioi[s]] : ioi[s];
+    if (s >= 2) v = dat ? (iof[s] = 0, ioo[s]) : iof[s];
+    pthread_mutex_unlock(&mx);
+    return v;
+}
+
+void DlPortWritePortUchar(uint16_t port, uint8_t v)
+{
+    int dat, s = iosp(port, &dat);
+    pthread_mutex_lock(&mx);
+    if (s < 0) ports[port] = v;
+    else if (s < 2 && dat) ioset(s, ioi[s], v);
+    else if (s < 2 || (dat && ioq[s] == 0x81)) ioi[s] = v, ioq[s] = s < 2 ? 0 : 1;
+    else if (!dat) ioq[s] = v;
+    else if (ioq[s] == 0x80) ioo[s] = io[s][v], iof[s] = 1, ioq[s] = 0;
+    else if (ioq[s] == 1) ioset(s, ioi[s], v), ioq[s] = 0;
+    pthread_mutex_unlock(&mx);
+}

@@ -222,11 +222,12 @@ namespace DrateTo.FunRegMap
 
         public static RegMap NewRegMap()
         {
-            // Default view: I2C access through CyneRo at address 0xC0, clock 100, interval 500. It
-            // has one CMD file-path entry with a count of 10 and an empty path list.
+            // Default view: I2C access through CyneRo at address 0xC0, clock 100, interval 500, loop
+            // interval 500. It has one CMD file-path entry with a count of 10 and an empty path list.
             RegMap regMap = new RegMap();
             regMap.Chip = ChipType.RegAddr_1;
             regMap.AccInterval = 500;
+            regMap.LoopInterval = 500;
             regMap.RegMap_AccPath = new RegMap_AccPath();
             regMap.RegMap_AccPath.SlaveAddr = new byte[1];
             regMap.RegMap_AccPath.SlaveAddr[0] = 0xC0;

@@ -1913,9 +1913,9 @@ namespace DrateTo.FunRegMap
         private static bool Single_RegWrite(RegMap regMap, Type type, uint usAddr, byte bData)
         {
             // Besides getting the width, this fills the address bytes in I2C_ExecTask_WBuf. The
-            // EJ732 branches send nWidth + 1 bytes from that buffer, and the byte at index nWidth
-            // must hold the data.
+            // EJ732 branches send nWidth + 1 bytes from that buffer, the data at index nWidth.
             int nWidth = GetRegWidth(regMap.Chip, usAddr);
+            I2C_ExecTask_WBuf[nWidth] = bData;
 
             if (type == typeof(RegAcc_EJ732_USB_I2C))
             {
