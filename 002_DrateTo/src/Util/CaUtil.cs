@@ -246,7 +246,8 @@ namespace DrateTo.Util
 
         /// <summary>
         /// Progress of a job over total bytes, shown every nUnit bytes: on the console as a
-        /// percentage on one line, in the GUI log at the start and at the end.
+        /// percentage on one line; in the GUI on the main window's progress bar (hidden again at
+        /// the end), with the log noting the start and the end.
         /// </summary>
         public static void Flash_ShowProgress(string strOp, ushort nUnit, bool bFinished, uint val, uint total)
         {
@@ -255,6 +256,7 @@ namespace DrateTo.Util
                 Console_CurLine = Console_Mode;
                 StdOut_Content(1, "{0}   100%", strOp);
                 Console_ForceNewLine = true;
+                if (!Console_Mode) FMain.Invoke_Progress_Disable();
                 return;
             }
             if (nUnit == 0 || (val % nUnit) != 0) return;
@@ -263,9 +265,10 @@ namespace DrateTo.Util
                 Console_CurLine = true;
                 StdOut_Content(1, "{0}   {1}%", strOp, Math_GetPercentage((int)val, (int)total));
             }
-            else if (val == 0)
+            else
             {
-                StdOut_Content(1, "{0}   0%", strOp);
+                if (val == 0) StdOut_Content(1, "{0}   0%", strOp);
+                FMain.Invoke_Progress_Update(Math_GetPercentage((int)val, (int)total));
             }
         }
         #endregion

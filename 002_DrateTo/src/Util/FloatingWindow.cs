@@ -28,6 +28,15 @@ namespace DrateTo.Util
             get { return true; }
         }
 
+        /// <summary>
+        /// Hides the window instead of disposing it, so the same window can be shown again: FMain
+        /// keeps one ProgressIndicator for every process it shows.
+        /// </summary>
+        public new void Close()
+        {
+            Hide();
+        }
+
         protected virtual void PerformPaint(PaintEventArgs e)
         {
         }
