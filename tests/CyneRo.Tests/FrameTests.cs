@@ -64,7 +64,7 @@ namespace CyneRo.Tests
             {
                 Assert.Equal("Device", Get<ToolStripMenuItem>(f, "tsmiDevice").Text);
                 Assert.Empty(FMain.UsbDevicePathList);
-                Assert.Equal(0, Get<ToolStripComboBox>(f, "tsCboBox_USB").Items.Count);
+                Assert.Empty(Get<ToolStripComboBox>(f, "tsCboBox_USB").Items);
             }
         }
 
@@ -254,9 +254,12 @@ namespace CyneRo.Tests
         }
 
         [Fact]
-        public void RandomFileHasTheAskedSize()
+        public void GeneratedFilesHaveTheAskedSizeAndTheSequenceWraps()
         {
             Assert.Equal(1000, CaUtil.GenFileData(1000, false).Length);
+            byte[] bSeq = CaUtil.GenFileData(0x120, true);
+            Assert.Equal(0xFF, bSeq[0xFF]);
+            Assert.Equal(0x00, bSeq[0x100]);
         }
 
         [Fact]
