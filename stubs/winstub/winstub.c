@@ -15,7 +15,8 @@
  * buffer at 0x8200 of the local space. E-marker registers are taken big-endian, returned LE.
  *
  * Presets of every 16-bit space: F000=A2 (EJ899/OIAC chip id), 800B=A1 (Saturn), F1F0=A0 (EJ732
- * CHIP_ID), F1F2=20 (EJ732 boot ok); ALRATRO: 40020000=A0 (CHIP_ID), 4002023C=600 (boot status).
+ * CHIP_ID), F1F2=20 (EJ732 boot ok); ALRATRO: 40020000=A0 (CHIP_ID), 4002023C=600 (boot status),
+ * 40020830/40020834=07800438 (video output and frame 1920x1080, read by the AV capture engine).
  * Self-clearing: 818B bit 7 (Saturn erase). An actuator mailbox at A runs its I2C transfer when 1 or
  * 2 is written to A right after the host's header burst to A+1 (DevCyneRo.I2CM_Actuator_ExecTask).
  *
@@ -103,7 +104,9 @@ static int is16(uint32_t sp)
 static uint8_t *pg(uint32_t sp, uint32_t a)
 {
     static const struct { int alr; uint32_t a; uint8_t v; } pre[] = {
-        {0, 0xF000, 0xA2}, {0, 0x800B, 0xA1}, {0, 0xF1F0, 0xA0}, {0, 0xF1F2, 0x20}, {1, 0x40020000, 0xA0}, {1, 0x4002023D, 0x06}};
+        {0, 0xF000, 0xA2}, {0, 0x800B, 0xA1}, {0, 0xF1F0, 0xA0}, {0, 0xF1F2, 0x20}, {1, 0x40020000, 0xA0}, {1, 0x4002023D, 0x06},
+        {1, 0x40020830, 0x38}, {1, 0x40020831, 0x04}, {1, 0x40020832, 0x80}, {1, 0x40020833, 0x07},
+        {1, 0x40020834, 0x38}, {1, 0x40020835, 0x04}, {1, 0x40020836, 0x80}, {1, 0x40020837, 0x07}};
     uint32_t base = a & ~0xFFFu, h = (sp * 31 + (base >> 12)) & 4095, i;
     page *p;
     for (p = tab[h]; p; p = p->next)

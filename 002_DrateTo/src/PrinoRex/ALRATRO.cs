@@ -51,12 +51,14 @@ namespace DrateTo.PrinoRex
         /// </summary>
         public static ConfigSet cfgSet = new ConfigSet();
 
-        // Video pipeline blocks: word n of each block
-        public static uint RegAdr_IMP1(int n) { return 0x40030000 + (uint)(n * 4); }
-        public static uint RegAdr_IMP2(int n) { return 0x40031000 + (uint)(n * 4); }
-        public static uint RegAdr_IMP3(int n) { return 0x40032000 + (uint)(n * 4); }
-        public static uint RegAdr_UVC1(int n) { return 0x40040000 + (uint)(n * 4); }
-        public static uint RegAdr_UVC2(int n) { return 0x40041000 + (uint)(n * 4); }
+        // Video pipeline blocks: word n of each block. IMP2/IMP3 word 0 (mirror 0x4000, upside
+        // down 0x400) and UVC1 word 3 (frame period) are the registers AvCaptureEngine writes;
+        // IMP1 sits one IMP stride before IMP2, UVC2 0x40 after UVC1.
+        public static uint RegAdr_IMP1(int n) { return 0x4002E0B0 + (uint)(n * 4); }
+        public static uint RegAdr_IMP2(int n) { return 0x4002E100 + (uint)(n * 4); }
+        public static uint RegAdr_IMP3(int n) { return 0x4002E150 + (uint)(n * 4); }
+        public static uint RegAdr_UVC1(int n) { return 0x4002E300 + (uint)(n * 4); }
+        public static uint RegAdr_UVC2(int n) { return 0x4002E340 + (uint)(n * 4); }
 
         public static void Clear_VerInfo()
         {

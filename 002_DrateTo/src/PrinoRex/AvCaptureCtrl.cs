@@ -142,13 +142,15 @@ namespace DrateTo.PrinoRex
 
         /// <summary>
         /// The encoder table reads and writes through DescUtil, which names files relative to the
-        /// descriptor folder, so the folder of the chosen file becomes that folder.
+        /// descriptor folder, so the folder of the chosen file becomes that folder. The table keeps
+        /// its own extension beside the descriptor files, since every .xml there is taken for a
+        /// descriptor list.
         /// </summary>
         private void tsBtn_EncLoad_Click(object sender, EventArgs e)
         {
             try
             {
-                string strFile = CaUtil.File_GetOpenFileName("xml files (*.xml)|*.xml|All files (*.*)|*.*");
+                string strFile = CaUtil.File_GetOpenFileName("encoder tables (*.cfg_enc)|*.cfg_enc|All files (*.*)|*.*");
                 if (strFile.Length == 0) return;
                 DescUtil.SetDescPath(Path.GetDirectoryName(strFile));
                 ucCfgEncoder.LoadConfig(Path.GetFileName(strFile));
@@ -160,7 +162,7 @@ namespace DrateTo.PrinoRex
         {
             try
             {
-                string strFile = CaUtil.File_GetSaveFileName("xml files (*.xml)|*.xml|All files (*.*)|*.*");
+                string strFile = CaUtil.File_GetSaveFileName("encoder tables (*.cfg_enc)|*.cfg_enc|All files (*.*)|*.*");
                 if (strFile.Length == 0) return;
                 DescUtil.SetDescPath(Path.GetDirectoryName(strFile));
                 ucCfgEncoder.SaveConfig(Path.GetFileName(strFile));
