@@ -166,8 +166,7 @@ namespace CyneRo.Tests
             table.StopEditing();
 
             // The write is followed by a read of the page, which also brings the cell beside it.
-            WaitFor(() => table.TableModel.Rows[3].Cells[1].Text == "1234");
-            Assert.Equal("BEEF", table.TableModel.Rows[3].Cells[2].Text);
+            WaitFor(() => table.TableModel.Rows[3].Cells[1].Text == "1234" && table.TableModel.Rows[3].Cells[2].Text == "BEEF");
             rstList.Clear();
             RegMapUtil.CmdList(regMap, "r 8122\nr 8123", rstList);
             Assert.Equal(new[] { "R 8122  EF", "R 8123  BE" }, rstList);
