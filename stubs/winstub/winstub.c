@@ -12,7 +12,11 @@
  * device; I2C slaves keep one space per address width (1, 2, 4 bytes); slave 0xB0 with a 4-byte
  * address, R32, kit SPI (0x40/0x41 with zero delay) and J-Link reach one ALRATRO memory; WinUSB bulk
  * writes land in it at the address in 0x40020700. CC bursts over 128 bytes go through the kit
- * buffer at 0x8200 of the local space. E-marker registers are taken big-endian, returned LE.
+ * buffer at 0x8200 of the local space. E-marker registers (kit 0x41, byte addresses, one space per
+ * SOP) are taken big-endian, returned LE. The e-marker OTP is one 256-byte space, bank b at b*64;
+ * over I2C (1-byte address) B1 is its offset, B3 writes and B2 reads a byte there and step B1, and a
+ * B3 write sets 61 bit 0 (done). I2C (2-byte address) 82CC written with top byte 14 erases the 256
+ * bytes of SOP' MTP at the upper half of 82D0.
  *
  * Presets of every 16-bit space: F000=A2 (EJ899/OIAC chip id), 800B=A1 (Saturn), F1F0=A0 (EJ732
  * CHIP_ID), F1F2=20 (EJ732 boot ok); ALRATRO: 40020000=A0 (CHIP_ID), 4002023C=600 (boot status).
@@ -217,12 +221,21 @@ static void wr(uint32_t sp, uint32_t a, const uint8_t *src, uint32_t n)
 
 static void i2c(int d, uint8_t s, const uint8_t *w, uint32_t wl, uint8_t *o, uint32_t rl)
 {
-    uint32_t k;
+    uint32_t k, s1 = SP(d, K_I2C, s << 8 | 1), s2 = SP(d, K_I2C, s << 8 | 2), otp = SP(d, K_OTP, 0);
     if (s == 0xB0 && wl >= 4)
     {
         wr(ALR, be32(w), w + 4, wl - 4), rd(ALR, be32(w), o, rl);
         return;
     }
+    if (wl == 1 && w[0] == 0xB2)                                    /* e-marker OTP data out */
+    {
+        for (k = 0; k < rl; k++) o[k] = rd8(otp, rd8(s1, 0xB1)), st8(s1, 0xB1, rd8(s1, 0xB1) + 1);
+        return;
+    }
+    if (wl == 2 && !rl && w[0] == 0xB3)                             /* e-marker OTP data in */
+        st8(otp, rd8(s1, 0xB1), w[1]), st8(s1, 0xB1, rd8(s1, 0xB1) + 1), st8(s1, 0x61, 1);
+    if (wl == 6 && be16(w) == 0x82CC && w[5] == 0x14)               /* e-marker MTP sector erase */
+        for (k = 0; k < 256; k++) st8(SP(d, K_MTP, 0), rdn(s2, 0x82D2, 2) + k, 0xFF);
     for (k = 1; k <= 4; k *= 2)
         if (wl > k) wr(SP(d, K_I2C, s << 8 | k), k == 1 ? w[0] : k == 2 ? be16(w) : be32(w), w + k, wl - k);
     if (rl && (wl == 1 || wl == 2 || wl == 4)) rd(SP(d, K_I2C, s << 8 | wl), wl == 1 ? w[0] : wl == 2 ? be16(w) : be32(w), o, rl);
@@ -252,14 +265,14 @@ static void kit(int d, const uint8_t *q, uint8_t *r)
     if (c == 0x22 || c == 0x62) i2c(d, q[2], q + 9, clamp(be16(q + 5)), o, clamp(be16(q + 7)));
     if (c == 0x40 && !q[2]) rd(ALR, be32(q + 6), o, clamp(be16(q + 4)));
     if (c == 0x41 && !q[2] && !q[3]) wr(ALR, be32(q + 6), q + 10, clamp(be16(q + 4)));
-    else if (c == 0x41 && op == 3) rd(SP(d, K_EMR, sop), a * 4, o, clamp(n * 4));
-    else if (c == 0x41 && op == 4) wr(SP(d, K_EMR, sop), a * 4, b, 4);
-    else if (c == 0x41 && op == 5) wr(SP(d, K_EMR, sop), a * 4, q + 8, 1);
+    else if (c == 0x41 && op == 3) rd(SP(d, K_EMR, sop), a, o, clamp(n * 4));
+    else if (c == 0x41 && op == 4) wr(SP(d, K_EMR, sop), a, b, 4);
+    else if (c == 0x41 && op == 5) wr(SP(d, K_EMR, sop), a, q + 8, 1);
     if (c != 0x42) return;
     if (op == 0xA0) rd(SP(d, K_SN, sop), 0, o, 256);
     if (op == 0xA1) wr(SP(d, K_SN, sop), a, q + 8, n);
-    if (op == 0xB0) rd(SP(d, K_OTP, q[8]), 0, o, n);
-    if (op == 0xB1) wr(SP(d, K_OTP, q[8]), a, q + 10, n), memcpy(o, q + 10, n);
+    if (op == 0xB0) rd(SP(d, K_OTP, 0), q[8] * 64, o, n);
+    if (op == 0xB1) wr(SP(d, K_OTP, 0), q[8] * 64 + a, q + 10, n), memcpy(o, q + 10, n);
     if (op == 0xC0) for (i = 0; i < n; i++) st8(SP(d, K_MTP, sop), a + i, 0xFF);
     if (op == 0xC1) rd(SP(d, K_MTP, sop), a, o, 256);
     if (op == 0xC2) wr(SP(d, K_MTP, sop), a, q + 8, 256);

@@ -265,24 +265,24 @@ namespace DrateTo.FunEmarker
             this.lab_BinInfo.Location = new System.Drawing.Point(0, 25);
             this.lab_BinInfo.Name = "lab_BinInfo";
             this.lab_BinInfo.Padding = new System.Windows.Forms.Padding(3);
-            this.lab_BinInfo.Size = new System.Drawing.Size(1080, 72);
+            this.lab_BinInfo.Size = new System.Drawing.Size(1080, 84);
             this.lab_BinInfo.TabIndex = 1;
             // 
             // flowLayoutPanel_Port
             // 
             this.flowLayoutPanel_Port.AutoScroll = true;
             this.flowLayoutPanel_Port.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.flowLayoutPanel_Port.Location = new System.Drawing.Point(0, 97);
+            this.flowLayoutPanel_Port.Location = new System.Drawing.Point(0, 109);
             this.flowLayoutPanel_Port.Name = "flowLayoutPanel_Port";
-            this.flowLayoutPanel_Port.Size = new System.Drawing.Size(1080, 523);
+            this.flowLayoutPanel_Port.Size = new System.Drawing.Size(1080, 511);
             this.flowLayoutPanel_Port.TabIndex = 2;
             // 
             // ucDbg
             // 
             this.ucDbg.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.ucDbg.Location = new System.Drawing.Point(0, 97);
+            this.ucDbg.Location = new System.Drawing.Point(0, 109);
             this.ucDbg.Name = "ucDbg";
-            this.ucDbg.Size = new System.Drawing.Size(1080, 523);
+            this.ucDbg.Size = new System.Drawing.Size(1080, 511);
             this.ucDbg.TabIndex = 3;
             this.ucDbg.Visible = false;
             // 

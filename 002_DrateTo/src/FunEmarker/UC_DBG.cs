@@ -1418,7 +1418,7 @@ namespace DrateTo.FunEmarker
                 }
                 else
                 {
-                    Invoke_UpdateInfo("Erase OTP ok");
+                    Invoke_UpdateInfo("Erase MTP ok");
 
                     return true;
                 }
