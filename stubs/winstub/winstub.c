@@ -18,6 +18,17 @@
  * CHIP_ID), F1F2=20 (EJ732 boot ok); ALRATRO: 40020000=A0 (CHIP_ID), 4002023C=600 (boot status).
  * Self-clearing: 818B bit 7 (Saturn erase). An actuator mailbox at A runs its I2C transfer when 1 or
  * 2 is written to A right after the host's header burst to A+1 (DevCyneRo.I2CM_Actuator_ExecTask).
+ * The kit's I2C bus has slaves at A0 (an EEPROM: plain memory), B0 (ALRATRO) and C0 (the PD chip):
+ * a transfer of no bytes (a probe) to any other address gets NAK (E0).
+ * The PD chip at C0 (16-bit space of slave C0) has a partner attached: 80D3 bit 7 clear attaches
+ * (80DD bit 3, 8008 bit 4 ready, bit 1 source unless 80D0 bit 1 or 809A bit 5 asks for sink, then 80DD
+ * bit 6 UFP; 8354 = PD 3.0), set detaches; 8005 bit 3 answers the capabilities 818F bits 1-0 ask
+ * (01 source, 11 sink) at 8050 with the count in 8009 bits 6-4 and 8010 bit 2; 80DC = 88 answers the
+ * SVDM in 80D8 (1 identity, 2 SVIDs, 3 modes) with its ACK bit in 8110 and the count in 80DC bits
+ * 6-4, and 80DC = n then shows object n at 80D4-80D7. Its interrupt registers clear the bits written
+ * as 1. Swaps are not answered.
+ * Kit PD command (local space): 834F = 1 answers the message in 8345/830C into 8328: a structured
+ * VDM (type 1) with its ACK (830C | 40), others with 830C.
  *
  * ROM-loader engine over an SPI NOR flash (JEDEC EF 40 16, erase 20/D8/60, program 02, read 03,
  * status 05) of each chip; codes written to CMD run at once, then CMD reads 0:
@@ -181,7 +192,7 @@ static void run(uint32_t sp, const ENG *e, int code)
     st8(sp, e->cmd, 0);
 }
 
-static void i2c(int d, uint8_t s, const uint8_t *w, uint32_t wl, uint8_t *o, uint32_t rl);
+static int i2c(int d, uint8_t s, const uint8_t *w, uint32_t wl, uint8_t *o, uint32_t rl);
 static void wr(uint32_t sp, uint32_t a, const uint8_t *src, uint32_t n);
 
 static void act(uint32_t sp, uint32_t A)    /* actuator mailbox: [A+2] target, [A+3] wrLen, [A+4] rdLen */
@@ -194,17 +205,41 @@ static void act(uint32_t sp, uint32_t A)    /* actuator mailbox: [A+2] target, [
     st8(sp, A, 0), st8(sp, A + 1, 1), lb.n = 0;
 }
 
+static void pd(uint32_t sp, uint32_t a, uint8_t v, uint8_t old)
+{
+    static const uint16_t irq[] = {0x800E, 0x8010, 0x8011, 0x80DE, 0x8110, 0x8111, 0x8112, 0x8358, 0x8359};
+    static const uint32_t pdo[2][3] = {{2, 0x0A01912C, 0x0002D12C}, {1, 0x0001905A}};
+    static const uint32_t vdm[3][5] = {{4, 0xFF00A041, 0x54001E4E, 0x00000123, 0x720D0100}, {2, 0xFF00A042, 0xFF010000}, {2, 0xFF01A043, 0x00000C05}};
+    int i, snk = (rd8(sp, 0x80D0) & 2) || (rd8(sp, 0x809A) & 0x20), c = rd8(sp, 0x80D8) - 1;
+    for (i = 0; i < 9; i++)
+        if (a == irq[i]) st8(sp, a, old & ~v);
+    if (a == 0x80D3) st8(sp, 0x80DD, v & 0x80 ? 0 : snk ? 0x48 : 0x08), st8(sp, 0x8008, v & 0x80 ? 0 : snk ? 0x10 : 0x12), st8(sp, 0x8354, 0x20);
+    if (a == 0x8005 && (v & 8))
+    {
+        i = (rd8(sp, 0x818F) & 3) == 3;
+        st8(sp, 0x8009, pdo[i][0] << 4), st8(sp, 0x8010, rd8(sp, 0x8010) | 4);
+        for (c = 0; c < (int)pdo[i][0]; c++) wr(sp, 0x8050 + 4 * c, (uint8_t *)&pdo[i][c + 1], 4);
+    }
+    if (a == 0x80DC && v == 0x88 && c >= 0 && c < 3) st8(sp, 0x80DC, vdm[c][0] << 4), st8(sp, 0x8110, rd8(sp, 0x8110) | 1 << c);
+    else if (a == 0x80DC && v >= 1 && c >= 0 && c < 3 && v <= vdm[c][0]) wr(sp, 0x80D4, (uint8_t *)&vdm[c][v], 4);
+}
+
 static void wr(uint32_t sp, uint32_t a, const uint8_t *src, uint32_t n)
 {
     const ENG *e = is16(sp) ? &E16 : sp == ALR ? &EA : NULL;
-    uint8_t keep = e && in(e->cfg, a, n) ? rd8(sp, e->cfg) & 0x10 : 0;
+    uint8_t keep = e && in(e->cfg, a, n) ? rd8(sp, e->cfg) & 0x10 : 0, old;
     uint32_t i, k = sp >> 16 & 0xFF, rx = SP(sp >> 24, K_RX, 0);
-    for (i = 0; i < n; i++) st8(sp, a + i, src[i]);
+    for (i = 0; i < n; i++)
+    {
+        old = rd8(sp, a + i), st8(sp, a + i, src[i]);
+        if ((sp & 0xFFFFFF) == SP(0, K_I2C, 0xC002)) pd(sp, a + i, src[i], old);
+    }
     if (!e) return;
     if (in(e->cfg, a, n)) st8(sp, e->cfg, (rd8(sp, e->cfg) & ~0x10) | keep);
     if (in(e->cmd, a, n)) run(sp, e, rd8(sp, e->cmd) & 0x0F);
     if (e != &E16) return;
     if (in(0x818B, a, n)) st8(sp, 0x818B, rd8(sp, 0x818B) & 0x7F);
+    if (k == K_L && a == 0x834F && n == 1 && src[0] == 1) st8(sp, 0x8328, (rd8(sp, 0x8345) & 0x0F) == 1 ? rd8(sp, 0x830C) | 0x40 : rd8(sp, 0x830C));
     if (n >= 4) lb.sp = sp, lb.a = a, lb.n = n;
     else if (n == 1 && (src[0] == 1 || src[0] == 2) && lb.sp == sp && lb.a == a + 1 && lb.n == 4u + rd8(sp, a + 3)) act(sp, a);
     if (a != 0x90E0 || n != 1) return;
@@ -215,17 +250,19 @@ static void wr(uint32_t sp, uint32_t a, const uint8_t *src, uint32_t n)
     if (k == K_RX && src[0] == 0xE3) st8(sp, 0x9060, pin == 0xE1 ? 0xA1 : 0xA0);
 }
 
-static void i2c(int d, uint8_t s, const uint8_t *w, uint32_t wl, uint8_t *o, uint32_t rl)
+static int i2c(int d, uint8_t s, const uint8_t *w, uint32_t wl, uint8_t *o, uint32_t rl)
 {
     uint32_t k;
+    if (!wl && !rl) return s == 0xA0 || s == 0xB0 || s == 0xC0 ? 0 : 0xE0;
     if (s == 0xB0 && wl >= 4)
     {
         wr(ALR, be32(w), w + 4, wl - 4), rd(ALR, be32(w), o, rl);
-        return;
+        return 0;
     }
     for (k = 1; k <= 4; k *= 2)
         if (wl > k) wr(SP(d, K_I2C, s << 8 | k), k == 1 ? w[0] : k == 2 ? be16(w) : be32(w), w + k, wl - k);
     if (rl && (wl == 1 || wl == 2 || wl == 4)) rd(SP(d, K_I2C, s << 8 | wl), wl == 1 ? w[0] : wl == 2 ? be16(w) : be32(w), o, rl);
+    return 0;
 }
 
 /* ---- kit framing: q[1] command, reply error at [4], data from [5] ---- */
@@ -249,7 +286,7 @@ static void kit(int d, const uint8_t *q, uint8_t *r)
     uint32_t a = be16(q + 4), n = clamp(be16(q + 6)), i;
     if (c == 0x11 || c == 0x12 || c == 0x14 || c == 0x15 || c == 0x52) regop(d, c, q, o);
     if (c == 0x21) slave[d] = q[2];
-    if (c == 0x22 || c == 0x62) i2c(d, q[2], q + 9, clamp(be16(q + 5)), o, clamp(be16(q + 7)));
+    if (c == 0x22 || c == 0x62) r[4] = i2c(d, q[2], q + 9, clamp(be16(q + 5)), o, clamp(be16(q + 7)));
     if (c == 0x40 && !q[2]) rd(ALR, be32(q + 6), o, clamp(be16(q + 4)));
     if (c == 0x41 && !q[2] && !q[3]) wr(ALR, be32(q + 6), q + 10, clamp(be16(q + 4)));
     else if (c == 0x41 && op == 3) rd(SP(d, K_EMR, sop), a * 4, o, clamp(n * 4));

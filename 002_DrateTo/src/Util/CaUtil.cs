@@ -231,7 +231,7 @@ namespace DrateTo.Util
             if (Console_Mode)
                 StdOut_Content(1, strMsg);
             else
-                MessageBox.Show(strMsg, "CyneRo", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                ShowMsgBox(strMsg, MessageBoxIcon.Information);
         }
 
         public static void ShowMsgBox_Failed(string strFormat, params object[] args)
@@ -241,7 +241,21 @@ namespace DrateTo.Util
             if (Console_Mode)
                 StdOut_Error(strMsg);
             else
-                MessageBox.Show(strMsg, "CyneRo", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                ShowMsgBox(strMsg, MessageBoxIcon.Error);
+        }
+
+        /// <summary>
+        /// A box asked for by a worker thread (a job's engine) is shown on the UI thread, which the
+        /// worker waits on: under Mono a second thread running the box's message loop can hang the
+        /// window.
+        /// </summary>
+        private static void ShowMsgBox(string strMsg, MessageBoxIcon icon)
+        {
+            Form form = Application.OpenForms.Count > 0 ? Application.OpenForms[0] : null;
+            if (form != null && form.InvokeRequired)
+                form.Invoke((MethodInvoker)delegate { MessageBox.Show(form, strMsg, "CyneRo", MessageBoxButtons.OK, icon); });
+            else
+                MessageBox.Show(strMsg, "CyneRo", MessageBoxButtons.OK, icon);
         }
 
         /// <summary>
