@@ -18,7 +18,9 @@
  * CHIP_ID), F1F2=20 (EJ732 boot ok); ALRATRO: 40020000=A0 (CHIP_ID), 4002023C=600 (boot status),
  * 40020830/40020834=07800438 (video output and frame 1920x1080, read by the AV capture engine).
  * Self-clearing: 818B bit 7 (Saturn erase). An actuator mailbox at A runs its I2C transfer when 1 or
- * 2 is written to A right after the host's header burst to A+1 (DevCyneRo.I2CM_Actuator_ExecTask).
+ * 2 is written to A right after the host's header burst to A+1 (DevCyneRo.I2CM_Actuator_ExecTask),
+ * on the same device's I2C slaves (a redriver behind the PD chip at C0 keeps its registers in slave
+ * C0's 1-byte-address space, apart from the mailbox).
  * The kit's I2C bus has slaves at A0 (an EEPROM: plain memory), B0 (ALRATRO) and C0 (the PD chip):
  * a transfer of no bytes (a probe) to any other address gets NAK (E0).
  * The PD chip at C0 (16-bit space of slave C0) has a partner attached: 80D3 bit 7 clear attaches
