@@ -35,6 +35,7 @@ namespace CyneRo.Tests
         {
             // The error paths set the exit code as the program does; the test host keeps 0.
             Environment.ExitCode = 0;
+            CaUtil.Console_Mode = false;
         }
 
         static object Get(object o, string name)
