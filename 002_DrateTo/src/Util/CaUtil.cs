@@ -231,7 +231,7 @@ namespace DrateTo.Util
             if (Console_Mode)
                 StdOut_Content(1, strMsg);
             else
-                MessageBox.Show(strMsg, "CyneRo", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                ShowMsgBox(strMsg, MessageBoxIcon.Information);
         }
 
         public static void ShowMsgBox_Failed(string strFormat, params object[] args)
@@ -241,12 +241,27 @@ namespace DrateTo.Util
             if (Console_Mode)
                 StdOut_Error(strMsg);
             else
-                MessageBox.Show(strMsg, "CyneRo", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                ShowMsgBox(strMsg, MessageBoxIcon.Error);
+        }
+
+        /// <summary>
+        /// A box asked for by a worker thread (a job's engine) is shown on the UI thread, which the
+        /// worker waits on: under Mono a second thread running the box's message loop can hang the
+        /// window.
+        /// </summary>
+        private static void ShowMsgBox(string strMsg, MessageBoxIcon icon)
+        {
+            Form form = Application.OpenForms.Count > 0 ? Application.OpenForms[0] : null;
+            if (form != null && form.InvokeRequired)
+                form.Invoke((MethodInvoker)delegate { MessageBox.Show(form, strMsg, "CyneRo", MessageBoxButtons.OK, icon); });
+            else
+                MessageBox.Show(strMsg, "CyneRo", MessageBoxButtons.OK, icon);
         }
 
         /// <summary>
         /// Progress of a job over total bytes, shown every nUnit bytes: on the console as a
-        /// percentage on one line, in the GUI log at the start and at the end.
+        /// percentage on one line; in the GUI on the main window's progress bar (hidden again at
+        /// the end), with the log noting the start and the end.
         /// </summary>
         public static void Flash_ShowProgress(string strOp, ushort nUnit, bool bFinished, uint val, uint total)
         {
@@ -255,6 +270,7 @@ namespace DrateTo.Util
                 Console_CurLine = Console_Mode;
                 StdOut_Content(1, "{0}   100%", strOp);
                 Console_ForceNewLine = true;
+                if (!Console_Mode) FMain.Invoke_Progress_Disable();
                 return;
             }
             if (nUnit == 0 || (val % nUnit) != 0) return;
@@ -263,9 +279,10 @@ namespace DrateTo.Util
                 Console_CurLine = true;
                 StdOut_Content(1, "{0}   {1}%", strOp, Math_GetPercentage((int)val, (int)total));
             }
-            else if (val == 0)
+            else
             {
-                StdOut_Content(1, "{0}   0%", strOp);
+                if (val == 0) StdOut_Content(1, "{0}   0%", strOp);
+                FMain.Invoke_Progress_Update(Math_GetPercentage((int)val, (int)total));
             }
         }
         #endregion
