@@ -14,9 +14,9 @@
  * writes land in it at the address in 0x40020700. CC bursts over 128 bytes go through the kit
  * buffer at 0x8200 of the local space. E-marker registers (kit 0x41, byte addresses, one space per
  * SOP) are taken big-endian, returned LE. The e-marker OTP is one 256-byte space, bank b at b*64;
- * over I2C (1-byte address) B1 is its offset, B3 writes and B2 reads a byte there and step B1, and a
- * B3 write sets 61 bit 0 (done). I2C (2-byte address) 82CC written with top byte 14 erases the 256
- * bytes of SOP' MTP at the upper half of 82D0.
+ * over I2C (1-byte address, any slave) B1 is its offset, B3 writes and B2 reads a byte there and
+ * step B1, and a B3 write sets 61 bit 0 (done). I2C (2-byte address) 82CC written with top byte 14
+ * erases the 256 bytes of SOP' MTP at the upper half of 82D0.
  *
  * Presets of every 16-bit space: F000=A2 (EJ899/OIAC chip id), 800B=A1 (Saturn), F1F0=A0 (EJ732
  * CHIP_ID), F1F2=20 (EJ732 boot ok); ALRATRO: 40020000=A0 (CHIP_ID), 4002023C=600 (boot status),
