@@ -245,15 +245,15 @@ namespace DrateTo.Util
         }
 
         /// <summary>
-        /// A job thread (e.g. IspAction) shows its box on the main window's thread and waits for
-        /// it: under Mono, a message loop on a second thread takes the window's X events and can
-        /// hang it.
+        /// A box asked for by a worker thread (a job's engine) is shown on the UI thread, which the
+        /// worker waits on: under Mono a second thread running the box's message loop can hang the
+        /// window.
         /// </summary>
         private static void ShowMsgBox(string strMsg, MessageBoxIcon icon)
         {
             Form form = Application.OpenForms.Count > 0 ? Application.OpenForms[0] : null;
             if (form != null && form.InvokeRequired)
-                form.Invoke(new Action(() => MessageBox.Show(strMsg, "CyneRo", MessageBoxButtons.OK, icon)));
+                form.Invoke((MethodInvoker)delegate { MessageBox.Show(form, strMsg, "CyneRo", MessageBoxButtons.OK, icon); });
             else
                 MessageBox.Show(strMsg, "CyneRo", MessageBoxButtons.OK, icon);
         }
