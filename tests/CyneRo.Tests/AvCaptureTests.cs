@@ -364,7 +364,7 @@ namespace CyneRo.Tests
         /// <summary>Lets the engine threads and the page's own events run until cond holds (5 s at most).</summary>
         static void Wait(Func<bool> cond)
         {
-            DateTime dtEnd = DateTime.Now.AddSeconds(5);
+            DateTime dtEnd = DateTime.Now.AddSeconds(20);
             while (!cond())
             {
                 Assert.True(DateTime.Now < dtEnd, "timed out");

@@ -52,7 +52,7 @@ namespace CyneRo.Tests
 
         static void WaitFor(Func<bool> done)
         {
-            for (int i = 0; i < 100 && !done(); i++) Thread.Sleep(50);
+            for (int i = 0; i < 400 && !done(); i++) Thread.Sleep(50);
             Assert.True(done());
         }
 

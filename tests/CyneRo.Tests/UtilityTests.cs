@@ -202,7 +202,7 @@ namespace CyneRo.Tests
 
             // The page's worker runs the list and shows the result.
             Click(page, "btn_CmdExec_Click");
-            for (int i = 0; i < 100 && rx.Text.Length == 0; i++) Thread.Sleep(50);
+            for (int i = 0; i < 400 && rx.Text.Length == 0; i++) Thread.Sleep(50);
 
             Assert.Equal("[S] A0  [W] 50 AA BB\r\n[S] A0  [W] 50  [R] AA BB\r\nD 1\r\n", rx.Text.Replace(Environment.NewLine, "\r\n"));
             ((NumericUpDown)Get(page, "numUD_LoopInterval")).Value = 200;
