@@ -12,27 +12,47 @@
  * device; I2C slaves keep one space per address width (1, 2, 4 bytes); slave 0xB0 with a 4-byte
  * address, R32, kit SPI (0x40/0x41 with zero delay) and J-Link reach one ALRATRO memory; WinUSB bulk
  * writes land in it at the address in 0x40020700. CC bursts over 128 bytes go through the kit
- * buffer at 0x8200 of the local space. E-marker registers are taken big-endian, returned LE.
+ * buffer at 0x8200 of the local space. E-marker registers (kit 0x41, byte addresses, one space per
+ * SOP) are taken big-endian, returned LE. The e-marker OTP is one 256-byte space, bank b at b*64;
+ * over I2C (1-byte address, any slave) B1 is its offset, B3 writes and B2 reads a byte there and
+ * step B1, and a B3 write sets 61 bit 0 (done). I2C (2-byte address) 82CC written with top byte 14
+ * erases the 256 bytes of SOP' MTP at the upper half of 82D0.
  *
  * Presets of every 16-bit space: F000=A2 (EJ899/OIAC chip id), 800B=A1 (Saturn), F1F0=A0 (EJ732
- * CHIP_ID), F1F2=20 (EJ732 boot ok); ALRATRO: 40020000=A0 (CHIP_ID), 4002023C=600 (boot status).
+ * CHIP_ID), F1F2=20 (EJ732 boot ok); ALRATRO: 40020000=A0 (CHIP_ID), 4002023C=600 (boot status),
+ * 40020830/40020834=07800438 (video output and frame 1920x1080, read by the AV capture engine).
  *
- * ALRATRO firmware, only what the bench and the USB link test wait for: 40020800=E1000001 (version),
- * 40020834=1 (A/V play record), 40020830 USB mode (1 U2-P, 2 U2-S, 3 U3-P, 4 U3-S, else power-on U3-P)
- * picks the product id it enumerates with (0001 PU2, 0002 PU3, 0003 SU2, 0004 SU3), 40020820 test
- * state (E0 ready). Actions written to 4002082C: A1A1A1A1 forces USB2 (mode 1, or 2 from an S mode),
- * B2B2B2B2 outputs the bin (state device byte E1). Writing bit 0 of 40020240 resets the chip: state E0,
- * power-on mode.
+ * ALRATRO firmware, only what the bench and the USB link test wait for: 40020800=E1000001 (version);
+ * 40020834 non-zero (the bench's A/V play record); 40020830 written 1-4 (the bench's USB mode: U2-P,
+ * U2-S, U3-P, U3-S) picks the product id it enumerates with (0001 PU2, 0003 SU2, 0002 PU3, 0004 SU3),
+ * any other value (power-on) gives PU3; 40020820 test state (E0 ready). Actions written to 4002082C:
+ * A1A1A1A1 forces USB2 (mode 1, or 2 from an S mode), B2B2B2B2 outputs the bin (state device byte
+ * E1). Writing bit 0 of 40020240 resets the chip: state E0, 40020830 back to its power-on value.
+ *
  * Self-clearing: 818B bit 7 (Saturn erase). An actuator mailbox at A runs its I2C transfer when 1 or
- * 2 is written to A right after the host's header burst to A+1 (DevCyneRo.I2CM_Actuator_ExecTask).
+ * 2 is written to A right after the host's header burst to A+1 (DevCyneRo.I2CM_Actuator_ExecTask),
+ * on the bus behind the chip: its slaves have spaces of their own (a redriver behind the PD chip at C0
+ * keeps its registers in that bus's slave C0 1-byte-address space).
+ * The kit's I2C bus has slaves at A0 (an EEPROM: plain memory), B0 (ALRATRO) and C0 (the PD chip):
+ * a transfer of no bytes (a probe) to any other address gets NAK (E0).
+ * The PD chip at C0 (16-bit space of slave C0) has a partner attached: 80D3 bit 7 clear attaches
+ * (80DD bit 3, 8008 bit 4 ready, bit 1 source unless 80D0 bit 1 or 809A bit 5 asks for sink, then 80DD
+ * bit 6 UFP; 8354 = PD 3.0), set detaches; 8005 bit 3 answers the capabilities 818F bits 1-0 ask
+ * (01 source, 11 sink) at 8050 with the count in 8009 bits 6-4 and 8010 bit 2; 80DC = 88 answers the
+ * SVDM in 80D8 (1 identity, 2 SVIDs, 3 modes) with its ACK bit in 8110 and the count in 80DC bits
+ * 6-4, and 80DC = n then shows object n at 80D4-80D7. Its interrupt registers clear the bits written
+ * as 1. Swaps are not answered.
+ * Kit PD command (local space): 834F = 1 answers the message in 8345/830C into 8328: a structured
+ * VDM (type 1) with its ACK (830C | 40), others with 830C.
  *
  * ROM-loader engine over an SPI NOR flash (JEDEC EF 40 16, erase 20/D8/60, program 02, read 03,
  * status 05) of each chip; codes written to CMD run at once, then CMD reads 0:
- *   16-bit spaces (EJ899 ROMLD, and EJ732 RF_Addr): F100-F103 flash address LE (SW_EXT_SPI_RW_ADDR0-3),
- *   F104-F105 buffer (EXT_DMA_CHIP_ADDR_LOW/HIGH), F106-F107 length (EXT_DMA_READ_LEN_LOW/HIGH),
- *   F108 CMD (EXT_DMA_ENABLE), F109 busy, always 0 (EXT_DMA_MANUAL_TRIG), F10A byte to send
- *   (EXT_DMA_WRITE_CMD), F10B byte read (EXT_DMA_RDATA2SPI), F114-F117 CRC compare LE
- *   (EXT_DMA_COMPARE_LL-MM), F118 bit 1 CRC mode / bit 4 CRC error (MTP_DEBUG_CTRL_ADDR).
+ *   16-bit spaces, EJ899 ROMLD: F100-F103 flash address LE, F104-F105 buffer, F106-F107 length,
+ *   F108 CMD, F109 busy, always 0, F10A byte to send, F10B byte read, F114-F117 CRC compare LE,
+ *   F118 bit 1 CRC mode / bit 4 CRC error. EJ732 (FunIsp.RF_Addr) the same at F1B0-F1B3, F1B4-F1B5,
+ *   F1B8-F1B9, F1C0 CMD (EXT_DMA_ENABLE), F1C1 busy, F1BC, F1BD, F1CC-F1CF, F1C5.
+ *   EJ899 MTP: window C000-DFFF; F160 (MTP_CMD) 2 fills it with FF, 3 fills the 256 bytes at
+ *   C000 + (F15C-F15D offset & 1F00); its running bit 4 always reads 0.
  *   ALRATRO: 40020200 flash address, 204 buffer, 208 length, 20C byte to send (bits 0-7) and byte
  *   read (bits 8-15), 210 CMD (bits 0-3), 214 bit 9 CRC mode / bit 12 CRC error, 21C CRC compare.
  *   CMD: 1 read length bytes at the flash address into the buffer (CRC mode: CRC-32 of them against
@@ -71,6 +91,7 @@ typedef struct { uint32_t cb; uint8_t guid[16]; uint32_t flags; uintptr_t res; }
 typedef struct { uint32_t cb; uint8_t guid[16]; uint32_t inst; uintptr_t res; } DEVINFO;
 typedef struct { uint32_t cmd, fa, buf, len, wb, rb, cmp, cfg, w; } ENG;
 static const ENG E16 = {0xF108, 0xF100, 0xF104, 0xF106, 0xF10A, 0xF10B, 0xF114, 0xF118, 2};
+static const ENG E732 = {0xF1C0, 0xF1B0, 0xF1B4, 0xF1B8, 0xF1BC, 0xF1BD, 0xF1CC, 0xF1C5, 2};
 static const ENG EA = {0x40020210, 0x40020200, 0x40020204, 0x40020208, 0x4002020C, 0x4002020D, 0x4002021C, 0x40020215, 4};
 
 static pthread_mutex_t mx = PTHREAD_MUTEX_INITIALIZER;
@@ -111,7 +132,9 @@ static uint8_t *pg(uint32_t sp, uint32_t a)
 {
     static const struct { int alr; uint32_t a; uint8_t v; } pre[] = {
         {0, 0xF000, 0xA2}, {0, 0x800B, 0xA1}, {0, 0xF1F0, 0xA0}, {0, 0xF1F2, 0x20}, {1, 0x40020000, 0xA0}, {1, 0x4002023D, 0x06},
-        {1, 0x40020800, 0x01}, {1, 0x40020803, 0xE1}, {1, 0x40020820, 0xE0}, {1, 0x40020834, 0x01}};
+        {1, 0x40020830, 0x38}, {1, 0x40020831, 0x04}, {1, 0x40020832, 0x80}, {1, 0x40020833, 0x07},
+        {1, 0x40020834, 0x38}, {1, 0x40020835, 0x04}, {1, 0x40020836, 0x80}, {1, 0x40020837, 0x07},
+        {1, 0x40020800, 0x01}, {1, 0x40020803, 0xE1}, {1, 0x40020820, 0xE0}};
     uint32_t base = a & ~0xFFFu, h = (sp * 31 + (base >> 12)) & 4095, i;
     page *p;
     for (p = tab[h]; p; p = p->next)
@@ -189,7 +212,7 @@ static void run(uint32_t sp, const ENG *e, int code)
     st8(sp, e->cmd, 0);
 }
 
-static void i2c(int d, uint8_t s, const uint8_t *w, uint32_t wl, uint8_t *o, uint32_t rl);
+static int i2c(int d, uint8_t s, const uint8_t *w, uint32_t wl, uint8_t *o, uint32_t rl);
 
 static void st32(uint32_t a, uint32_t v) { int i; for (i = 0; i < 4; i++) st8(ALR, a + i, v >> 8 * i); }
 
@@ -198,7 +221,7 @@ static void fw(uint32_t a, uint32_t n)    /* ALRATRO firmware: link-test actions
     uint32_t act = rdn(ALR, 0x4002082C, 4), m = rdn(ALR, 0x40020830, 4);
     if (in(0x4002082C, a, n) && act == 0xA1A1A1A1) st32(0x40020830, m == 2 || m == 4 ? 2 : 1);
     if (in(0x4002082C, a, n) && act == 0xB2B2B2B2) st8(ALR, 0x40020820, 0xE1);
-    if (in(0x40020240, a, n) && (rd8(ALR, 0x40020240) & 1)) st32(0x40020820, 0xE0), st32(0x40020830, 0);
+    if (in(0x40020240, a, n) && (rd8(ALR, 0x40020240) & 1)) st32(0x40020820, 0xE0), st32(0x40020830, 0x07800438);
 }
 
 static int alrpid(void)
@@ -227,23 +250,49 @@ static void act(uint32_t sp, uint32_t A)    /* actuator mailbox: [A+2] target, [
     uint8_t w[256], o[256];
     uint32_t wl = rd8(sp, A + 3), rl = rd8(sp, A + 4), i;
     rd(sp, A + 5, w, wl);
-    i2c(sp >> 24, rd8(sp, A + 2), w, wl, o, rl);
+    i2c(sp >> 24 | 0x40, rd8(sp, A + 2), w, wl, o, rl);            /* the bus behind the chip */
     for (i = 0; i < rl; i++) st8(sp, A + 5 + wl + i, o[i]);
     st8(sp, A, 0), st8(sp, A + 1, 1), lb.n = 0;
 }
 
+static void pd(uint32_t sp, uint32_t a, uint8_t v, uint8_t old)
+{
+    static const uint16_t irq[] = {0x800E, 0x8010, 0x8011, 0x80DE, 0x8110, 0x8111, 0x8112, 0x8358, 0x8359};
+    static const uint32_t pdo[2][3] = {{2, 0x0A01912C, 0x0002D12C}, {1, 0x0001905A}};
+    static const uint32_t vdm[3][5] = {{4, 0xFF00A041, 0x54001E4E, 0x00000123, 0x720D0100}, {2, 0xFF00A042, 0xFF010000}, {2, 0xFF01A043, 0x00000C05}};
+    int i, snk = (rd8(sp, 0x80D0) & 2) || (rd8(sp, 0x809A) & 0x20), c = rd8(sp, 0x80D8) - 1;
+    for (i = 0; i < 9; i++)
+        if (a == irq[i]) st8(sp, a, old & ~v);
+    if (a == 0x80D3) st8(sp, 0x80DD, v & 0x80 ? 0 : snk ? 0x48 : 0x08), st8(sp, 0x8008, v & 0x80 ? 0 : snk ? 0x10 : 0x12), st8(sp, 0x8354, 0x20);
+    if (a == 0x8005 && (v & 8))
+    {
+        i = (rd8(sp, 0x818F) & 3) == 3;
+        st8(sp, 0x8009, pdo[i][0] << 4), st8(sp, 0x8010, rd8(sp, 0x8010) | 4);
+        for (c = 0; c < (int)pdo[i][0]; c++) wr(sp, 0x8050 + 4 * c, (uint8_t *)&pdo[i][c + 1], 4);
+    }
+    if (a == 0x80DC && v == 0x88 && c >= 0 && c < 3) st8(sp, 0x80DC, vdm[c][0] << 4), st8(sp, 0x8110, rd8(sp, 0x8110) | 1 << c);
+    else if (a == 0x80DC && v >= 1 && c >= 0 && c < 3 && v <= vdm[c][0]) wr(sp, 0x80D4, (uint8_t *)&vdm[c][v], 4);
+}
+
 static void wr(uint32_t sp, uint32_t a, const uint8_t *src, uint32_t n)
 {
-    const ENG *e = is16(sp) ? &E16 : sp == ALR ? &EA : NULL;
-    uint8_t keep = e && in(e->cfg, a, n) ? rd8(sp, e->cfg) & 0x10 : 0;
+    const ENG *e = !is16(sp) ? (sp == ALR ? &EA : NULL) : in(a, E732.fa, 0x20) ? &E732 : &E16;
+    uint8_t keep = e && in(e->cfg, a, n) ? rd8(sp, e->cfg) & 0x10 : 0, old;
     uint32_t i, k = sp >> 16 & 0xFF, rx = SP(sp >> 24, K_RX, 0);
-    for (i = 0; i < n; i++) st8(sp, a + i, src[i]);
+    for (i = 0; i < n; i++)
+    {
+        old = rd8(sp, a + i), st8(sp, a + i, src[i]);
+        if ((sp & 0xFFFFFF) == SP(0, K_I2C, 0xC002)) pd(sp, a + i, src[i], old);
+    }
     if (!e) return;
     if (in(e->cfg, a, n)) st8(sp, e->cfg, (rd8(sp, e->cfg) & ~0x10) | keep);
     if (in(e->cmd, a, n)) run(sp, e, rd8(sp, e->cmd) & 0x0F);
     if (e == &EA) fw(a, n);
-    if (e != &E16) return;
+    if (!is16(sp)) return;
     if (in(0x818B, a, n)) st8(sp, 0x818B, rd8(sp, 0x818B) & 0x7F);
+    if (in(0xF160, a, n) && (rd8(sp, 0xF160) & 0x0F) == 2) for (i = 0; i < 0x2000; i++) st8(sp, 0xC000 + i, 0xFF);
+    if (in(0xF160, a, n) && (rd8(sp, 0xF160) & 0x0F) == 3) for (i = 0; i < 0x100; i++) st8(sp, 0xC000 + (rdn(sp, 0xF15C, 2) & 0x1F00) + i, 0xFF);
+    if (k == K_L && a == 0x834F && n == 1 && src[0] == 1) st8(sp, 0x8328, (rd8(sp, 0x8345) & 0x0F) == 1 ? rd8(sp, 0x830C) | 0x40 : rd8(sp, 0x830C));
     if (n >= 4) lb.sp = sp, lb.a = a, lb.n = n;
     else if (n == 1 && (src[0] == 1 || src[0] == 2) && lb.sp == sp && lb.a == a + 1 && lb.n == 4u + rd8(sp, a + 3)) act(sp, a);
     if (a != 0x90E0 || n != 1) return;
@@ -254,17 +303,28 @@ static void wr(uint32_t sp, uint32_t a, const uint8_t *src, uint32_t n)
     if (k == K_RX && src[0] == 0xE3) st8(sp, 0x9060, pin == 0xE1 ? 0xA1 : 0xA0);
 }
 
-static void i2c(int d, uint8_t s, const uint8_t *w, uint32_t wl, uint8_t *o, uint32_t rl)
+static int i2c(int d, uint8_t s, const uint8_t *w, uint32_t wl, uint8_t *o, uint32_t rl)
 {
-    uint32_t k;
+    uint32_t k, s1 = SP(d, K_I2C, s << 8 | 1), s2 = SP(d, K_I2C, s << 8 | 2), otp = SP(d, K_OTP, 0);
+    if (!wl && !rl) return s == 0xA0 || s == 0xB0 || s == 0xC0 ? 0 : 0xE0;
     if (s == 0xB0 && wl >= 4)
     {
         wr(ALR, be32(w), w + 4, wl - 4), rd(ALR, be32(w), o, rl);
-        return;
+        return 0;
     }
+    if (wl == 1 && w[0] == 0xB2)                                    /* e-marker OTP data out */
+    {
+        for (k = 0; k < rl; k++) o[k] = rd8(otp, rd8(s1, 0xB1)), st8(s1, 0xB1, rd8(s1, 0xB1) + 1);
+        return 0;
+    }
+    if (wl == 2 && !rl && w[0] == 0xB3)                             /* e-marker OTP data in */
+        st8(otp, rd8(s1, 0xB1), w[1]), st8(s1, 0xB1, rd8(s1, 0xB1) + 1), st8(s1, 0x61, 1);
+    if (wl == 6 && be16(w) == 0x82CC && w[5] == 0x14)               /* e-marker MTP sector erase */
+        for (k = 0; k < 256; k++) st8(SP(d, K_MTP, 0), rdn(s2, 0x82D2, 2) + k, 0xFF);
     for (k = 1; k <= 4; k *= 2)
         if (wl > k) wr(SP(d, K_I2C, s << 8 | k), k == 1 ? w[0] : k == 2 ? be16(w) : be32(w), w + k, wl - k);
     if (rl && (wl == 1 || wl == 2 || wl == 4)) rd(SP(d, K_I2C, s << 8 | wl), wl == 1 ? w[0] : wl == 2 ? be16(w) : be32(w), o, rl);
+    return 0;
 }
 
 /* ---- kit framing: q[1] command, reply error at [4], data from [5] ---- */
@@ -288,17 +348,17 @@ static void kit(int d, const uint8_t *q, uint8_t *r)
     uint32_t a = be16(q + 4), n = clamp(be16(q + 6)), i;
     if (c == 0x11 || c == 0x12 || c == 0x14 || c == 0x15 || c == 0x52) regop(d, c, q, o);
     if (c == 0x21) slave[d] = q[2];
-    if (c == 0x22 || c == 0x62) i2c(d, q[2], q + 9, clamp(be16(q + 5)), o, clamp(be16(q + 7)));
+    if (c == 0x22 || c == 0x62) r[4] = i2c(d, q[2], q + 9, clamp(be16(q + 5)), o, clamp(be16(q + 7)));
     if (c == 0x40 && !q[2]) rd(ALR, be32(q + 6), o, clamp(be16(q + 4)));
     if (c == 0x41 && !q[2] && !q[3]) wr(ALR, be32(q + 6), q + 10, clamp(be16(q + 4)));
-    else if (c == 0x41 && op == 3) rd(SP(d, K_EMR, sop), a * 4, o, clamp(n * 4));
-    else if (c == 0x41 && op == 4) wr(SP(d, K_EMR, sop), a * 4, b, 4);
-    else if (c == 0x41 && op == 5) wr(SP(d, K_EMR, sop), a * 4, q + 8, 1);
+    else if (c == 0x41 && op == 3) rd(SP(d, K_EMR, sop), a, o, clamp(n * 4));
+    else if (c == 0x41 && op == 4) wr(SP(d, K_EMR, sop), a, b, 4);
+    else if (c == 0x41 && op == 5) wr(SP(d, K_EMR, sop), a, q + 8, 1);
     if (c != 0x42) return;
     if (op == 0xA0) rd(SP(d, K_SN, sop), 0, o, 256);
     if (op == 0xA1) wr(SP(d, K_SN, sop), a, q + 8, n);
-    if (op == 0xB0) rd(SP(d, K_OTP, q[8]), 0, o, n);
-    if (op == 0xB1) wr(SP(d, K_OTP, q[8]), a, q + 10, n), memcpy(o, q + 10, n);
+    if (op == 0xB0) rd(SP(d, K_OTP, 0), q[8] * 64, o, n);
+    if (op == 0xB1) wr(SP(d, K_OTP, 0), q[8] * 64 + a, q + 10, n), memcpy(o, q + 10, n);
     if (op == 0xC0) for (i = 0; i < n; i++) st8(SP(d, K_MTP, sop), a + i, 0xFF);
     if (op == 0xC1) rd(SP(d, K_MTP, sop), a, o, 256);
     if (op == 0xC2) wr(SP(d, K_MTP, sop), a, q + 8, 256);
@@ -495,7 +555,54 @@ uint32_t JLINKARM_GetId(void) { return 0x4BA00477; }
 void JLINKARM_ReadMem(uint32_t a, uint32_t n, uint8_t *buf) { pthread_mutex_lock(&mx), rd(ALR, a, buf, n), pthread_mutex_unlock(&mx); }
 void JLINKARM_WriteMem(uint32_t a, uint32_t n, const uint8_t *buf) { pthread_mutex_lock(&mx), wr(ALR, a, buf, n), pthread_mutex_unlock(&mx); }
 
-/* ---- inpoutx64: a 64 K port space ---- */
+/* ---- inpoutx64: a 64 K port space. Two PMIO index/data pairs (020C/020D, 020E/020F) and two ECs
+ * (data/command ports 62/66 and 68/6C: command 80h reads, 81h writes a byte of the EC's RAM; the
+ * command port reads OBF in bit 0, IBF in bit 1 is never set) each hold 256 bytes of registers.
+ * An I2C master block in them (at 80h, at D0h for 020E: +0 CTRL, +1 STS, +2 slave, +3 write
+ * length, +4 read length, +5 buffer) runs its transfer on the kit's I2C slaves when CTRL is
+ * written 01h; CTRL and STS then read 0. Other ports are plain bytes. ---- */
+static const uint16_t iop[4] = {0x20C, 0x20E, 0x62, 0x68};
+static uint8_t io[4][512], ioi[4], ioq[4], ioo[4], iof[4];     /* registers, index, EC command, output, OBF */
+
+static int iosp(uint16_t port, int *dat)
+{
+    int s;
+    for (s = 0; s < 4; s++)
+        if (port == iop[s] || port == iop[s] + (s < 2 ? 1 : 4)) return *dat = (port == iop[s]) == (s >= 2), s;
+    return -1;
+}
+
+static void ioset(int s, uint8_t r, uint8_t v)
+{
+    uint8_t *b = io[s] + (s == 1 ? 0xD0 : 0x80);
+    io[s][r] = v;
+    if (b != io[s] + r || v != 1) return;
+    i2c(0, b[2], b + 5, b[3], tmp, b[4]);
+    memcpy(b + 5, tmp, b[4]), b[0] = b[1] = 0;
+}
+
 int IsInpOutDriverOpen(void) { return 1; }
-uint8_t DlPortReadPortUchar(uint16_t port) { return ports[port]; }
-void DlPortWritePortUchar(uint16_t port, uint8_t v) { ports[port] = v; }
+
+uint8_t DlPortReadPortUchar(uint16_t port)
+{
+    int dat, s = iosp(port, &dat);
+    uint8_t v = ports[port];
+    pthread_mutex_lock(&mx);
+    if (s >= 0 && s < 2) v = dat ? io[s][ioi[s]] : ioi[s];
+    if (s >= 2) v = dat ? (iof[s] = 0, ioo[s]) : iof[s];
+    pthread_mutex_unlock(&mx);
+    return v;
+}
+
+void DlPortWritePortUchar(uint16_t port, uint8_t v)
+{
+    int dat, s = iosp(port, &dat);
+    pthread_mutex_lock(&mx);
+    if (s < 0) ports[port] = v;
+    else if (s < 2 && dat) ioset(s, ioi[s], v);
+    else if (s < 2 || (dat && ioq[s] == 0x81)) ioi[s] = v, ioq[s] = s < 2 ? 0 : 1;
+    else if (!dat) ioq[s] = v;
+    else if (ioq[s] == 0x80) ioo[s] = io[s][v], iof[s] = 1, ioq[s] = 0;
+    else if (ioq[s] == 1) ioset(s, ioi[s], v), ioq[s] = 0;
+    pthread_mutex_unlock(&mx);
+}

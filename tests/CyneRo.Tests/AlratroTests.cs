@@ -265,7 +265,7 @@ namespace CyneRo.Tests
                     cfg = (ConfigSet)new System.Xml.Serialization.XmlSerializer(typeof(ConfigSet)).Deserialize(reader);
                 RI ri = cfg.classMainSet[0].classSubSet[0].itemSet[0].riSet.Single();
                 Assert.Equal("n", cfg.classMainSet[0].classSubSet[0].Note);
-                Assert.Equal(0x40031000u, ri.addr);
+                Assert.Equal(ALRATRO.RegAdr_IMP2(0), ri.addr);
                 Assert.Equal(10, ri.bitH);
                 Assert.Equal(1u, ri.val);
                 Assert.True(ri.isUpdate);
@@ -287,12 +287,12 @@ namespace CyneRo.Tests
             tree.SelectedNode = find("IMP1 Mirror On");
             Click(page, "tsItem_Cls_Run_Click");
             Pump(() => !Get<bool>(page, "bExec_CmdList"), 5000);
-            Assert.Equal(0x00004000u, ReadReg(0x40030000) & 0x00004000);
+            Assert.Equal(0x00004000u, ReadReg(ALRATRO.RegAdr_IMP1(0)) & 0x00004000);
 
             tree.SelectedNode = find("IMP1 Mirror Off");
             Click(page, "tsItem_Cls_Run_Click");
             Pump(() => !Get<bool>(page, "bExec_CmdList"), 5000);
-            Assert.Equal(0u, ReadReg(0x40030000) & 0x00004000);
+            Assert.Equal(0u, ReadReg(ALRATRO.RegAdr_IMP1(0)) & 0x00004000);
         }
 
         [Fact]
