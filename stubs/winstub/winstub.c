@@ -13,6 +13,9 @@
  * address, R32, kit SPI (0x40/0x41 with zero delay) and J-Link reach one ALRATRO memory; WinUSB bulk
  * writes land in it at the address in 0x40020700. CC bursts over 128 bytes go through the kit
  * buffer at 0x8200 of the local space. E-marker registers are taken big-endian, returned LE.
+ * An I2C slave whose last write was a DDC2BI packet (first byte 51h) answers a read without
+ * address bytes with a DDC2BI acknowledge (length 85h, command 0Ch at [6]). The J-Link probe
+ * reports a connection only while alratro is plugged in.
  *
  * Presets of every 16-bit space: F000=A2 (EJ899/OIAC chip id), 800B=A1 (Saturn), F1F0=A0 (EJ732
  * CHIP_ID), F1F2=20 (EJ732 boot ok); ALRATRO: 40020000=A0 (CHIP_ID), 4002023C=600 (boot status).
@@ -217,7 +220,15 @@ static void wr(uint32_t sp, uint32_t a, const uint8_t *src, uint32_t n)
 
 static void i2c(int d, uint8_t s, const uint8_t *w, uint32_t wl, uint8_t *o, uint32_t rl)
 {
+    static const uint8_t ack[8] = {0x6E, 0x85, 0xC2, 0x00, 0x00, 0x01, 0x0C, 0x74};
+    static uint8_t ddc[256];                                    /* slave's last write was a DDC2BI packet */
     uint32_t k;
+    if (wl) ddc[s] = w[0] == 0x51;
+    if (!wl && rl && ddc[s])
+    {
+        memcpy(o, ack, rl < 8 ? rl : 8);
+        return;
+    }
     if (s == 0xB0 && wl >= 4)
     {
         wr(ALR, be32(w), w + 4, wl - 4), rd(ALR, be32(w), o, rl);
@@ -451,7 +462,7 @@ uint32_t JLINKARM_TIF_Select(int sel) { return 0; }
 void JLINKARM_SetSpeed(int speed) {}
 void JLINKARM_ExecCommand(const char *cmd, char *buf, uint32_t n) { if (buf && n) buf[0] = 0; }
 int JLINKARM_Connect(void) { return 1; }
-int JLINKARM_IsConnected(void) { return 1; }
+int JLINKARM_IsConnected(void) { return plugged(3); }
 uint32_t JLINKARM_GetId(void) { return 0x4BA00477; }
 void JLINKARM_ReadMem(uint32_t a, uint32_t n, uint8_t *buf) { pthread_mutex_lock(&mx), rd(ALR, a, buf, n), pthread_mutex_unlock(&mx); }
 void JLINKARM_WriteMem(uint32_t a, uint32_t n, const uint8_t *buf) { pthread_mutex_lock(&mx), wr(ALR, a, buf, n), pthread_mutex_unlock(&mx); }
