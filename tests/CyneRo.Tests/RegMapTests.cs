@@ -165,8 +165,9 @@ namespace CyneRo.Tests
             Field<HexCellEditor>(uc, "cellEditor").HexEdit.Text = "BEEF";
             table.StopEditing();
 
-            // The write is followed by a read of the page, which also brings the cell beside it.
-            WaitFor(() => table.TableModel.Rows[3].Cells[1].Text == "1234");
+            // The write is followed by a read of the page, which also brings the cell beside it. The
+            // worker may write and read back the first queued byte before the second is queued.
+            WaitFor(() => table.TableModel.Rows[3].Cells[1].Text == "1234" && table.TableModel.Rows[3].Cells[2].Text == "BEEF");
             Assert.Equal("BEEF", table.TableModel.Rows[3].Cells[2].Text);
             rstList.Clear();
             RegMapUtil.CmdList(regMap, "r 8122\nr 8123", rstList);
