@@ -12,23 +12,42 @@
  * device; I2C slaves keep one space per address width (1, 2, 4 bytes); slave 0xB0 with a 4-byte
  * address, R32, kit SPI (0x40/0x41 with zero delay) and J-Link reach one ALRATRO memory; WinUSB bulk
  * writes land in it at the address in 0x40020700. CC bursts over 128 bytes go through the kit
- * buffer at 0x8200 of the local space. E-marker registers are taken big-endian, returned LE.
+ * buffer at 0x8200 of the local space. E-marker registers (kit 0x41, byte addresses, one space per
+ * SOP) are taken big-endian, returned LE. The e-marker OTP is one 256-byte space, bank b at b*64;
+ * over I2C (1-byte address, any slave) B1 is its offset, B3 writes and B2 reads a byte there and
+ * step B1, and a B3 write sets 61 bit 0 (done). I2C (2-byte address) 82CC written with top byte 14
+ * erases the 256 bytes of SOP' MTP at the upper half of 82D0.
  * An I2C slave whose last write was a DDC2BI packet (first byte 51h) answers a read without
  * address bytes with a DDC2BI acknowledge (length 85h, command 0Ch at [6]). The J-Link probe
  * reports a connection only while alratro is plugged in.
  *
  * Presets of every 16-bit space: F000=A2 (EJ899/OIAC chip id), 800B=A1 (Saturn), F1F0=A0 (EJ732
- * CHIP_ID), F1F2=20 (EJ732 boot ok); ALRATRO: 40020000=A0 (CHIP_ID), 4002023C=600 (boot status).
+ * CHIP_ID), F1F2=20 (EJ732 boot ok); ALRATRO: 40020000=A0 (CHIP_ID), 4002023C=600 (boot status),
+ * 40020830/40020834=07800438 (video output and frame 1920x1080, read by the AV capture engine).
  * Self-clearing: 818B bit 7 (Saturn erase). An actuator mailbox at A runs its I2C transfer when 1 or
- * 2 is written to A right after the host's header burst to A+1 (DevCyneRo.I2CM_Actuator_ExecTask).
+ * 2 is written to A right after the host's header burst to A+1 (DevCyneRo.I2CM_Actuator_ExecTask),
+ * on the bus behind the chip: its slaves have spaces of their own (a redriver behind the PD chip at C0
+ * keeps its registers in that bus's slave C0 1-byte-address space).
+ * The kit's I2C bus has slaves at A0 (an EEPROM: plain memory), B0 (ALRATRO) and C0 (the PD chip):
+ * a transfer of no bytes (a probe) to any other address gets NAK (E0).
+ * The PD chip at C0 (16-bit space of slave C0) has a partner attached: 80D3 bit 7 clear attaches
+ * (80DD bit 3, 8008 bit 4 ready, bit 1 source unless 80D0 bit 1 or 809A bit 5 asks for sink, then 80DD
+ * bit 6 UFP; 8354 = PD 3.0), set detaches; 8005 bit 3 answers the capabilities 818F bits 1-0 ask
+ * (01 source, 11 sink) at 8050 with the count in 8009 bits 6-4 and 8010 bit 2; 80DC = 88 answers the
+ * SVDM in 80D8 (1 identity, 2 SVIDs, 3 modes) with its ACK bit in 8110 and the count in 80DC bits
+ * 6-4, and 80DC = n then shows object n at 80D4-80D7. Its interrupt registers clear the bits written
+ * as 1. Swaps are not answered.
+ * Kit PD command (local space): 834F = 1 answers the message in 8345/830C into 8328: a structured
+ * VDM (type 1) with its ACK (830C | 40), others with 830C.
  *
  * ROM-loader engine over an SPI NOR flash (JEDEC EF 40 16, erase 20/D8/60, program 02, read 03,
  * status 05) of each chip; codes written to CMD run at once, then CMD reads 0:
- *   16-bit spaces (EJ899 ROMLD, and EJ732 RF_Addr): F100-F103 flash address LE (SW_EXT_SPI_RW_ADDR0-3),
- *   F104-F105 buffer (EXT_DMA_CHIP_ADDR_LOW/HIGH), F106-F107 length (EXT_DMA_READ_LEN_LOW/HIGH),
- *   F108 CMD (EXT_DMA_ENABLE), F109 busy, always 0 (EXT_DMA_MANUAL_TRIG), F10A byte to send
- *   (EXT_DMA_WRITE_CMD), F10B byte read (EXT_DMA_RDATA2SPI), F114-F117 CRC compare LE
- *   (EXT_DMA_COMPARE_LL-MM), F118 bit 1 CRC mode / bit 4 CRC error (MTP_DEBUG_CTRL_ADDR).
+ *   16-bit spaces, EJ899 ROMLD: F100-F103 flash address LE, F104-F105 buffer, F106-F107 length,
+ *   F108 CMD, F109 busy, always 0, F10A byte to send, F10B byte read, F114-F117 CRC compare LE,
+ *   F118 bit 1 CRC mode / bit 4 CRC error. EJ732 (FunIsp.RF_Addr) the same at F1B0-F1B3, F1B4-F1B5,
+ *   F1B8-F1B9, F1C0 CMD (EXT_DMA_ENABLE), F1C1 busy, F1BC, F1BD, F1CC-F1CF, F1C5.
+ *   EJ899 MTP: window C000-DFFF; F160 (MTP_CMD) 2 fills it with FF, 3 fills the 256 bytes at
+ *   C000 + (F15C-F15D offset & 1F00); its running bit 4 always reads 0.
  *   ALRATRO: 40020200 flash address, 204 buffer, 208 length, 20C byte to send (bits 0-7) and byte
  *   read (bits 8-15), 210 CMD (bits 0-3), 214 bit 9 CRC mode / bit 12 CRC error, 21C CRC compare.
  *   CMD: 1 read length bytes at the flash address into the buffer (CRC mode: CRC-32 of them against
@@ -67,6 +86,7 @@ typedef struct { uint32_t cb; uint8_t guid[16]; uint32_t flags; uintptr_t res; }
 typedef struct { uint32_t cb; uint8_t guid[16]; uint32_t inst; uintptr_t res; } DEVINFO;
 typedef struct { uint32_t cmd, fa, buf, len, wb, rb, cmp, cfg, w; } ENG;
 static const ENG E16 = {0xF108, 0xF100, 0xF104, 0xF106, 0xF10A, 0xF10B, 0xF114, 0xF118, 2};
+static const ENG E732 = {0xF1C0, 0xF1B0, 0xF1B4, 0xF1B8, 0xF1BC, 0xF1BD, 0xF1CC, 0xF1C5, 2};
 static const ENG EA = {0x40020210, 0x40020200, 0x40020204, 0x40020208, 0x4002020C, 0x4002020D, 0x4002021C, 0x40020215, 4};
 
 static pthread_mutex_t mx = PTHREAD_MUTEX_INITIALIZER;
@@ -106,7 +126,9 @@ static int is16(uint32_t sp)
 static uint8_t *pg(uint32_t sp, uint32_t a)
 {
     static const struct { int alr; uint32_t a; uint8_t v; } pre[] = {
-        {0, 0xF000, 0xA2}, {0, 0x800B, 0xA1}, {0, 0xF1F0, 0xA0}, {0, 0xF1F2, 0x20}, {1, 0x40020000, 0xA0}, {1, 0x4002023D, 0x06}};
+        {0, 0xF000, 0xA2}, {0, 0x800B, 0xA1}, {0, 0xF1F0, 0xA0}, {0, 0xF1F2, 0x20}, {1, 0x40020000, 0xA0}, {1, 0x4002023D, 0x06},
+        {1, 0x40020830, 0x38}, {1, 0x40020831, 0x04}, {1, 0x40020832, 0x80}, {1, 0x40020833, 0x07},
+        {1, 0x40020834, 0x38}, {1, 0x40020835, 0x04}, {1, 0x40020836, 0x80}, {1, 0x40020837, 0x07}};
     uint32_t base = a & ~0xFFFu, h = (sp * 31 + (base >> 12)) & 4095, i;
     page *p;
     for (p = tab[h]; p; p = p->next)
@@ -184,7 +206,7 @@ static void run(uint32_t sp, const ENG *e, int code)
     st8(sp, e->cmd, 0);
 }
 
-static void i2c(int d, uint8_t s, const uint8_t *w, uint32_t wl, uint8_t *o, uint32_t rl);
+static int i2c(int d, uint8_t s, const uint8_t *w, uint32_t wl, uint8_t *o, uint32_t rl);
 static void wr(uint32_t sp, uint32_t a, const uint8_t *src, uint32_t n);
 
 static void act(uint32_t sp, uint32_t A)    /* actuator mailbox: [A+2] target, [A+3] wrLen, [A+4] rdLen */
@@ -192,22 +214,48 @@ static void act(uint32_t sp, uint32_t A)    /* actuator mailbox: [A+2] target, [
     uint8_t w[256], o[256];
     uint32_t wl = rd8(sp, A + 3), rl = rd8(sp, A + 4), i;
     rd(sp, A + 5, w, wl);
-    i2c(sp >> 24, rd8(sp, A + 2), w, wl, o, rl);
+    i2c(sp >> 24 | 0x40, rd8(sp, A + 2), w, wl, o, rl);            /* the bus behind the chip */
     for (i = 0; i < rl; i++) st8(sp, A + 5 + wl + i, o[i]);
     st8(sp, A, 0), st8(sp, A + 1, 1), lb.n = 0;
 }
 
+static void pd(uint32_t sp, uint32_t a, uint8_t v, uint8_t old)
+{
+    static const uint16_t irq[] = {0x800E, 0x8010, 0x8011, 0x80DE, 0x8110, 0x8111, 0x8112, 0x8358, 0x8359};
+    static const uint32_t pdo[2][3] = {{2, 0x0A01912C, 0x0002D12C}, {1, 0x0001905A}};
+    static const uint32_t vdm[3][5] = {{4, 0xFF00A041, 0x54001E4E, 0x00000123, 0x720D0100}, {2, 0xFF00A042, 0xFF010000}, {2, 0xFF01A043, 0x00000C05}};
+    int i, snk = (rd8(sp, 0x80D0) & 2) || (rd8(sp, 0x809A) & 0x20), c = rd8(sp, 0x80D8) - 1;
+    for (i = 0; i < 9; i++)
+        if (a == irq[i]) st8(sp, a, old & ~v);
+    if (a == 0x80D3) st8(sp, 0x80DD, v & 0x80 ? 0 : snk ? 0x48 : 0x08), st8(sp, 0x8008, v & 0x80 ? 0 : snk ? 0x10 : 0x12), st8(sp, 0x8354, 0x20);
+    if (a == 0x8005 && (v & 8))
+    {
+        i = (rd8(sp, 0x818F) & 3) == 3;
+        st8(sp, 0x8009, pdo[i][0] << 4), st8(sp, 0x8010, rd8(sp, 0x8010) | 4);
+        for (c = 0; c < (int)pdo[i][0]; c++) wr(sp, 0x8050 + 4 * c, (uint8_t *)&pdo[i][c + 1], 4);
+    }
+    if (a == 0x80DC && v == 0x88 && c >= 0 && c < 3) st8(sp, 0x80DC, vdm[c][0] << 4), st8(sp, 0x8110, rd8(sp, 0x8110) | 1 << c);
+    else if (a == 0x80DC && v >= 1 && c >= 0 && c < 3 && v <= vdm[c][0]) wr(sp, 0x80D4, (uint8_t *)&vdm[c][v], 4);
+}
+
 static void wr(uint32_t sp, uint32_t a, const uint8_t *src, uint32_t n)
 {
-    const ENG *e = is16(sp) ? &E16 : sp == ALR ? &EA : NULL;
-    uint8_t keep = e && in(e->cfg, a, n) ? rd8(sp, e->cfg) & 0x10 : 0;
+    const ENG *e = !is16(sp) ? (sp == ALR ? &EA : NULL) : in(a, E732.fa, 0x20) ? &E732 : &E16;
+    uint8_t keep = e && in(e->cfg, a, n) ? rd8(sp, e->cfg) & 0x10 : 0, old;
     uint32_t i, k = sp >> 16 & 0xFF, rx = SP(sp >> 24, K_RX, 0);
-    for (i = 0; i < n; i++) st8(sp, a + i, src[i]);
+    for (i = 0; i < n; i++)
+    {
+        old = rd8(sp, a + i), st8(sp, a + i, src[i]);
+        if ((sp & 0xFFFFFF) == SP(0, K_I2C, 0xC002)) pd(sp, a + i, src[i], old);
+    }
     if (!e) return;
     if (in(e->cfg, a, n)) st8(sp, e->cfg, (rd8(sp, e->cfg) & ~0x10) | keep);
     if (in(e->cmd, a, n)) run(sp, e, rd8(sp, e->cmd) & 0x0F);
-    if (e != &E16) return;
+    if (!is16(sp)) return;
     if (in(0x818B, a, n)) st8(sp, 0x818B, rd8(sp, 0x818B) & 0x7F);
+    if (in(0xF160, a, n) && (rd8(sp, 0xF160) & 0x0F) == 2) for (i = 0; i < 0x2000; i++) st8(sp, 0xC000 + i, 0xFF);
+    if (in(0xF160, a, n) && (rd8(sp, 0xF160) & 0x0F) == 3) for (i = 0; i < 0x100; i++) st8(sp, 0xC000 + (rdn(sp, 0xF15C, 2) & 0x1F00) + i, 0xFF);
+    if (k == K_L && a == 0x834F && n == 1 && src[0] == 1) st8(sp, 0x8328, (rd8(sp, 0x8345) & 0x0F) == 1 ? rd8(sp, 0x830C) | 0x40 : rd8(sp, 0x830C));
     if (n >= 4) lb.sp = sp, lb.a = a, lb.n = n;
     else if (n == 1 && (src[0] == 1 || src[0] == 2) && lb.sp == sp && lb.a == a + 1 && lb.n == 4u + rd8(sp, a + 3)) act(sp, a);
     if (a != 0x90E0 || n != 1) return;
@@ -218,25 +266,36 @@ static void wr(uint32_t sp, uint32_t a, const uint8_t *src, uint32_t n)
     if (k == K_RX && src[0] == 0xE3) st8(sp, 0x9060, pin == 0xE1 ? 0xA1 : 0xA0);
 }
 
-static void i2c(int d, uint8_t s, const uint8_t *w, uint32_t wl, uint8_t *o, uint32_t rl)
+static int i2c(int d, uint8_t s, const uint8_t *w, uint32_t wl, uint8_t *o, uint32_t rl)
 {
     static const uint8_t ack[8] = {0x6E, 0x85, 0xC2, 0x00, 0x00, 0x01, 0x0C, 0x74};
     static uint8_t ddc[256];                                    /* slave's last write was a DDC2BI packet */
-    uint32_t k;
+    uint32_t k, s1 = SP(d, K_I2C, s << 8 | 1), s2 = SP(d, K_I2C, s << 8 | 2), otp = SP(d, K_OTP, 0);
+    if (!wl && !rl) return s == 0xA0 || s == 0xB0 || s == 0xC0 ? 0 : 0xE0;
     if (wl) ddc[s] = w[0] == 0x51;
-    if (!wl && rl && ddc[s])
+    if (!wl && ddc[s])
     {
         memcpy(o, ack, rl < 8 ? rl : 8);
-        return;
+        return 0;
     }
     if (s == 0xB0 && wl >= 4)
     {
         wr(ALR, be32(w), w + 4, wl - 4), rd(ALR, be32(w), o, rl);
-        return;
+        return 0;
     }
+    if (wl == 1 && w[0] == 0xB2)                                    /* e-marker OTP data out */
+    {
+        for (k = 0; k < rl; k++) o[k] = rd8(otp, rd8(s1, 0xB1)), st8(s1, 0xB1, rd8(s1, 0xB1) + 1);
+        return 0;
+    }
+    if (wl == 2 && !rl && w[0] == 0xB3)                             /* e-marker OTP data in */
+        st8(otp, rd8(s1, 0xB1), w[1]), st8(s1, 0xB1, rd8(s1, 0xB1) + 1), st8(s1, 0x61, 1);
+    if (wl == 6 && be16(w) == 0x82CC && w[5] == 0x14)               /* e-marker MTP sector erase */
+        for (k = 0; k < 256; k++) st8(SP(d, K_MTP, 0), rdn(s2, 0x82D2, 2) + k, 0xFF);
     for (k = 1; k <= 4; k *= 2)
         if (wl > k) wr(SP(d, K_I2C, s << 8 | k), k == 1 ? w[0] : k == 2 ? be16(w) : be32(w), w + k, wl - k);
     if (rl && (wl == 1 || wl == 2 || wl == 4)) rd(SP(d, K_I2C, s << 8 | wl), wl == 1 ? w[0] : wl == 2 ? be16(w) : be32(w), o, rl);
+    return 0;
 }
 
 /* ---- kit framing: q[1] command, reply error at [4], data from [5] ---- */
@@ -260,17 +319,17 @@ static void kit(int d, const uint8_t *q, uint8_t *r)
     uint32_t a = be16(q + 4), n = clamp(be16(q + 6)), i;
     if (c == 0x11 || c == 0x12 || c == 0x14 || c == 0x15 || c == 0x52) regop(d, c, q, o);
     if (c == 0x21) slave[d] = q[2];
-    if (c == 0x22 || c == 0x62) i2c(d, q[2], q + 9, clamp(be16(q + 5)), o, clamp(be16(q + 7)));
+    if (c == 0x22 || c == 0x62) r[4] = i2c(d, q[2], q + 9, clamp(be16(q + 5)), o, clamp(be16(q + 7)));
     if (c == 0x40 && !q[2]) rd(ALR, be32(q + 6), o, clamp(be16(q + 4)));
     if (c == 0x41 && !q[2] && !q[3]) wr(ALR, be32(q + 6), q + 10, clamp(be16(q + 4)));
-    else if (c == 0x41 && op == 3) rd(SP(d, K_EMR, sop), a * 4, o, clamp(n * 4));
-    else if (c == 0x41 && op == 4) wr(SP(d, K_EMR, sop), a * 4, b, 4);
-    else if (c == 0x41 && op == 5) wr(SP(d, K_EMR, sop), a * 4, q + 8, 1);
+    else if (c == 0x41 && op == 3) rd(SP(d, K_EMR, sop), a, o, clamp(n * 4));
+    else if (c == 0x41 && op == 4) wr(SP(d, K_EMR, sop), a, b, 4);
+    else if (c == 0x41 && op == 5) wr(SP(d, K_EMR, sop), a, q + 8, 1);
     if (c != 0x42) return;
     if (op == 0xA0) rd(SP(d, K_SN, sop), 0, o, 256);
     if (op == 0xA1) wr(SP(d, K_SN, sop), a, q + 8, n);
-    if (op == 0xB0) rd(SP(d, K_OTP, q[8]), 0, o, n);
-    if (op == 0xB1) wr(SP(d, K_OTP, q[8]), a, q + 10, n), memcpy(o, q + 10, n);
+    if (op == 0xB0) rd(SP(d, K_OTP, 0), q[8] * 64, o, n);
+    if (op == 0xB1) wr(SP(d, K_OTP, 0), q[8] * 64 + a, q + 10, n), memcpy(o, q + 10, n);
     if (op == 0xC0) for (i = 0; i < n; i++) st8(SP(d, K_MTP, sop), a + i, 0xFF);
     if (op == 0xC1) rd(SP(d, K_MTP, sop), a, o, 256);
     if (op == 0xC2) wr(SP(d, K_MTP, sop), a, q + 8, 256);
