@@ -191,7 +191,7 @@ namespace CyneRo.Tests
         }
 
         [Fact]
-        public void Ej899IspProgramsComparesAndIdentifiesTheChip()
+        public void Ej899IspProgramsComparesErasesAndIdentifiesTheChip()
         {
             string strImg = Ej899_Image("mtp", "-mtp", "-fae_ver", "A1A2A3A4A5A6");
             Assert.Equal(0, Run("-ej899-isp", "-p", strImg, "-mtp", "-path", "USB_EJ899"));
@@ -199,6 +199,9 @@ namespace CyneRo.Tests
             Assert.Equal(0, Run("-ej899-isp", "-d", Path_Of("dump.bin"), "-mtp", "-path", "USB_EJ899"));
             // The last 6 bytes (0xDFFA-0xDFFF) are the chip's trim data, which Program leaves alone
             Assert.Equal(File.ReadAllBytes(strImg).Take(0x1FFA), File.ReadAllBytes(Path_Of("dump.bin")).Take(0x1FFA));
+            Assert.Equal(0, Run("-ej899-isp", "-e", "-mtp", "-path", "USB_EJ899"));
+            Assert.Equal(0, Run("-ej899-isp", "-d", Path_Of("dump.bin"), "-mtp", "-path", "USB_EJ899"));
+            Assert.All(File.ReadAllBytes(Path_Of("dump.bin")).Take(0x1FFA), b => Assert.Equal(0xFF, b));
             Assert.Equal(0, Run("-ej899-isp", "-i", "-path", "USB_EJ899"));
             Assert.Contains("HwKernel (F322-F323): 00-00", strOut);
         }
@@ -268,8 +271,13 @@ namespace CyneRo.Tests
         }
 
         [Fact]
-        public void Ej732IspIdentifiesTheChip()
+        public void Ej732IspProgramsComparesAndIdentifiesTheChip()
         {
+            string strImg = Path_Of("732.bin");
+            Assert.Equal(0, Run("-ej732-genimg", File_Make("my.pro", System.Text.Encoding.ASCII.GetBytes(PROFILE)), File_Make("fw.bin", Pattern(2048, 5, 1)), strImg));
+            Assert.Equal(0, Run("-ej732-isp", "-full-pd1", "-p", strImg));
+            Assert.Contains("[PD1]", strOut);
+            Assert.Equal(0, Run("-ej732-isp", "-full-pd1", "-cmp", strImg));
             Assert.Equal(0, Run("-ej732-isp", "-i"));
             Assert.Contains("[Path: USB_EJ732]", strOut);
             Assert.Contains("Chip ID: A0", strOut);
