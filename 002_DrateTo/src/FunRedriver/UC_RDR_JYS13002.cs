@@ -5,38 +5,55 @@ using log4net;
 namespace DrateTo.FunRedriver
 {
     /// <summary>
-    /// Settings of a JYS13002 redriver: B0..B7, the values RdrUtil writes to registers 0..7.
+    /// Settings of a JYS redriver: B0..B7, the values RdrUtil writes to registers 0..7. The
+    /// profile entry holds them as CFG_JYS (the form RdrUtil writes from); a settings file saved
+    /// from the panel is the chip's own CFG_ class (cfgType).
     /// </summary>
     public partial class UC_RDR_JYS13002 : UC_RDR_itf
     {
         private static readonly ILog log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
 
-        private CFG_JYS13002 cfg = new CFG_JYS13002();
+        private Redriver_Sel sel;
+        private CFG_JYS cfg = new CFG_JYS();
         private bool bLoadOk = false;
 
-        public UC_RDR_JYS13002()
+        public UC_RDR_JYS13002() : this(Redriver_Sel.JYS13002, typeof(CFG_JYS13002))
+        {
+        }
+
+        protected UC_RDR_JYS13002(Redriver_Sel sel, Type type)
         {
             InitializeComponent();
 
-            cfgType = typeof(CFG_JYS13002);
-            cfgObj = cfg;
+            this.sel = sel;
+            grpBox_Reg.Text = sel.ToString();
+            cfgType = type;
+            cfgObj = CopyCfg(cfg, cfgType);
             bLoadOk = true;
         }
 
         /// <summary>
-        /// Takes the profile's entry (CFG_JYS, the form RdrUtil writes from) or a settings file
-        /// saved from this panel (CFG_JYS13002); null keeps the zero defaults.
+        /// The CFG_ classes hold the same fields B0..B7 under different names.
+        /// </summary>
+        private static object CopyCfg(object src, Type type)
+        {
+            object dst = Activator.CreateInstance(type);
+            foreach (FieldInfo fi in type.GetFields())
+                fi.SetValue(dst, src.GetType().GetField(fi.Name).GetValue(src));
+            return dst;
+        }
+
+        /// <summary>
+        /// Takes the profile's entry or a settings file saved from this panel; null keeps the
+        /// zero defaults.
         /// </summary>
         public override void ConfigLoad(object obj)
         {
             try
             {
-                CFG_JYS jys = obj as CFG_JYS;
-                if (jys != null)
-                    cfg = new CFG_JYS13002 { B0 = jys.B0, B1 = jys.B1, B2 = jys.B2, B3 = jys.B3, B4 = jys.B4, B5 = jys.B5, B6 = jys.B6, B7 = jys.B7 };
-                else if (obj is CFG_JYS13002)
-                    cfg = (CFG_JYS13002)obj;
-                cfgObj = cfg;
+                if (obj != null)
+                    cfg = (CFG_JYS)CopyCfg(obj, typeof(CFG_JYS));
+                cfgObj = CopyCfg(cfg, cfgType);
 
                 bLoadOk = false;
                 numUD_B0.Value = cfg.B0;
@@ -57,8 +74,8 @@ namespace DrateTo.FunRedriver
 
         public override void ConfigSave(RdrSetting setting)
         {
-            setting.Sel = Redriver_Sel.JYS13002;
-            setting.RedriverCfg = new CFG_JYS { B0 = cfg.B0, B1 = cfg.B1, B2 = cfg.B2, B3 = cfg.B3, B4 = cfg.B4, B5 = cfg.B5, B6 = cfg.B6, B7 = cfg.B7 };
+            setting.Sel = sel;
+            setting.RedriverCfg = CopyCfg(cfg, typeof(CFG_JYS));
         }
 
         private void numUD_B_ValueChanged(object sender, EventArgs e)
@@ -74,6 +91,7 @@ namespace DrateTo.FunRedriver
                 cfg.B5 = (byte)numUD_B5.Value;
                 cfg.B6 = (byte)numUD_B6.Value;
                 cfg.B7 = (byte)numUD_B7.Value;
+                cfgObj = CopyCfg(cfg, cfgType);
 
                 OnValueChanged();
             }
