@@ -9,7 +9,7 @@ done
 dotnet build CyneRo.sln -nologo -v q -clp:NoSummary || exit 1
 [ "$1" = "test" ] || exit 0
 out=$(mktemp)
-xvfb-run -a dotnet test tests/CyneRo.Tests/CyneRo.Tests.csproj --no-build -nologo 2>&1 | tee "$out"
+xvfb-run -a dotnet test tests/CyneRo.Tests/CyneRo.Tests.csproj --no-build -nologo --blame-hang-timeout 10m 2>&1 | tee "$out"
 rc=${PIPESTATUS[0]}
 passed=$(grep -oE "Passed: +[0-9]+" "$out" | awk '{s+=$2} END {print s+0}')
 failed=$(grep -oE "Failed: +[0-9]+" "$out" | awk '{s+=$2} END {print s+0}')
