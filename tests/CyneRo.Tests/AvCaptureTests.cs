@@ -102,11 +102,9 @@ namespace CyneRo.Tests
                     Chip(0x20000404, i * 0x100000);     // bytes per second
                     Chip(0x20000408, 60 - i);           // UVC frame rate
                     Chip(0x20000400, 1000 * i);         // new timestamp
-                    Pump(700);
+                    Wait(() => Tick(page) && F<List<Series>>(page, "ucEncTrace.seriesCnt")[0].Points.Count == i);
                 }
-                Tick(page);
                 List<Series> series = F<List<Series>>(page, "ucEncTrace.seriesCnt");
-                Assert.Equal(3, series[0].Points.Count);
                 Assert.Equal(57, series[1].Points[2].YValues[0]);
 
                 F<NumericUpDown>(page, "ucEncInfo.numUD_QpInit").Value = 33;
@@ -148,10 +146,8 @@ namespace CyneRo.Tests
             Run(Open(knl), page =>
             {
                 UC_P003 prj = (UC_P003)F<TabPage>(page, "tabPage_PRJ").Controls[0];
-                Wait(() => Text(prj, "lab_FunSel") == "[ USB mode ]");
-                Assert.Equal(1280, F<NumericUpDown>(prj, "numUD_UsbW").Value);
-                Assert.True(F<CheckBox>(prj, "chkBox_MIC_Mute_Left").Checked);
-                Assert.Equal(10, F<NumericUpDown>(prj, "numUD_MIC_Vol_Right").Value);
+                Wait(() => Text(prj, "lab_FunSel") == "[ USB mode ]" && F<NumericUpDown>(prj, "numUD_UsbW").Value == 1280
+                    && F<CheckBox>(prj, "chkBox_MIC_Mute_Left").Checked && F<NumericUpDown>(prj, "numUD_MIC_Vol_Right").Value == 10);
 
                 F<NumericUpDown>(prj, "numUD_MIC_Vol_Right").Value = 12;
                 Wait(() => Chip(0x2000F060) == 0x00000C45);
