@@ -127,6 +127,7 @@ namespace CyneRo.Tests
 
             WithDevices("none", () => Click(page, "btn_ReadVersion_Click"));
             Assert.Equal("FW Version : ", Get<Label>(page, "lab_FwVer").Text);
+            Get<StreamWriter>(page, "swCmdLog").Dispose();     // the page's log, named by the second, stays open
         }
 
         [Fact]
@@ -153,6 +154,7 @@ namespace CyneRo.Tests
 
             Assert.Equal("1", Get<Label>(page, "lab_BinOut").Text);
             Assert.EndsWith(", E1000001, 1, OK, OK, OK, OK, OK, OK, OK, OK,", LastLine(Get<StreamWriter>(page, "swCmdLog")));
+            Get<StreamWriter>(page, "swCmdLog").Dispose();
         }
 
         // ---------------------------------------------------------------- USB Link Test (D3-D5)
@@ -178,6 +180,7 @@ namespace CyneRo.Tests
 
             WithDevices("none", () => Click(page, "btn_ReadVersion_Click"));
             Assert.Equal("Firmware Version : Cann't Find CyneRo Device", Get<Label>(page, "lab_FwVer").Text);
+            Get<StreamWriter>(page, "swCmdLog").Dispose();
         }
 
         [Fact]
@@ -218,6 +221,7 @@ namespace CyneRo.Tests
             WithDevices("none", () => Click(page, "btn_StartTest_Click"));
             Assert.EndsWith("Cann't Find CyneRo Device", Get<Label>(page, "lab_Note").Text);
             Assert.False(timerDetect.Enabled);
+            Get<StreamWriter>(page, "swCmdLog").Dispose();
         }
 
         [Fact]
@@ -239,6 +243,7 @@ namespace CyneRo.Tests
             Assert.Contains(new DirectoryInfo(CaUtil.LogDirectory + "image").GetFiles("ALRATRO Video _S_*.bmp"), f => f.LastWriteTime >= dtStart);
             Click(page, "btnClear_Click");
             Assert.Null(pic.Image);
+            Get<StreamWriter>(page, "swCmdLog").Dispose();
         }
 
         // ---------------------------------------------------------------- Config Set (D6-D8)
