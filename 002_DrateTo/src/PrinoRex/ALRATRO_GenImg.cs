@@ -484,7 +484,7 @@ namespace DrateTo.PrinoRex
         }
 
         /// <summary>
-        /// Only writes into the image header; the val parameter is never assigned here.
+        /// Writes the word into the image header and returns it in val.
         /// </summary>
         private static void Add_Data_FromHwSetting(ref UInt32 val, uint regAddr, uint offOutImage)
         {
