@@ -202,7 +202,7 @@ namespace DrateTo.PrinoRex
                     nFrameSize = (int)nFrameSize * 3;
                     break;
                 case VideoFormat.AYUV: // 4byte + Alpha
-                case VideoFormat.RGB32_DS:
+                case VideoFormat.ARGB32_DS:
                 case VideoFormat.Y410:
                 case VideoFormat.Y210:
                     nFrameSize = (int)nFrameSize * 4;

@@ -331,8 +331,8 @@ namespace DrateTo.PrinoRex
         /// </summary>
         static public Dictionary<int, Guid> GuidAttr = new Dictionary<int, Guid>() {
         /// Non-compressed Formats
-	    { (int)VideoFormat.RGB24, Guid.Parse("E436EB7D-524F-11CE-9F53-0020AF0BA770")},
-        { (int)VideoFormat.ARGB32, Guid.Parse("773C9AC0-3274-11D0-B724-00AA006C1A01")},
+	    { (int)VideoFormat.RGB24_DS, Guid.Parse("E436EB7D-524F-11CE-9F53-0020AF0BA770")},
+        { (int)VideoFormat.ARGB32_DS, Guid.Parse("773C9AC0-3274-11D0-B724-00AA006C1A01")},
         { (int)VideoFormat.A2R10G10B10, Guid.Parse("2F8BB76D-B644-4550-ACF3-D30CAA65D5C5")},
         /// Uncompressed Formats
         { (int)VideoFormat.AYUV, Guid.Parse("56555941-0000-0010-8000-00AA00389B71")},
@@ -357,8 +357,8 @@ namespace DrateTo.PrinoRex
         /// </summary>
         static public Dictionary<int, int> BitAttr = new Dictionary<int, int>() {
         /// Non-compressed Formats
-	    { (int)VideoFormat.RGB24, 24 },
-        { (int)VideoFormat.ARGB32, 32 },
+	    { (int)VideoFormat.RGB24_DS, 24 },
+        { (int)VideoFormat.ARGB32_DS, 32 },
         { (int)VideoFormat.A2R10G10B10, 32 },
         /// Uncompressed Formats
         { (int)VideoFormat.AYUV, 32 },

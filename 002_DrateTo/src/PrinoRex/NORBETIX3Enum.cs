@@ -394,11 +394,6 @@ public enum VideoFormat
     [EnumDescription("0x00000014")]RGB24_DS = 0x1001,
     [EnumDescription("0x00000015")]ARGB32_DS = 0x1002,
     [EnumDescription("ARGB")]A2R10G10B10 = 0x1003,
-    // Other names of the same DirectShow subtypes: UvcFromatAttr keys its tables by RGB24 and
-    // ARGB32, and those tables need an entry for every value, so these share the values above.
-    [EnumDescription("0x00000014")]RGB24 = RGB24_DS,
-    [EnumDescription("0x00000015")]ARGB32 = ARGB32_DS,
-    [EnumDescription("0x00000015")]RGB32_DS = ARGB32_DS,
     //
     [EnumDescription("4:4:4")]AYUV = 0x2001,
     [EnumDescription("4:2:2")]YUY2 = 0x2002,
