@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using DrateTo.FunHwSetting;
@@ -12,6 +11,7 @@ using DrateTo.Hardware;
 using DrateTo.PrinoRex;
 using DrateTo.Util;
 using Xunit;
+using static CyneRo.Tests.TestUtil;
 using XPTable.Models;
 
 namespace CyneRo.Tests
@@ -23,35 +23,9 @@ namespace CyneRo.Tests
     [Collection("CYNERO_DEVICES")]
     public class AlratroTests
     {
-        const BindingFlags BF = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
-
         public AlratroTests()
         {
             CaUtil.Initiate();
-        }
-
-        static T Get<T>(object o, string name) { return (T)o.GetType().GetField(name, BF).GetValue(o); }
-        static object Call(object o, string name, params object[] args) { return o.GetType().GetMethod(name, BF).Invoke(o, args); }
-        static void Click(object o, string handler) { Call(o, handler, null, EventArgs.Empty); }
-
-        /// <summary>Runs the message loop until done() holds or ms pass.</summary>
-        static void Pump(Func<bool> done, int ms)
-        {
-            for (DateTime dt = DateTime.Now; !done() && (DateTime.Now - dt).TotalMilliseconds < ms; Thread.Sleep(20))
-                Application.DoEvents();
-        }
-
-        static void WithDevices(string strDevices, Action act)
-        {
-            try
-            {
-                Environment.SetEnvironmentVariable("CYNERO_DEVICES", strDevices);
-                act();
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("CYNERO_DEVICES", null);
-            }
         }
 
         /// <summary>
@@ -86,13 +60,6 @@ namespace CyneRo.Tests
             }) { IsBackground = true }.Start();
         }
 
-        static string TempDir()
-        {
-            string strDir = Path.Combine(Path.GetTempPath(), "alratro_" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(strDir);
-            return strDir;
-        }
-
         static uint ReadReg(uint addr)
         {
             DevCyneRo dev = new DevCyneRo();
@@ -123,18 +90,18 @@ namespace CyneRo.Tests
         {
             ALRATRO_Bench page = new ALRATRO_Bench();
             Click(page, "btn_ReadVersion_Click");
-            Assert.Equal("FW Version : E1000001", Get<Label>(page, "lab_FwVer").Text);
+            Assert.Equal("FW Version : E1000001", Field<Label>(page, "lab_FwVer").Text);
 
             WithDevices("none", () => Click(page, "btn_ReadVersion_Click"));
-            Assert.Equal("FW Version : ", Get<Label>(page, "lab_FwVer").Text);
-            Get<StreamWriter>(page, "swCmdLog").Dispose();     // the page's log, named by the second, stays open
+            Assert.Equal("FW Version : ", Field<Label>(page, "lab_FwVer").Text);
+            Field<StreamWriter>(page, "swCmdLog").Dispose();     // the page's log, named by the second, stays open
         }
 
         [Fact]
         public void BenchStepsThatReEnumerateAndPlayGiveBin1()
         {
             ALRATRO_Bench page = new ALRATRO_Bench();
-            var bkWorker = Get<System.ComponentModel.BackgroundWorker>(page, "bkWorker");
+            var bkWorker = Field<System.ComponentModel.BackgroundWorker>(page, "bkWorker");
             try
             {
                 foreach (string step in new[] { "U2_P", "U2_S", "U3_P", "U3_S" })
@@ -142,8 +109,8 @@ namespace CyneRo.Tests
                     Click(page, "btn_Start_" + step + "_Click");
                     Pump(() => !bkWorker.IsBusy, 8000);
                     // The device came back with the step's product id, so its A/V verdict is asked.
-                    Assert.True(Get<Panel>(page, "panel_" + step).Visible, step);
-                    Get<RadioButton>(page, "rdo_" + step + "_OK").Checked = true;
+                    Assert.True(Field<Panel>(page, "panel_" + step).Visible, step);
+                    Field<RadioButton>(page, "rdo_" + step + "_OK").Checked = true;
                 }
                 Click(page, "btn_BinOut_Click");
             }
@@ -152,9 +119,9 @@ namespace CyneRo.Tests
                 ChipReset();
             }
 
-            Assert.Equal("1", Get<Label>(page, "lab_BinOut").Text);
-            Assert.EndsWith(", E1000001, 1, OK, OK, OK, OK, OK, OK, OK, OK,", LastLine(Get<StreamWriter>(page, "swCmdLog")));
-            Get<StreamWriter>(page, "swCmdLog").Dispose();
+            Assert.Equal("1", Field<Label>(page, "lab_BinOut").Text);
+            Assert.EndsWith(", E1000001, 1, OK, OK, OK, OK, OK, OK, OK, OK,", LastLine(Field<StreamWriter>(page, "swCmdLog")));
+            Field<StreamWriter>(page, "swCmdLog").Dispose();
         }
 
         // ---------------------------------------------------------------- USB Link Test (D3-D5)
@@ -176,11 +143,11 @@ namespace CyneRo.Tests
         {
             ALRATRO_UsbLinkTest page = new ALRATRO_UsbLinkTest();
             Click(page, "btn_ReadVersion_Click");
-            Assert.Equal("Firmware Version : E1000001", Get<Label>(page, "lab_FwVer").Text);
+            Assert.Equal("Firmware Version : E1000001", Field<Label>(page, "lab_FwVer").Text);
 
             WithDevices("none", () => Click(page, "btn_ReadVersion_Click"));
-            Assert.Equal("Firmware Version : Cann't Find CyneRo Device", Get<Label>(page, "lab_FwVer").Text);
-            Get<StreamWriter>(page, "swCmdLog").Dispose();
+            Assert.Equal("Firmware Version : Cann't Find CyneRo Device", Field<Label>(page, "lab_FwVer").Text);
+            Field<StreamWriter>(page, "swCmdLog").Dispose();
         }
 
         [Fact]
@@ -196,11 +163,11 @@ namespace CyneRo.Tests
             // The main window's device scan, which tells the panel that the kit is plugged in.
             DevCyneRo.GetDeviceList(false, true, true, false);
             ALRATRO_UsbLinkTest page = new ALRATRO_UsbLinkTest();
-            Label lab_BinOut = Get<Label>(page, "lab_BinOut");
+            Label lab_BinOut = Field<Label>(page, "lab_BinOut");
             // Auto test resets the chip before the run, so the firmware starts from its ready state.
-            Get<CheckBox>(page, "chk_AutoTest").Checked = true;
-            Get<NumericUpDown>(page, "numUD_AutoTestCnt").Value = 1;
-            System.Windows.Forms.Timer timerDetect = Get<System.Windows.Forms.Timer>(page, "timerDetect");
+            Field<CheckBox>(page, "chk_AutoTest").Checked = true;
+            Field<NumericUpDown>(page, "numUD_AutoTestCnt").Value = 1;
+            System.Windows.Forms.Timer timerDetect = Field<System.Windows.Forms.Timer>(page, "timerDetect");
             try
             {
                 Click(page, "btn_StartTest_Click");
@@ -216,22 +183,22 @@ namespace CyneRo.Tests
             Assert.Contains("[BIN=2]", lab_BinOut.Text);
             Assert.Contains("U3P OK, U3P_VDO_OUT OK, U3P_VDO_CMP OK", lab_BinOut.Text);
             Assert.Contains("U2P OK, U2P_VDO_OUT OK, U2P_VDO_CMP OK", lab_BinOut.Text);
-            Assert.Contains(", E1000001, [U3 Test] [U2 Test] , N, N, 2, ", LastLine(Get<StreamWriter>(page, "swCmdLog")));
+            Assert.Contains(", E1000001, [U3 Test] [U2 Test] , N, N, 2, ", LastLine(Field<StreamWriter>(page, "swCmdLog")));
 
             WithDevices("none", () => Click(page, "btn_StartTest_Click"));
-            Assert.EndsWith("Cann't Find CyneRo Device", Get<Label>(page, "lab_Note").Text);
+            Assert.EndsWith("Cann't Find CyneRo Device", Field<Label>(page, "lab_Note").Text);
             Assert.False(timerDetect.Enabled);
-            Get<StreamWriter>(page, "swCmdLog").Dispose();
+            Field<StreamWriter>(page, "swCmdLog").Dispose();
         }
 
         [Fact]
         public void PreviewShowsTheCameraAndKeepsItsFirstFrame()
         {
             ALRATRO_UsbLinkTest page = new ALRATRO_UsbLinkTest();
-            PictureBox pic = Get<PictureBox>(page, "picBoxUvcFrame");
+            PictureBox pic = Field<PictureBox>(page, "picBoxUvcFrame");
             Click(page, "btnList_Click");
-            Assert.Equal("ALRATRO Video _S", Get<ComboBox>(page, "cboBox_UVC").Items[1]);
-            Get<ComboBox>(page, "cboBox_UVC").SelectedIndex = 1;
+            Assert.Equal("ALRATRO Video _S", Field<ComboBox>(page, "cboBox_UVC").Items[1]);
+            Field<ComboBox>(page, "cboBox_UVC").SelectedIndex = 1;
             DateTime dtStart = DateTime.Now.AddSeconds(-1);
 
             Click(page, "btnStreamOn_Click");
@@ -243,7 +210,7 @@ namespace CyneRo.Tests
             Assert.Contains(new DirectoryInfo(CaUtil.LogDirectory + "image").GetFiles("ALRATRO Video _S_*.bmp"), f => f.LastWriteTime >= dtStart);
             Click(page, "btnClear_Click");
             Assert.Null(pic.Image);
-            Get<StreamWriter>(page, "swCmdLog").Dispose();
+            Field<StreamWriter>(page, "swCmdLog").Dispose();
         }
 
         // ---------------------------------------------------------------- Config Set (D6-D8)
@@ -260,7 +227,7 @@ namespace CyneRo.Tests
                 File.WriteAllText(strFile, "<ConfigSet><classMainSet><ClassMain><Name>Line</Name><classSubSet><ClassSub><Name>Flip</Name><Note>n</Note>" +
                     "<itemSet><ItemR><Name>IMP2 Upside Down On</Name><UUID>imp2_bit10_1</UUID></ItemR></itemSet></ClassSub></classSubSet></ClassMain></classMainSet></ConfigSet>");
                 ALRATRO_ConfigSet page = new ALRATRO_ConfigSet();
-                Assert.Equal("Flip", Get<MultiSelectTreeview>(page, "treeView_Config").Nodes[0].Nodes[0].Text);
+                Assert.Equal("Flip", Field<MultiSelectTreeview>(page, "treeView_Config").Nodes[0].Nodes[0].Text);
 
                 Click(page, "tsItem_Cfg_Sync_Click");
                 Click(page, "tsItem_Cfg_Save_Click");
@@ -286,24 +253,24 @@ namespace CyneRo.Tests
         public void ConfigSetRunsAPresetOnTheChipThroughTheKit()
         {
             ALRATRO_ConfigSet page = new ALRATRO_ConfigSet();
-            MultiSelectTreeview tree = Get<MultiSelectTreeview>(page, "treeView_Class");
+            MultiSelectTreeview tree = Field<MultiSelectTreeview>(page, "treeView_Class");
             Func<string, TreeNode> find = name => tree.Nodes[0].Nodes[0].Nodes.Cast<TreeNode>().First(n => n.Text == name);
 
             tree.SelectedNode = find("IMP1 Mirror On");
             Click(page, "tsItem_Cls_Run_Click");
-            Pump(() => !Get<bool>(page, "bExec_CmdList"), 5000);
+            Pump(() => !Field<bool>(page, "bExec_CmdList"), 5000);
             Assert.Equal(0x00004000u, ReadReg(ALRATRO.RegAdr_IMP1(0)) & 0x00004000);
 
             tree.SelectedNode = find("IMP1 Mirror Off");
             Click(page, "tsItem_Cls_Run_Click");
-            Pump(() => !Get<bool>(page, "bExec_CmdList"), 5000);
+            Pump(() => !Field<bool>(page, "bExec_CmdList"), 5000);
             Assert.Equal(0u, ReadReg(ALRATRO.RegAdr_IMP1(0)) & 0x00004000);
         }
 
         [Fact]
         public void Hw10bPacksThe10BitTableMsbFirst()
         {
-            string strDir = TempDir();
+            string strDir = TempDir("alratro_");
             File.WriteAllText(Path.Combine(strDir, "t.txt"), "1023 0 512\n1 2 3\n");
             AnswerDialogs(Path.Combine(strDir, "t.txt"), null);
             Norbetix3Util.Hw10b_Convert();
@@ -316,20 +283,20 @@ namespace CyneRo.Tests
 
         static List<string> Decode(BitDecode page, string handler, byte[] bData)
         {
-            string strFile = Path.Combine(TempDir(), "stream.bin");
+            string strFile = Path.Combine(TempDir("alratro_"), "stream.bin");
             File.WriteAllBytes(strFile, bData);
             AnswerDialogs(strFile);
             Click(page, handler);
             Directory.Delete(Path.GetDirectoryName(strFile), true);
-            return Get<TableModel>(page, "tableModel").Rows.Cast<Row>().Select(r => r.Cells[4].Text).ToList();
+            return Field<TableModel>(page, "tableModel").Rows.Cast<Row>().Select(r => r.Cells[4].Text).ToList();
         }
 
         static string Detail(BitDecode page, int row)
         {
-            TableModel model = Get<TableModel>(page, "tableModel");
+            TableModel model = Field<TableModel>(page, "tableModel");
             model.Selections.Clear();
             model.Selections.AddCell(row, 0);
-            return Get<RichTextBox>(page, "richTxtBox_Out").Text;
+            return Field<RichTextBox>(page, "richTxtBox_Out").Text;
         }
 
         [Fact]
@@ -392,7 +359,7 @@ namespace CyneRo.Tests
         [Fact]
         public void OsdDataFromABitmapIsYuv()
         {
-            string strFile = Path.Combine(TempDir(), "logo.bmp");
+            string strFile = Path.Combine(TempDir("alratro_"), "logo.bmp");
             WriteSolidBmp(strFile, 16, 8, 255, 255, 255);
             // 8-bit 4:2:2 is two bytes a pixel; 10-bit 4:4:4 packs three 10-bit samples a pixel.
             Assert.Equal(16 * 8 * 2, CaImg.BitmapToYUV(strFile, ALRATRO_OSD.YUV422, false).Length);
@@ -403,10 +370,10 @@ namespace CyneRo.Tests
         [Fact]
         public void OsdDataFromTextWritesTheDataAndItsPreview()
         {
-            AccessTest_MediaUtil uc = Get<AccessTest_MediaUtil>(new ALRATRO_AccessTest(), "ucMediaUtil");
-            Get<NumericUpDown>(uc, "numUD_OSD_ResolutionW").Value = 64;
-            Get<NumericUpDown>(uc, "numUD_OSD_ResolutionH").Value = 32;
-            string strDir = TempDir();
+            AccessTest_MediaUtil uc = Field<AccessTest_MediaUtil>(new ALRATRO_AccessTest(), "ucMediaUtil");
+            Field<NumericUpDown>(uc, "numUD_OSD_ResolutionW").Value = 64;
+            Field<NumericUpDown>(uc, "numUD_OSD_ResolutionH").Value = 32;
+            string strDir = TempDir("alratro_");
             AnswerDialogs(Path.Combine(strDir, "osd.bin"));
             Click(uc, "btn_OSD_Text_Click");
 
@@ -419,14 +386,14 @@ namespace CyneRo.Tests
         [Fact]
         public void Video10BitIsWidenedTo16Bit()
         {
-            string strFile = Path.Combine(TempDir(), "v.raw");
+            string strFile = Path.Combine(TempDir("alratro_"), "v.raw");
             // Samples 3FF, 000, 155, 2AA packed little-endian in 5 bytes; the block holds 60 groups of 128 bytes and 512 filler bytes.
             byte[] bData = new byte[8192];
             ulong u = 0x3FF | (0x155UL << 20) | (0x2AAUL << 30);
             for (int i = 0; i < 5; i++) bData[i] = (byte)(u >> (8 * i));
             File.WriteAllBytes(strFile, bData);
             AnswerDialogs(strFile);
-            Click(Get<AccT_UsbTrace>(new ALRATRO_AccessTest(), "ucUsbTrace"), "btnVdo_10_To_16_Click");
+            Click(Field<AccT_UsbTrace>(new ALRATRO_AccessTest(), "ucUsbTrace"), "btnVdo_10_To_16_Click");
 
             byte[] bOut = File.ReadAllBytes(strFile + ".b16");
             Assert.Equal(8192, bOut.Length);
@@ -437,11 +404,11 @@ namespace CyneRo.Tests
         [Fact]
         public void UsbTraceTransfersBecomeFramesWithoutTheirHeaders()
         {
-            string strFile = Path.Combine(TempDir(), "trace.txt");
+            string strFile = Path.Combine(TempDir("alratro_"), "trace.txt");
             File.WriteAllText(strFile, "Data @ Transfer(1) 0.000 000 100 ns, 32 bytes\n0C 8C 00 00 00 00 00 00 00 00 00 00 01 02 03 04\n" +
                 "05 06 07 08 09 0A 0B 0C 0D 0E 0F 10 11 12 13 14\n\nData @ Transfer(2) 0.016 000 200 ns, 16 bytes\n0C 8D 00 00 00 00 00 00 00 00 00 00 21 22 23 24\n");
             AnswerDialogs(strFile, null);
-            Click(Get<AccT_UsbTrace>(new ALRATRO_AccessTest(), "ucUsbTrace"), "btn_Xfer_to_Frame_Click");
+            Click(Field<AccT_UsbTrace>(new ALRATRO_AccessTest(), "ucUsbTrace"), "btn_Xfer_to_Frame_Click");
 
             string strImg = Path.Combine(Directory.GetDirectories(Path.GetDirectoryName(strFile)).Single(), "_img");
             string[] frames = Directory.GetFiles(strImg, "*_remove_12bytes.yuv").OrderBy(f => f).ToArray();
@@ -453,8 +420,8 @@ namespace CyneRo.Tests
         [Fact]
         public void MonitorModesListTheScreens()
         {
-            RichTextBox log = Get<RichTextBox>(new MsgView(), "richTextLogView");
-            Click(Get<AccessTest_MediaUtil>(new ALRATRO_AccessTest(), "ucMediaUtil"), "btn_GetMonitorMode_Click");
+            RichTextBox log = Field<RichTextBox>(new MsgView(), "richTextLogView");
+            Click(Field<AccessTest_MediaUtil>(new ALRATRO_AccessTest(), "ucMediaUtil"), "btn_GetMonitorMode_Click");
             Screen s = Screen.PrimaryScreen;
             Assert.Contains(string.Format("{0} x {1} @ 0", s.Bounds.Width, s.Bounds.Height), log.Text);
         }
@@ -462,8 +429,8 @@ namespace CyneRo.Tests
         [Fact]
         public void SpiTestReadsBackEveryBlockItWrites()
         {
-            RichTextBox log = Get<RichTextBox>(new MsgView(), "richTextLogView");
-            Call(Get<AccT_VideoUtil>(new ALRATRO_AccessTest(), "ucVideoUtil"), "SPI_Test", 0);
+            RichTextBox log = Field<RichTextBox>(new MsgView(), "richTextLogView");
+            Call(Field<AccT_VideoUtil>(new ALRATRO_AccessTest(), "ucVideoUtil"), "SPI_Test", 0);
             Assert.Contains("[0] addr_end: 00_00_A0000000_err_0", log.Text);
         }
     }

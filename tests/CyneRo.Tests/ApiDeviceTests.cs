@@ -1,6 +1,7 @@
 using System;
 using CyneRoAPI;
 using Xunit;
+using static CyneRo.Tests.TestUtil;
 
 namespace CyneRo.Tests
 {
@@ -15,15 +16,7 @@ namespace CyneRo.Tests
         {
             EJ9x3 ej = new EJ9x3();
             UInt32 u32Value = 0;
-            try
-            {
-                Environment.SetEnvironmentVariable("CYNERO_DEVICES", "none");
-                Assert.Equal(ErrCode.ERR_DEVICE_INIT, ej.Initiate());
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("CYNERO_DEVICES", null);
-            }
+            WithDevices("none", () => Assert.Equal(ErrCode.ERR_DEVICE_INIT, ej.Initiate()));
             Assert.Equal(0, ej.Initiate());
             Assert.Equal(0, ej.WriteReg(0x0010, 0x12345678));
             Assert.Equal(0, ej.ReadReg(0x0010, ref u32Value));
@@ -34,9 +27,8 @@ namespace CyneRo.Tests
         public void MtpUpdateIsReadBack()
         {
             EJ9x3 ej = new EJ9x3();
-            byte[] bImage = new byte[EJ9x3.MTP_SIZE];
+            byte[] bImage = RandomBytes(EJ9x3.MTP_SIZE, 1);
             byte[] bRead = new byte[EJ9x3.MTP_SIZE];
-            new Random(1).NextBytes(bImage);
             // Firmware enabled, 2 sectors: the update writes the header and 200h-3FFh.
             bImage[EJ9x3.MTP_OFF_FW_EN] = 0x01;
             bImage[248] = 0;

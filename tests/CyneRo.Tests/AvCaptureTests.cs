@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using DrateTo;
@@ -12,6 +11,7 @@ using DrateTo.PrinoRex;
 using DrateTo.Util;
 using XPTable.Models;
 using Xunit;
+using static CyneRo.Tests.TestUtil;
 
 namespace CyneRo.Tests
 {
@@ -33,18 +33,13 @@ namespace CyneRo.Tests
         [Fact]
         public void DeviceButtonsStayOffWithoutTheKit()
         {
-            try
+            WithDevices("none", () =>
             {
-                Environment.SetEnvironmentVariable("CYNERO_DEVICES", "none");
                 using (Norbetix3KnlCtrl knl = new Norbetix3KnlCtrl())
-                    Assert.False(F<ToolStripButton>(knl, "tsBtn_Device").Enabled);
+                    Assert.False(Field<ToolStripButton>(knl, "tsBtn_Device").Enabled);
                 using (AvCaptureCtrl avc = new AvCaptureCtrl())
-                    Assert.False(F<ToolStripButton>(avc, "tsBtn_Device").Enabled);
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("CYNERO_DEVICES", null);
-            }
+                    Assert.False(Field<ToolStripButton>(avc, "tsBtn_Device").Enabled);
+            });
         }
 
         [Fact]
@@ -60,7 +55,7 @@ namespace CyneRo.Tests
             {
                 Wait(() => Tick(page) && Text(page, "ucUsbSts.ucRxSts_0.txt_Width") == "1920");
                 Assert.Equal("1080", Text(page, "ucUsbSts.ucRxSts_0.txt_Height"));
-                Assert.True(F<RadioButton>(page, "ucUsbSts.ucRxSts_0.rdo_10b").Checked);
+                Assert.True(Field<RadioButton>(page, "ucUsbSts.ucRxSts_0.rdo_10b").Checked);
                 Assert.True(Norbetix3Cfg.usbP.UsbSts_U3Link && Norbetix3Cfg.usbP.UsbSts_UvcLinkStable);
                 Assert.Equal(1920, Norbetix3Cfg.usbP.UVC_Width);
                 Assert.True(Norbetix3Cfg.tx.Sts_Enabled);
@@ -75,18 +70,18 @@ namespace CyneRo.Tests
             Chip(ALRATRO.RegAdr_UVC1(3), 0);
             Run(OpenKnl(), page =>
             {
-                F<CheckBox>(page, "ucUsbSts.chkBox_Mirror2").Checked = true;
-                F<NumericUpDown>(page, "ucUsbSts.numUD_FPS1").Value = 25;
+                Field<CheckBox>(page, "ucUsbSts.chkBox_Mirror2").Checked = true;
+                Field<NumericUpDown>(page, "ucUsbSts.numUD_FPS1").Value = 25;
                 // 25 fps: 40 ms and the microsecond field forced to 1
                 Wait(() => Chip(ALRATRO.RegAdr_IMP2(0)) == 0x4000 && Chip(ALRATRO.RegAdr_UVC1(3)) == 0x00010028);
             });
             Run(OpenKnl(), page =>
             {
-                Assert.False(F<CheckBox>(page, "ucUsbSts.chkBox_Mirror2").Checked);
-                Call(F<object>(page, "ucUsbSts"), "btnSyncUI_Click", null, EventArgs.Empty);
-                Wait(() => F<CheckBox>(page, "ucUsbSts.chkBox_Mirror2").Checked);
-                Assert.Equal(25, F<NumericUpDown>(page, "ucUsbSts.numUD_FPS1").Value);
-                Assert.False(F<CheckBox>(page, "ucUsbSts.chkBox_Mirror1").Checked);
+                Assert.False(Field<CheckBox>(page, "ucUsbSts.chkBox_Mirror2").Checked);
+                Click(Field<object>(page, "ucUsbSts"), "btnSyncUI_Click");
+                Wait(() => Field<CheckBox>(page, "ucUsbSts.chkBox_Mirror2").Checked);
+                Assert.Equal(25, Field<NumericUpDown>(page, "ucUsbSts.numUD_FPS1").Value);
+                Assert.False(Field<CheckBox>(page, "ucUsbSts.chkBox_Mirror1").Checked);
             });
         }
 
@@ -96,21 +91,21 @@ namespace CyneRo.Tests
             Chip(0x20000400, 0);
             Run(OpenKnl(), page =>
             {
-                F<ToolStripButton>(page, "tsBtn_EncTrace").PerformClick();
+                Field<ToolStripButton>(page, "tsBtn_EncTrace").PerformClick();
                 for (uint i = 1; i <= 3; i++)
                 {
                     Chip(0x20000404, i * 0x100000);     // bytes per second
                     Chip(0x20000408, 60 - i);           // UVC frame rate
                     Chip(0x20000400, 1000 * i);         // new timestamp
-                    Wait(() => Tick(page) && F<List<Series>>(page, "ucEncTrace.seriesCnt")[0].Points.Count == i);
+                    Wait(() => Tick(page) && Field<List<Series>>(page, "ucEncTrace.seriesCnt")[0].Points.Count == i);
                 }
-                List<Series> series = F<List<Series>>(page, "ucEncTrace.seriesCnt");
+                List<Series> series = Field<List<Series>>(page, "ucEncTrace.seriesCnt");
                 Assert.Equal(57, series[1].Points[2].YValues[0]);
 
-                F<NumericUpDown>(page, "ucEncInfo.numUD_QpInit").Value = 33;
+                Field<NumericUpDown>(page, "ucEncInfo.numUD_QpInit").Value = 33;
                 Wait(() => (Chip(Norbetix3Cfg.ADR_CTL_QPINIT) & 0xFF) == 33);
                 Wait(() => Tick(page) && Norbetix3Cfg.encInfo.ctl_QpInit == 33);
-                F<ToolStripButton>(page, "tsBtn_EncTrace").PerformClick();
+                Field<ToolStripButton>(page, "tsBtn_EncTrace").PerformClick();
             });
         }
 
@@ -119,17 +114,17 @@ namespace CyneRo.Tests
         {
             Chip(0x20001024, 0);
             Norbetix3KnlCtrl knl = new Norbetix3KnlCtrl();
-            F<ToolStripComboBox>(knl, "tsCbo_ProjectSel").SelectedIndex = 1;
+            Field<ToolStripComboBox>(knl, "tsCbo_ProjectSel").SelectedIndex = 1;
             Run(Open(knl), page =>
             {
-                UC_P001 prj = (UC_P001)F<TabPage>(page, "tabPage_PRJ").Controls[0];
-                F<UC_ChartWindow>(prj, "ucTargetWin").UpdatePosition(0, 100, 2000);
-                Call(prj, "ucTargetWin_ValueChanged", null, EventArgs.Empty);
+                UC_P001 prj = (UC_P001)Field<TabPage>(page, "tabPage_PRJ").Controls[0];
+                Field<UC_ChartWindow>(prj, "ucTargetWin").UpdatePosition(0, 100, 2000);
+                Click(prj, "ucTargetWin_ValueChanged");
                 // PIP command, then Y (2160 - 2000) and X
                 Wait(() => Chip(0x20001024) == (160u << 16 | 100));
                 Assert.Equal(1u, Chip(0x20001020));
                 Assert.Equal(1u, Chip(0x20001010));
-                F<NumericUpDown>(prj, "numUD_RX1").Value = 42;
+                Field<NumericUpDown>(prj, "numUD_RX1").Value = 42;
                 Wait(() => Chip(0x20001000) == 42);
             });
         }
@@ -142,14 +137,14 @@ namespace CyneRo.Tests
             Chip(0x2000F060, 0x00000A45);               // MIC left muted at 5, right 10
             Chip(0x0C000000, 0);
             Norbetix3KnlCtrl knl = new Norbetix3KnlCtrl();
-            F<ToolStripComboBox>(knl, "tsCbo_ProjectSel").SelectedIndex = 2;
+            Field<ToolStripComboBox>(knl, "tsCbo_ProjectSel").SelectedIndex = 2;
             Run(Open(knl), page =>
             {
-                UC_P003 prj = (UC_P003)F<TabPage>(page, "tabPage_PRJ").Controls[0];
-                Wait(() => Text(prj, "lab_FunSel") == "[ USB mode ]" && F<NumericUpDown>(prj, "numUD_UsbW").Value == 1280
-                    && F<CheckBox>(prj, "chkBox_MIC_Mute_Left").Checked && F<NumericUpDown>(prj, "numUD_MIC_Vol_Right").Value == 10);
+                UC_P003 prj = (UC_P003)Field<TabPage>(page, "tabPage_PRJ").Controls[0];
+                Wait(() => Text(prj, "lab_FunSel") == "[ USB mode ]" && Field<NumericUpDown>(prj, "numUD_UsbW").Value == 1280
+                    && Field<CheckBox>(prj, "chkBox_MIC_Mute_Left").Checked && Field<NumericUpDown>(prj, "numUD_MIC_Vol_Right").Value == 10);
 
-                F<NumericUpDown>(prj, "numUD_MIC_Vol_Right").Value = 12;
+                Field<NumericUpDown>(prj, "numUD_MIC_Vol_Right").Value = 12;
                 Wait(() => Chip(0x2000F060) == 0x00000C45);
 
                 // USB mode turned the overlay on; once the status is in, its image goes over WinUSB.
@@ -160,17 +155,16 @@ namespace CyneRo.Tests
         [Fact]
         public void FileTransferLandsInTheChipMemory()
         {
-            byte[] bData = new byte[300];
-            new Random(3).NextBytes(bData);
+            byte[] bData = RandomBytes(300, 3);
             string strFile = Path.GetTempFileName();
             File.WriteAllBytes(strFile, bData);
             Run(OpenKnl(), page =>
             {
-                F<TabControl>(page, "tabCtrl").SelectedIndex = 3;
-                SysCtrl_FileXfer xfer = F<SysCtrl_FileXfer>(page, "sysCtrl_File");
-                F<TextBox>(xfer, "txt_File").Text = strFile;
-                F<TextBox>(xfer, "txt_Addr").Text = "0D800000";
-                F<Button>(xfer, "btn_Xfer").PerformClick();
+                Field<TabControl>(page, "tabCtrl").SelectedIndex = 3;
+                SysCtrl_FileXfer xfer = Field<SysCtrl_FileXfer>(page, "sysCtrl_File");
+                Field<TextBox>(xfer, "txt_File").Text = strFile;
+                Field<TextBox>(xfer, "txt_Addr").Text = "0D800000";
+                Field<Button>(xfer, "btn_Xfer").PerformClick();
                 byte[] bRead = new byte[bData.Length];
                 Assert.True(dev.R32_Local_BufRead(0x0D800000, bRead, 0, bRead.Length));
                 Assert.Equal(bData, bRead);
@@ -183,12 +177,12 @@ namespace CyneRo.Tests
         {
             UC_Setting ucSet = new UC_Setting();
             ucSet.InitiateUI();
-            F<CheckBox>(ucSet, "chkBox_S_Power").Checked = true;
-            F<ComboBox>(ucSet, "cboBox_P_UsbRos").Text = ALRATRO_USB_ROS.HighSpeed.ToDescription();
+            Field<CheckBox>(ucSet, "chkBox_S_Power").Checked = true;
+            Field<ComboBox>(ucSet, "cboBox_P_UsbRos").Text = ALRATRO_USB_ROS.HighSpeed.ToDescription();
             ucSet = new UC_Setting();
             ucSet.InitiateUI();
-            Assert.True(F<CheckBox>(ucSet, "chkBox_S_Power").Checked);
-            Assert.Equal(ALRATRO_USB_ROS.HighSpeed.ToDescription(), F<ComboBox>(ucSet, "cboBox_P_UsbRos").Text);
+            Assert.True(Field<CheckBox>(ucSet, "chkBox_S_Power").Checked);
+            Assert.Equal(ALRATRO_USB_ROS.HighSpeed.ToDescription(), Field<ComboBox>(ucSet, "cboBox_P_UsbRos").Text);
             Norbetix3Cfg.S_PPWER = false;
             Norbetix3Cfg.P_UsbRos = ALRATRO_USB_ROS.Undefined;
         }
@@ -207,8 +201,8 @@ namespace CyneRo.Tests
                     Edit<DescUC_UVC>(gen, 1, 0, "tableModel", 1, 2, "1280");
                     Edit<DescUC_UAC>(gen, 1, 1, "tableModel_SampleFreq", 0, 1, "44100");
                     DescUC_Config cfg = Select<DescUC_Config>(gen, -1, -1);
-                    F<NumericUpDown>(F<List<UC_Config>>(cfg, "ucList")[0], "numUD_MaxPower").Value = 400;
-                    Call(gen, "tsBtn_Save_Click", null, EventArgs.Empty);
+                    Field<NumericUpDown>(Field<List<UC_Config>>(cfg, "ucList")[0], "numUD_MaxPower").Value = 400;
+                    Click(gen, "tsBtn_Save_Click");
                 }
                 using (Form form = Host(new DescGenX()))
                 {
@@ -233,7 +227,7 @@ namespace CyneRo.Tests
                 AvCapUtil.Cfg.DescPath.Insert(0, strDir1);
                 using (Form form = Host(new DescGenX()))
                 {
-                    F<ToolStripComboBox>(form.Controls[0], "tsCbo_DescPath").ComboBox.SelectedIndex = 1;
+                    Field<ToolStripComboBox>(form.Controls[0], "tsCbo_DescPath").ComboBox.SelectedIndex = 1;
                     Assert.Equal(strDir2, AvCapUtil.Cfg.DescPath[0]);
                     Assert.Equal(strDir1, AvCapUtil.Cfg.DescPath[1]);
                     Assert.StartsWith(strDir2, DescUtil.strDescPath);
@@ -252,22 +246,22 @@ namespace CyneRo.Tests
             {
                 using (FAvCaptureConfig dlg = new FAvCaptureConfig())
                 {
-                    F<NumericUpDown>(dlg, "numUD_PIP_Alpha").Value = 5;
-                    F<NumericUpDown>(dlg, "numUD_Delay").Value = 30;
-                    F<CheckBox>(dlg, "chkBox_OSD_EnChromaKey").Checked = true;
-                    F<NumericUpDown>(dlg, "numUD_OSD_ChromaKeyMinY").Value = 16;
-                    F<TextBox>(dlg, "txtBox_OSD_Font").Text = "Arial, 14pt";
-                    Call(dlg, "btnOk_Click", null, EventArgs.Empty);
+                    Field<NumericUpDown>(dlg, "numUD_PIP_Alpha").Value = 5;
+                    Field<NumericUpDown>(dlg, "numUD_Delay").Value = 30;
+                    Field<CheckBox>(dlg, "chkBox_OSD_EnChromaKey").Checked = true;
+                    Field<NumericUpDown>(dlg, "numUD_OSD_ChromaKeyMinY").Value = 16;
+                    Field<TextBox>(dlg, "txtBox_OSD_Font").Text = "Arial, 14pt";
+                    Click(dlg, "btnOk_Click");
                 }
                 ResetProfile();
                 using (FAvCaptureConfig dlg = new FAvCaptureConfig())
                 {
-                    Assert.Equal(5, F<NumericUpDown>(dlg, "numUD_PIP_Alpha").Value);
-                    Assert.Equal(30, F<NumericUpDown>(dlg, "numUD_Delay").Value);
-                    Assert.True(F<CheckBox>(dlg, "chkBox_OSD_EnChromaKey").Checked);
-                    Assert.Equal(16, F<NumericUpDown>(dlg, "numUD_OSD_ChromaKeyMinY").Value);
-                    Assert.Equal("Arial, 14pt", F<TextBox>(dlg, "txtBox_OSD_Font").Text);
-                    Assert.Equal(1920, F<NumericUpDown>(dlg, "numUD_MainW").Value);
+                    Assert.Equal(5, Field<NumericUpDown>(dlg, "numUD_PIP_Alpha").Value);
+                    Assert.Equal(30, Field<NumericUpDown>(dlg, "numUD_Delay").Value);
+                    Assert.True(Field<CheckBox>(dlg, "chkBox_OSD_EnChromaKey").Checked);
+                    Assert.Equal(16, Field<NumericUpDown>(dlg, "numUD_OSD_ChromaKeyMinY").Value);
+                    Assert.Equal("Arial, 14pt", Field<TextBox>(dlg, "txtBox_OSD_Font").Text);
+                    Assert.Equal(1920, Field<NumericUpDown>(dlg, "numUD_MainW").Value);
                 }
             });
         }
@@ -278,9 +272,9 @@ namespace CyneRo.Tests
             Chip(0x4002E210, 0);
             KeepingProfile(() => Run(Open(new AvCaptureCtrl()), page =>
             {
-                Chart chart = F<Chart>(page, "ucFunctionCtrl.mChart");
-                Wait(() => F<Series>(page, "ucFunctionCtrl.mSeries_PIP") != null && Chip(0x4002E210) != 0);
-                DataPoint pt = F<Series>(page, "ucFunctionCtrl.mSeries_PIP").Points[1];
+                Chart chart = Field<Chart>(page, "ucFunctionCtrl.mChart");
+                Wait(() => Field<Series>(page, "ucFunctionCtrl.mSeries_PIP") != null && Chip(0x4002E210) != 0);
+                DataPoint pt = Field<Series>(page, "ucFunctionCtrl.mSeries_PIP").Points[1];
                 int x = Pixel(chart.ChartAreas[0].AxisX, pt.XValue), y = Pixel(chart.ChartAreas[0].AxisY, pt.YValues[0]);
                 Mouse(chart, "chart_MouseDown", x, y);
                 Mouse(chart, "chart_MouseMove", x + 60, y + 30);
@@ -293,11 +287,11 @@ namespace CyneRo.Tests
         [Fact]
         public void EncoderTableSavedAndLoadedIsEqual()
         {
-            string strDir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
+            string strDir = TempDir("enc_");
             DescUtil.SetDescPath(CaUtil.ProfileDirectory + "Desc");
             UC_CfgEncoder enc = new UC_CfgEncoder();
             enc.LoadConfig("Encoder.cfg_enc");
-            TableModel tm = F<TableModel>(enc, "tableModel");
+            TableModel tm = Field<TableModel>(enc, "tableModel");
             tm.Rows[1].Cells[3].Text = "22";
             tm.Rows[3].Cells[1].Text = "2048";
             DescUtil.SetDescPath(strDir);
@@ -305,7 +299,7 @@ namespace CyneRo.Tests
 
             UC_CfgEncoder enc2 = new UC_CfgEncoder();
             enc2.LoadConfig("enc.cfg_enc");
-            TableModel tm2 = F<TableModel>(enc2, "tableModel");
+            TableModel tm2 = Field<TableModel>(enc2, "tableModel");
             Assert.Equal(12, tm2.Rows.Count);
             for (int r = 0; r < tm.Rows.Count; r++)
                 for (int c = 1; c < tm.Rows[r].Cells.Count; c++)
@@ -324,7 +318,7 @@ namespace CyneRo.Tests
         static T Open<T>(T page) where T : FeatureCtrl
         {
             Host(page);
-            F<ToolStripButton>(page, "tsBtn_Device").PerformClick();
+            Field<ToolStripButton>(page, "tsBtn_Device").PerformClick();
             return page;
         }
 
@@ -353,25 +347,14 @@ namespace CyneRo.Tests
 
         static bool Tick(Norbetix3KnlCtrl page)
         {
-            Call(page, "timer900_Tick", null, EventArgs.Empty);
+            Click(page, "timer900_Tick");
             return true;
         }
 
-        /// <summary>Lets the engine threads and the page's own events run until cond holds (5 s at most).</summary>
+        /// <summary>Lets the engine threads and the page's own events run until cond holds (20 s at most).</summary>
         static void Wait(Func<bool> cond)
         {
-            DateTime dtEnd = DateTime.Now.AddSeconds(20);
-            while (!cond())
-            {
-                Assert.True(DateTime.Now < dtEnd, "timed out");
-                Pump(20);
-            }
-        }
-
-        static void Pump(int ms)
-        {
-            DateTime dtEnd = DateTime.Now.AddMilliseconds(ms);
-            do { Application.DoEvents(); Thread.Sleep(10); } while (DateTime.Now < dtEnd);
+            Assert.True(Pump(cond, 20000), "timed out");
         }
 
         static uint Chip(uint addr)
@@ -400,7 +383,7 @@ namespace CyneRo.Tests
         /// <summary>A descriptor set of one configuration with a string set, a UVC and a UAC file.</summary>
         static string DescSet()
         {
-            string strDir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
+            string strDir = TempDir("desc_");
             File.WriteAllText(Path.Combine(strDir, "Set.xml"), "<UsbDescList><PathString_P_U2>P.cfg_string</PathString_P_U2><UsbDescSet><UsbDesc>"
                 + "<TagType>TAG_DESC_CONFIG_P_U2_UAC20_ISO</TagType><EnUVC>true</EnUVC><EnUAC>true</EnUAC>"
                 + "<strPathUVC>V.cfg_uvc</strPathUVC><strPathUAC>A.cfg_uac</strPathUAC></UsbDesc></UsbDescSet></UsbDescList>");
@@ -416,23 +399,23 @@ namespace CyneRo.Tests
         /// <summary>Selects the file node (i &lt; 0), its child i, or child j of child i, and returns the editor shown.</summary>
         static T Select<T>(DescGenX gen, int i, int j) where T : DescUC
         {
-            TreeView tree = F<TreeView>(gen, "treeView");
+            TreeView tree = Field<TreeView>(gen, "treeView");
             TreeNode nd = tree.Nodes[0];
             if (i >= 0) nd = nd.Nodes[i];
             if (j >= 0) nd = nd.Nodes[j];
             tree.SelectedNode = nd;
-            return (T)F<Panel>(gen, "panelDesc").Controls[0];
+            return (T)Field<Panel>(gen, "panelDesc").Controls[0];
         }
 
         static void Edit<T>(DescGenX gen, int i, int j, string table, int row, int col, string text) where T : DescUC
         {
-            F<TableModel>(Select<T>(gen, i, j), table).Rows[row].Cells[col].Text = text;
-            Call(gen, "tsBtn_Save_Click", null, EventArgs.Empty);
+            Field<TableModel>(Select<T>(gen, i, j), table).Rows[row].Cells[col].Text = text;
+            Click(gen, "tsBtn_Save_Click");
         }
 
         static string Cell(DescUC uc, string table, int row, int col)
         {
-            return F<TableModel>(uc, table).Rows[row].Cells[col].Text;
+            return Field<TableModel>(uc, table).Rows[row].Cells[col].Text;
         }
 
         /// <summary>Runs job and puts the shipped profile back, on disk and in AvCapUtil.</summary>
@@ -461,25 +444,7 @@ namespace CyneRo.Tests
 
         static string Text(object o, string path)
         {
-            return F<Control>(o, path).Text;
-        }
-
-        /// <summary>A private field, or a dotted path of them.</summary>
-        static T F<T>(object o, string path)
-        {
-            foreach (string name in path.Split('.'))
-            {
-                FieldInfo fi = null;
-                for (Type t = o.GetType(); fi == null; t = t.BaseType)
-                    fi = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-                o = fi.GetValue(o);
-            }
-            return (T)o;
-        }
-
-        static void Call(object o, string method, params object[] args)
-        {
-            o.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
+            return Field<Control>(o, path).Text;
         }
         #endregion
     }

@@ -5,6 +5,7 @@ using System.Reflection;
 using DrateTo.FunHwSetting;
 using DrateTo.Util;
 using Xunit;
+using static CyneRo.Tests.TestUtil;
 
 namespace CyneRo.Tests
 {
@@ -21,13 +22,8 @@ namespace CyneRo.Tests
         static readonly MethodInfo miMain = typeof(CyneRo2Cmd.Spectra7_Prog).Assembly
             .GetType("CyneRo2Cmd.CyneRoCmd_Prog").GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static);
 
-        readonly string strDir = Path.Combine(Path.GetTempPath(), "cmd_" + Guid.NewGuid().ToString("N"));
+        readonly string strDir = TempDir("cmd_");
         string strOut = "";
-
-        public CmdTests()
-        {
-            Directory.CreateDirectory(strDir);
-        }
 
         public void Dispose()
         {
@@ -61,21 +57,9 @@ namespace CyneRo.Tests
             return nExit;
         }
 
-        string File_Make(string strName, byte[] data)
-        {
-            string strFile = Path.Combine(strDir, strName);
-            File.WriteAllBytes(strFile, data);
-            return strFile;
-        }
-
         string Path_Of(string strName)
         {
             return Path.Combine(strDir, strName);
-        }
-
-        static byte[] Pattern(int nLen, int nMul, int nAdd)
-        {
-            return Enumerable.Range(0, nLen).Select(i => (byte)(i * nMul + nAdd)).ToArray();
         }
 
         static bool Ej899Crc_Ok(string strFile)
@@ -88,8 +72,8 @@ namespace CyneRo.Tests
         /// </summary>
         string Ej899_Image(string strName, params string[] opts)
         {
-            string strPro = File_Make(strName + ".pro", System.Text.Encoding.ASCII.GetBytes(PROFILE));
-            string strFw = File_Make(strName + "_fw.bin", Pattern(4096, 7, 3));
+            string strPro = File_Make(strDir, strName + ".pro", PROFILE);
+            string strFw = File_Make(strDir, strName + "_fw.bin", Pattern(4096, 7, 3));
             string strImg = Path_Of(strName + ".bin");
             Assert.Equal(0, Run(new[] { "-ej899-genimg" }.Concat(opts).Concat(new[] { strPro, strFw, strImg }).ToArray()));
             return strImg;
@@ -125,7 +109,7 @@ namespace CyneRo.Tests
         [Fact]
         public void CrcPrintsTheFileChecksums()
         {
-            Assert.Equal(0, Run("-crc", File_Make("s.bin", new byte[] { 1, 2, 3 })));
+            Assert.Equal(0, Run("-crc", File_Make(strDir, "s.bin", new byte[] { 1, 2, 3 })));
             Assert.Contains("Checksum: 06 / FA", strOut);
             Assert.Contains("CRC-16(ARC): A110", strOut);
             Assert.Contains("CRC-16(MODBUS): 6161", strOut);
@@ -157,7 +141,7 @@ namespace CyneRo.Tests
         [Fact]
         public void Ej899GenHwImgWritesTheHwImageWithFaeVersionAndNote()
         {
-            string strPro = File_Make("my.pro", System.Text.Encoding.ASCII.GetBytes(PROFILE));
+            string strPro = File_Make(strDir, "my.pro", PROFILE);
             Assert.Equal(0, Run("-ej899-genhwimg", "-fae_ver", "010203040506", strPro, Path_Of("hw.bin")));
             Assert.Contains("Output File: hw.bin, my.txt", strOut);
 
@@ -209,8 +193,8 @@ namespace CyneRo.Tests
         [Fact]
         public void Ej899IspDdc2biUpdatesTheDisplayChip()
         {
-            Assert.Equal(0, Run("-ej899-isp", "-ddc2bi_isp", "6E", "100", "256", File_Make("drv.bin", Pattern(300, 3, 1)),
-                File_Make("img.bin", Pattern(600, 5, 2)), "-path", "USB_EJ899"));
+            Assert.Equal(0, Run("-ej899-isp", "-ddc2bi_isp", "6E", "100", "256", File_Make(strDir, "drv.bin", Pattern(300, 3, 1)),
+                File_Make(strDir, "img.bin", Pattern(600, 5, 2)), "-path", "USB_EJ899"));
             Assert.Contains("Max Payload Size: 256 bytes", strOut);
             Assert.Contains("Reset", strOut);
         }
@@ -247,8 +231,8 @@ namespace CyneRo.Tests
             byte[] fw = Pattern(2048, 5, 1);
             fw[508] = 0x01; fw[509] = 0x02; fw[510] = 0x03; fw[511] = 0x04;
             string strOut732 = Path_Of("732.bin");
-            Assert.Equal(0, Run("-ej732-genimg", "-wo-enc-fw", File_Make("my.pro", System.Text.Encoding.ASCII.GetBytes(PROFILE)),
-                File_Make("fw.bin", fw), strOut732));
+            Assert.Equal(0, Run("-ej732-genimg", "-wo-enc-fw", File_Make(strDir, "my.pro", PROFILE),
+                File_Make(strDir, "fw.bin", fw), strOut732));
             Assert.Contains("Firmware Version: 01-02-03-04", strOut);
 
             byte[] img = File.ReadAllBytes(strOut732);
@@ -263,7 +247,7 @@ namespace CyneRo.Tests
         public void Ej732MergeImgTakesPd2FromTheSecondImage()
         {
             byte[] pd1 = Pattern(0xB000, 1, 0x10), pd2 = Pattern(0xB000, 3, 0x20);
-            Assert.Equal(0, Run("-ej732-mergeimg", File_Make("pd1.bin", pd1), File_Make("pd2.bin", pd2), Path_Of("m.bin")));
+            Assert.Equal(0, Run("-ej732-mergeimg", File_Make(strDir, "pd1.bin", pd1), File_Make(strDir, "pd2.bin", pd2), Path_Of("m.bin")));
             Assert.Contains("Output Size: 155648 bytes", strOut);
             byte[] img = File.ReadAllBytes(Path_Of("m.bin"));
             Assert.Equal(pd2.Skip(0x2000).Take(0x9000), img.Skip(0x14000).Take(0x9000));
@@ -274,7 +258,7 @@ namespace CyneRo.Tests
         public void Ej732IspProgramsComparesAndIdentifiesTheChip()
         {
             string strImg = Path_Of("732.bin");
-            Assert.Equal(0, Run("-ej732-genimg", File_Make("my.pro", System.Text.Encoding.ASCII.GetBytes(PROFILE)), File_Make("fw.bin", Pattern(2048, 5, 1)), strImg));
+            Assert.Equal(0, Run("-ej732-genimg", File_Make(strDir, "my.pro", PROFILE), File_Make(strDir, "fw.bin", Pattern(2048, 5, 1)), strImg));
             Assert.Equal(0, Run("-ej732-isp", "-full-pd1", "-p", strImg));
             Assert.Contains("[PD1]", strOut);
             Assert.Equal(0, Run("-ej732-isp", "-full-pd1", "-cmp", strImg));
@@ -288,7 +272,7 @@ namespace CyneRo.Tests
         {
             byte[] fw = Pattern(2048, 5, 1);
             string strPd = Path_Of("pd.bin");
-            Assert.Equal(0, Run("-ej732-genimg", File_Make("my.pro", System.Text.Encoding.ASCII.GetBytes(PROFILE)), File_Make("fw.bin", fw), strPd));
+            Assert.Equal(0, Run("-ej732-genimg", File_Make(strDir, "my.pro", PROFILE), File_Make(strDir, "fw.bin", fw), strPd));
             string strKit = Ej899_Image("kit", "-spi", "32");
             Assert.Equal(0, Run("-ej732-isp-offline", "-kit-fw", strKit, "-pd-fw", strPd, "-732", "-spi-sel", "1"));
             Assert.Contains("[EJ732 PD1 w/o_Backup SPI_PIN_SEL_1]", strOut);
@@ -312,8 +296,8 @@ namespace CyneRo.Tests
         {
             byte[] fw = Pattern(0x1400, 11, 5);
             fw[0xFFC] = 1; fw[0xFFD] = 2; fw[0xFFE] = 3; fw[0xFFF] = 4;
-            Assert.Equal(0, Run("-alratro-genimg", "-in", File_Make("hw.txt", System.Text.Encoding.ASCII.GetBytes("R_40020838=11223344\n")),
-                File_Make("fw.bin", fw), "-out", Path_Of("isp.bin"), "-isp"));
+            Assert.Equal(0, Run("-alratro-genimg", "-in", File_Make(strDir, "hw.txt", "R_40020838=11223344\n"),
+                File_Make(strDir, "fw.bin", fw), "-out", Path_Of("isp.bin"), "-isp"));
             Assert.Contains("Firmware Version: 04030201", strOut);
             byte[] img = File.ReadAllBytes(Path_Of("isp.bin"));
             Assert.Equal(8192, img.Length);
@@ -325,7 +309,7 @@ namespace CyneRo.Tests
         {
             byte[] img = Pattern(0x4400, 13, 7);
             img[0] = 0xCA; img[1] = 0xFE;
-            string strImg = File_Make("full.bin", img);
+            string strImg = File_Make(strDir, "full.bin", img);
             Assert.Equal(0, Run("-alratro-isp", "-p", strImg, "-full"));
             Assert.Equal(0, Run("-alratro-isp", "-d", Path_Of("dump.bin"), "-full", "-path", "USB_JLINK_SWD_EJ", "4000"));
             byte[] dump = File.ReadAllBytes(Path_Of("dump.bin"));
@@ -337,7 +321,7 @@ namespace CyneRo.Tests
         [Fact]
         public void Ej903GenImgWritesTheImage()
         {
-            Assert.Equal(0, Run("-ej903-genimg", File_Make("hw.bin", Pattern(256, 1, 0x40)), File_Make("fw.bin", Pattern(1000, 3, 0)), Path_Of("903.bin")));
+            Assert.Equal(0, Run("-ej903-genimg", File_Make(strDir, "hw.bin", Pattern(256, 1, 0x40)), File_Make(strDir, "fw.bin", Pattern(1000, 3, 0)), Path_Of("903.bin")));
             Assert.Contains("Output Size: 1536 bytes", strOut);
             Assert.Equal(8192, File.ReadAllBytes(Path_Of("903.bin")).Length);
         }
@@ -346,7 +330,7 @@ namespace CyneRo.Tests
         public void Ej9x3OtpPutsTheTargetAndBankIntoTheKitImage()
         {
             string strKit = Ej899_Image("kit", "-spi", "32");
-            Assert.Equal(0, Run("-ej9x3-otp", "-file", strKit, File_Make("t.bin", Pattern(64, 1, 0x40)), "2", "-single"));
+            Assert.Equal(0, Run("-ej9x3-otp", "-file", strKit, File_Make(strDir, "t.bin", Pattern(64, 1, 0x40)), "2", "-single"));
             byte[] tmp = File.ReadAllBytes(CaUtil.InstallPath + "kit.bin.tmp");
             Assert.Equal(new byte[] { 0x70, 0x71, 0xD0, 0x00, 0x40, 0xA0, 0x02, 0x00 }, tmp.Skip(0x8000).Take(8));
             Assert.Equal(Pattern(64, 1, 0x40), tmp.Skip(0x8010).Take(64));
@@ -356,7 +340,7 @@ namespace CyneRo.Tests
         public void Ej9x3MtpPutsTheTargetIntoTheKitImage()
         {
             string strKit = Ej899_Image("kit", "-spi", "32");
-            Assert.Equal(0, Run("-ej9x3-mtp", "-file", strKit, File_Make("t.bin", Pattern(8192, 1, 0x40)), "-multi", "-delcnt", "5"));
+            Assert.Equal(0, Run("-ej9x3-mtp", "-file", strKit, File_Make(strDir, "t.bin", Pattern(8192, 1, 0x40)), "-multi", "-delcnt", "5"));
             byte[] tmp = File.ReadAllBytes(CaUtil.InstallPath + "kit.bin.tmp");
             Assert.Equal(new byte[] { 0x70, 0x71, 0xD1, 0x20, 0x00, 0xA1, 0xFF, 0x05 }, tmp.Skip(0x8000).Take(8));
             Assert.Equal(Pattern(8192, 1, 0x40), tmp.Skip(0x8010).Take(8192));
@@ -366,7 +350,7 @@ namespace CyneRo.Tests
         public void Ej9x3IspProgramsAndComparesTheEmarker()
         {
             string strImg = Path_Of("903.bin");
-            Assert.Equal(0, Run("-ej903-genimg", File_Make("hw.bin", Pattern(256, 1, 0x40)), File_Make("fw.bin", Pattern(1000, 3, 0)), strImg));
+            Assert.Equal(0, Run("-ej903-genimg", File_Make(strDir, "hw.bin", Pattern(256, 1, 0x40)), File_Make(strDir, "fw.bin", Pattern(1000, 3, 0)), strImg));
             Assert.Equal(0, Run("-ej9x3-isp", "-p", strImg));
             Assert.Equal(0, Run("-ej9x3-isp", "-cmp", strImg));
         }

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using DrateTo.FunEmarker;
 using DrateTo.Hardware;
@@ -10,6 +9,7 @@ using DrateTo.Util;
 using XPTable.Editors;
 using XPTable.Models;
 using Xunit;
+using static CyneRo.Tests.TestUtil;
 
 namespace CyneRo.Tests
 {
@@ -40,28 +40,16 @@ namespace CyneRo.Tests
             return new UC_Port { IsKitExist = true, strDevicePath = DevCyneRo.GetDeviceList_Kit()[0], IsOtpSelect = IsOtp };
         }
 
-        static bool WaitFor(Func<bool> done)
-        {
-            DateTime dt = DateTime.Now;
-            while (!done() && DateTime.Now.Subtract(dt).TotalSeconds < 30) Thread.Sleep(20);
-            return done();
-        }
-
         static TaskResult Run(UC_Port port, TaskType task, byte[] bBuf = null, bool IsPcba = false, int bankIdx = 0)
         {
             port.StartTask(task, IsPcba, bankIdx, bBuf ?? new byte[EJ9x3.MTP_LEN]);
-            WaitFor(() => port.taskRst != TaskResult.Busy);
+            WaitFor(() => port.taskRst != TaskResult.Busy, 30000);
             return port.taskRst;
         }
 
         static T Find<T>(Control parent, string strName) where T : Control
         {
             return (T)parent.Controls.Find(strName, true)[0];
-        }
-
-        static void Click(object page, string strHandler)
-        {
-            page.GetType().GetMethod(strHandler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(page, new object[] { null, EventArgs.Empty });
         }
 
         static void SetField(string strName, object value)
@@ -79,7 +67,7 @@ namespace CyneRo.Tests
         {
             Click(dbg, "btn_Clear_Click");
             start();
-            Assert.True(WaitFor(() => !(bool)typeof(UC_DBG).GetField("bExec_GetInfo", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dbg)));
+            Assert.True(WaitFor(() => !Field<bool>(dbg, "bExec_GetInfo"), 30000));
             Assert.Contains(strDone, DbgInfo());
         }
 
@@ -92,8 +80,7 @@ namespace CyneRo.Tests
         static byte[] MtpImage()
         {
             byte[] bImage = Enumerable.Repeat((byte)0xFF, EJ9x3.MTP_LEN).ToArray();
-            byte[] bData = new byte[0x300];
-            new Random(3).NextBytes(bData);
+            byte[] bData = RandomBytes(0x300, 3);
             Array.Copy(bData, bImage, bData.Length);
             Array.Clear(bImage, 0x100, 0x100);
             bImage[EJ9x3.MTP_OFF_FW_EN] = 0x01;
@@ -106,19 +93,14 @@ namespace CyneRo.Tests
         [Fact]
         public void PageSaysNoKitAndFindsItWhenPlugged()
         {
-            EmarkerCtrl page;
-            try
+            EmarkerCtrl page = null;
+            WithDevices("none", () =>
             {
-                Environment.SetEnvironmentVariable("CYNERO_DEVICES", "none");
                 page = new EmarkerCtrl();
                 Assert.Equal("No Kit Found", Find<ToolStrip>(page, "toolStrip").Items["tsLab_KitSts"].Text);
                 Assert.All(page.Controls.Find("lab_PortSts", true), r => Assert.EndsWith("Not Found", r.Text));
                 Assert.False(Find<UC_DBG>(page, "ucDbg").Enabled);
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("CYNERO_DEVICES", null);
-            }
+            });
             EmarkerCtrl.Invoke_CheckUsbDevice();
             Assert.Equal("Kit : 1", Find<ToolStrip>(page, "toolStrip").Items["tsLab_KitSts"].Text);
             Assert.EndsWith("Ready", page.Controls.Find("lab_PortSts", true)[0].Text);
@@ -212,19 +194,18 @@ namespace CyneRo.Tests
             // Byte 0x8035: row "30", column "05".
             Assert.True(dev.Em_RegOp_Write(false, 0x8034, 0x00007700));
             Click(dbg, "btn_Snapshot_Click");
-            Assert.True(WaitFor(() => table.TableModel.Rows[4].Cells[6].Text == "77"));
+            Assert.True(WaitFor(() => table.TableModel.Rows[4].Cells[6].Text == "77", 30000));
 
             // Arrow keys focus the cell of 0x8024 (row "20", column "04"); the edit writes it.
-            MethodInfo keyDown = typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance);
             foreach (Keys key in new[] { Keys.Down, Keys.Down, Keys.Down, Keys.Down, Keys.Right, Keys.Right, Keys.Right, Keys.Right, Keys.Right })
-                keyDown.Invoke(table, new object[] { new KeyEventArgs(key) });
+                Key(table, key);
             table.EditCell(table.FocusedCell);
             table.Controls.OfType<HexEditor>().First().Text = "5A";
             table.StopEditing();
 
             table.TableModel.Rows[3].Cells[5].Text = "";
             Click(dbg, "btn_Snapshot_Click");
-            Assert.True(WaitFor(() => table.TableModel.Rows[3].Cells[5].Text == "5A"));
+            Assert.True(WaitFor(() => table.TableModel.Rows[3].Cells[5].Text == "5A", 30000));
         }
 
         [Fact]

@@ -1,6 +1,7 @@
 using System;
 using System.Reflection;
 using Xunit;
+using static CyneRo.Tests.TestUtil;
 
 namespace CyneRo.Tests
 {
@@ -19,17 +20,8 @@ namespace CyneRo.Tests
         [Fact]
         public void KitIsFoundOnlyWhilePluggedIn()
         {
-            try
-            {
-                Environment.SetEnvironmentVariable("CYNERO_DEVICES", "kit");
-                Assert.True(FindDevice(0x1E4E, 0x720D));
-                Environment.SetEnvironmentVariable("CYNERO_DEVICES", "none");
-                Assert.False(FindDevice(0x1E4E, 0x720D));
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("CYNERO_DEVICES", null);
-            }
+            WithDevices("kit", () => Assert.True(FindDevice(0x1E4E, 0x720D)));
+            WithDevices("none", () => Assert.False(FindDevice(0x1E4E, 0x720D)));
         }
     }
 }

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using DrateTo;
@@ -11,6 +10,7 @@ using DrateTo.FunHwSetting;
 using DrateTo.FunIsp;
 using DrateTo.Util;
 using Xunit;
+using static CyneRo.Tests.TestUtil;
 
 namespace CyneRo.Tests
 {
@@ -32,25 +32,15 @@ namespace CyneRo.Tests
             Environment.SetEnvironmentVariable("CYNERO_DEVICES", null);
         }
 
-        internal static T Get<T>(object obj, string strField)
-        {
-            return (T)obj.GetType().GetField(strField, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(obj);
-        }
-
-        internal static void Click(object obj, string strHandler)
-        {
-            obj.GetType().GetMethod(strHandler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(obj, new object[] { null, EventArgs.Empty });
-        }
-
         [Fact]
         public void DeviceListNamesThePluggedDevicesAndTheChoiceSetsThePath()
         {
             using (FMain f = new FMain())
             {
-                Assert.Equal("Device ( ALRATRO, CyneRo, EJ732 HW, EJ899 HID )", Get<ToolStripMenuItem>(f, "tsmiDevice").Text);
+                Assert.Equal("Device ( ALRATRO, CyneRo, EJ732 HW, EJ899 HID )", Field<ToolStripMenuItem>(f, "tsmiDevice").Text);
                 Assert.Equal(4, FMain.UsbDevicePathList.Count);
 
-                Get<ToolStripComboBox>(f, "tsCboBox_USB").SelectedIndex = 3;
+                Field<ToolStripComboBox>(f, "tsCboBox_USB").SelectedIndex = 3;
                 Assert.Equal(FMain.UsbDevicePathList[3], FMain.UsbDevPathSelected);
                 Assert.StartsWith("VID_1E4E&PID_720B", FMain.UsbDevPathSelected);
             }
@@ -62,9 +52,9 @@ namespace CyneRo.Tests
             Environment.SetEnvironmentVariable("CYNERO_DEVICES", "none");
             using (FMain f = new FMain())
             {
-                Assert.Equal("Device", Get<ToolStripMenuItem>(f, "tsmiDevice").Text);
+                Assert.Equal("Device", Field<ToolStripMenuItem>(f, "tsmiDevice").Text);
                 Assert.Empty(FMain.UsbDevicePathList);
-                Assert.Empty(Get<ToolStripComboBox>(f, "tsCboBox_USB").Items);
+                Assert.Empty(Field<ToolStripComboBox>(f, "tsCboBox_USB").Items);
             }
         }
 
@@ -74,14 +64,14 @@ namespace CyneRo.Tests
             using (FMain f = new FMain())
             {
                 Click(f, "tsTxtBox_Hex_Enter");
-                Get<ToolStripTextBox>(f, "tsTxtBox_Hex").Text = "FF FF";
-                Assert.Equal("65535", Get<ToolStripTextBox>(f, "tsTxtBox_Dec").Text);
-                Assert.Equal("1111111111111111", Get<ToolStripTextBox>(f, "tsTxtBox_Bin").Text.Replace(" ", ""));
-                Assert.Equal("-1", Get<ToolStripTextBox>(f, "tsTxtBox_DecSign").Text);
+                Field<ToolStripTextBox>(f, "tsTxtBox_Hex").Text = "FF FF";
+                Assert.Equal("65535", Field<ToolStripTextBox>(f, "tsTxtBox_Dec").Text);
+                Assert.Equal("1111111111111111", Field<ToolStripTextBox>(f, "tsTxtBox_Bin").Text.Replace(" ", ""));
+                Assert.Equal("-1", Field<ToolStripTextBox>(f, "tsTxtBox_DecSign").Text);
 
                 // Text that is not hex leaves the other boxes empty.
-                Get<ToolStripTextBox>(f, "tsTxtBox_Hex").Text = "FG";
-                Assert.Equal("", Get<ToolStripTextBox>(f, "tsTxtBox_Dec").Text);
+                Field<ToolStripTextBox>(f, "tsTxtBox_Hex").Text = "FG";
+                Assert.Equal("", Field<ToolStripTextBox>(f, "tsTxtBox_Dec").Text);
             }
         }
 
@@ -91,15 +81,15 @@ namespace CyneRo.Tests
             using (FMain f = new FMain())
             {
                 f.Size = new Size(900, 700);
-                Get<ToolStripMenuItem>(f, "tsmiMessageView").Checked = false;
+                Field<ToolStripMenuItem>(f, "tsmiMessageView").Checked = false;
                 Click(f, "tsmiMessageView_Click");
                 Click(f, "tsmiHwSetting_Click");
             }
             using (FMain f = new FMain())
             {
                 Assert.Equal(new Size(900, 700), f.Size);
-                Assert.False(Get<ToolStripMenuItem>(f, "tsmiMessageView").Checked);
-                Assert.IsType<HwCfg_EJ899>(Get<Panel>(f, "panelFun").Controls[0]);
+                Assert.False(Field<ToolStripMenuItem>(f, "tsmiMessageView").Checked);
+                Assert.IsType<HwCfg_EJ899>(Field<Panel>(f, "panelFun").Controls[0]);
             }
         }
 
@@ -109,23 +99,23 @@ namespace CyneRo.Tests
             using (FMain f = new FMain())
             {
                 CaUtil.Flash_ShowProgress("Write Data", 128, false, 640, 1024);
-                Assert.Equal("62%", Get<ToolStripStatusLabel>(f, "tsLab5_ProBarValue").Text);
-                Assert.Equal(62, Get<ToolStripProgressBar>(f, "tsProBar").Value);
+                Assert.Equal("62%", Field<ToolStripStatusLabel>(f, "tsLab5_ProBarValue").Text);
+                Assert.Equal(62, Field<ToolStripProgressBar>(f, "tsProBar").Value);
                 CaUtil.Flash_ShowProgress("Write Data", 128, true, 0, 0);
-                Assert.Equal("", Get<ToolStripStatusLabel>(f, "tsLab5_ProBarValue").Text);
+                Assert.Equal("", Field<ToolStripStatusLabel>(f, "tsLab5_ProBarValue").Text);
 
                 // Label indexes skip the progress bar: 2 is tsLab6.
                 FMain.Invoke_SetStatusLabel(2, "Program");
-                Assert.Equal("Program", Get<ToolStripStatusLabel>(f, "tsLab6").Text);
+                Assert.Equal("Program", Field<ToolStripStatusLabel>(f, "tsLab6").Text);
                 FMain.Invoke_Timer_Start();
                 FMain.Invoke_Progress_Update(40);
-                Assert.True(Get<Timer>(f, "timer").Enabled);
+                Assert.True(Field<Timer>(f, "timer").Enabled);
 
                 Click(f, "tsmiCancelTask_Click");
-                Assert.Equal("Ready", Get<ToolStripStatusLabel>(f, "tsLab1").Text);
-                Assert.Equal("", Get<ToolStripStatusLabel>(f, "tsLab6").Text);
-                Assert.Equal("", Get<ToolStripStatusLabel>(f, "tsLab5_ProBarValue").Text);
-                Assert.False(Get<Timer>(f, "timer").Enabled);
+                Assert.Equal("Ready", Field<ToolStripStatusLabel>(f, "tsLab1").Text);
+                Assert.Equal("", Field<ToolStripStatusLabel>(f, "tsLab6").Text);
+                Assert.Equal("", Field<ToolStripStatusLabel>(f, "tsLab5_ProBarValue").Text);
+                Assert.False(Field<Timer>(f, "timer").Enabled);
             }
         }
 
@@ -134,7 +124,7 @@ namespace CyneRo.Tests
         {
             using (FMain f = new FMain())
             {
-                ProgressIndicator indicator = Get<ProgressIndicator>(f, "proIndicator");
+                ProgressIndicator indicator = Field<ProgressIndicator>(f, "proIndicator");
                 for (int nRun = 0; nRun < 2; nRun++)
                 {
                     FMain.Invoke_Process_Start();
@@ -156,7 +146,7 @@ namespace CyneRo.Tests
             {
                 Click(f, "tsmiUcsi_Click");
                 Click(f, "tsmiISP_Click");
-                Assert.IsType<IspCtrl>(Get<Panel>(f, "panelFun").Controls[0]);
+                Assert.IsType<IspCtrl>(Field<Panel>(f, "panelFun").Controls[0]);
                 Assert.Equal("CyneRo- In-System Programming", f.Text);
             }
         }
@@ -166,16 +156,16 @@ namespace CyneRo.Tests
         {
             using (DrateTo.FConfig fc = new DrateTo.FConfig())
             {
-                Get<CheckBox>(fc, "chkBoxHexConverter").Checked = false;
-                Get<RadioButton>(fc, "rdoBtnDefDir_Desktop").Checked = true;
+                Field<CheckBox>(fc, "chkBoxHexConverter").Checked = false;
+                Field<RadioButton>(fc, "rdoBtnDefDir_Desktop").Checked = true;
                 Click(fc, "btnOk_Click");
             }
             Assert.False(CfgCyneRo.Load().BasicConfig.HexConverter);
             Assert.False(FMain.bCalcHexEnable);
             using (DrateTo.FConfig fc = new DrateTo.FConfig())
             {
-                Assert.False(Get<CheckBox>(fc, "chkBoxHexConverter").Checked);
-                Assert.True(Get<RadioButton>(fc, "rdoBtnDefDir_Desktop").Checked);
+                Assert.False(Field<CheckBox>(fc, "chkBoxHexConverter").Checked);
+                Assert.True(Field<RadioButton>(fc, "rdoBtnDefDir_Desktop").Checked);
             }
         }
 
@@ -184,12 +174,12 @@ namespace CyneRo.Tests
         {
             using (DrateTo.FConfig fc = new DrateTo.FConfig())
             {
-                Get<HexEdit>(fc, "hexEdit_Port").Text = "0080";
-                Get<HexEdit>(fc, "hexEdit_Data").Text = "5A";
+                Field<HexEdit>(fc, "hexEdit_Port").Text = "0080";
+                Field<HexEdit>(fc, "hexEdit_Data").Text = "5A";
                 Click(fc, "btnIo_Write_Click");
-                Get<HexEdit>(fc, "hexEdit_Data").Text = "00";
+                Field<HexEdit>(fc, "hexEdit_Data").Text = "00";
                 Click(fc, "btnIo_Read_Click");
-                Assert.Equal("5A", Get<HexEdit>(fc, "hexEdit_Data").Text);
+                Assert.Equal("5A", Field<HexEdit>(fc, "hexEdit_Data").Text);
             }
         }
 
@@ -198,10 +188,10 @@ namespace CyneRo.Tests
         {
             using (FAboutBox about = new FAboutBox())
             {
-                Assert.Equal("CyneRo", Get<Label>(about, "lab_Title").Text);
-                Assert.Equal("CyneRo GUI for Sample Test Lab", Get<Label>(about, "lab_Description").Text);
-                Assert.Equal("Version " + typeof(FMain).Assembly.GetName().Version, Get<Label>(about, "lab_Version").Text);
-                Assert.Contains("2022", Get<Label>(about, "lab_Copyright").Text);
+                Assert.Equal("CyneRo", Field<Label>(about, "lab_Title").Text);
+                Assert.Equal("CyneRo GUI for Sample Test Lab", Field<Label>(about, "lab_Description").Text);
+                Assert.Equal("Version " + typeof(FMain).Assembly.GetName().Version, Field<Label>(about, "lab_Version").Text);
+                Assert.Contains("2022", Field<Label>(about, "lab_Copyright").Text);
             }
         }
     }
@@ -300,10 +290,10 @@ namespace CyneRo.Tests
         {
             using (UcPd_PDO uc = new UcPd_PDO())
             {
-                FrameTests.Click(uc, "btn_Encode_Click");
-                Assert.Equal("0001912C", FrameTests.Get<TextBox>(uc, "txtBox_Pdo").Text);
-                FrameTests.Click(uc, "btn_Decode_Click");
-                string strResult = FrameTests.Get<TextBox>(uc, "txtBox_Result").Text;
+                Click(uc, "btn_Encode_Click");
+                Assert.Equal("0001912C", Field<TextBox>(uc, "txtBox_Pdo").Text);
+                Click(uc, "btn_Decode_Click");
+                string strResult = Field<TextBox>(uc, "txtBox_Result").Text;
                 Assert.Matches(@"Voltage in 50mV units\s+100 \(5 V\)", strResult);
                 Assert.Matches(@"Maximum Current in 10mA units\s+300 \(3 A\)", strResult);
             }
@@ -316,12 +306,12 @@ namespace CyneRo.Tests
         {
             using (UcPd_RDO uc = new UcPd_RDO())
             {
-                FrameTests.Get<CheckBox>(uc, "chkBox_UsbComm").Checked = true;
-                FrameTests.Get<CheckBox>(uc, "chkBox_Unchunked").Checked = true;
-                FrameTests.Click(uc, "btn_Encode_Click");
-                Assert.Equal("1284B12C", FrameTests.Get<TextBox>(uc, "txtBox_Rdo").Text);
-                FrameTests.Click(uc, "btn_Decode_Click");
-                string strResult = FrameTests.Get<TextBox>(uc, "txtBox_Result").Text;
+                Field<CheckBox>(uc, "chkBox_UsbComm").Checked = true;
+                Field<CheckBox>(uc, "chkBox_Unchunked").Checked = true;
+                Click(uc, "btn_Encode_Click");
+                Assert.Equal("1284B12C", Field<TextBox>(uc, "txtBox_Rdo").Text);
+                Click(uc, "btn_Decode_Click");
+                string strResult = Field<TextBox>(uc, "txtBox_Result").Text;
                 Assert.Matches(@"B30...28\s+Object position\s+1", strResult);
                 Assert.Matches(@"B25\s+USB Communications Capable\s+1", strResult);
                 Assert.Matches(@"Operating current in 10mA units\s+300 \(3 A\)", strResult);
@@ -333,10 +323,10 @@ namespace CyneRo.Tests
         {
             using (UcMisc_CRC uc = new UcMisc_CRC())
             {
-                FrameTests.Get<RadioButton>(uc, "rdoBtn_Hex").Checked = true;
-                FrameTests.Get<TextBox>(uc, "txtBox_HexData").Text = "31 32 33\r\n34 35 36 37 38 39";
-                FrameTests.Click(uc, "btn_GenCRC_Click");
-                Assert.Equal("F7", FrameTests.Get<TextBox>(uc, "txtBox_CRC").Text);
+                Field<RadioButton>(uc, "rdoBtn_Hex").Checked = true;
+                Field<TextBox>(uc, "txtBox_HexData").Text = "31 32 33\r\n34 35 36 37 38 39";
+                Click(uc, "btn_GenCRC_Click");
+                Assert.Equal("F7", Field<TextBox>(uc, "txtBox_CRC").Text);
             }
         }
 
@@ -345,19 +335,19 @@ namespace CyneRo.Tests
         {
             using (UcMisc_CalcB uc = new UcMisc_CalcB())
             {
-                FrameTests.Get<TextBox>(uc, "txtBox_BinData0").Text = "12345678";
-                CheckBox[] bits = FrameTests.Get<CheckBox[]>(uc, "BitData0");
+                Field<TextBox>(uc, "txtBox_BinData0").Text = "12345678";
+                CheckBox[] bits = Field<CheckBox[]>(uc, "BitData0");
                 Assert.True(bits[31 - 3].Checked);
                 Assert.False(bits[31 - 0].Checked);
-                Assert.Equal("305419896", FrameTests.Get<TextBox>(uc, "textBox_B").Text);
+                Assert.Equal("305419896", Field<TextBox>(uc, "textBox_B").Text);
 
-                FrameTests.Get<NumericUpDown>(uc, "numUD_H").Value = 8;
-                FrameTests.Get<NumericUpDown>(uc, "numUD_L").Value = 3;
-                Assert.Equal("3F", FrameTests.Get<TextBox>(uc, "txtBox_BinDataMsk").Text);
-                Assert.Equal("F", FrameTests.Get<TextBox>(uc, "txtBox_BinDataVal").Text);
+                Field<NumericUpDown>(uc, "numUD_H").Value = 8;
+                Field<NumericUpDown>(uc, "numUD_L").Value = 3;
+                Assert.Equal("3F", Field<TextBox>(uc, "txtBox_BinDataMsk").Text);
+                Assert.Equal("F", Field<TextBox>(uc, "txtBox_BinDataVal").Text);
 
                 // White as YUV.
-                Assert.Equal(new decimal[] { 255, 128, 128 }, new[] { "numUD_Y_to", "numUD_U_to", "numUD_V_to" }.Select(s => FrameTests.Get<NumericUpDown>(uc, s).Value));
+                Assert.Equal(new decimal[] { 255, 128, 128 }, new[] { "numUD_Y_to", "numUD_U_to", "numUD_V_to" }.Select(s => Field<NumericUpDown>(uc, s).Value));
             }
         }
 
@@ -366,8 +356,8 @@ namespace CyneRo.Tests
         {
             using (FPdUtility fPd = new FPdUtility())
             {
-                FrameTests.Click(fPd, "timerDateTime_Tick");
-                Assert.Matches(@"^\d\d:\d\d:\d\d\.\d{3}$", FrameTests.Get<Label>(fPd, "lab_DateTime").Text);
+                Click(fPd, "timerDateTime_Tick");
+                Assert.Matches(@"^\d\d:\d\d:\d\d\.\d{3}$", Field<Label>(fPd, "lab_DateTime").Text);
             }
         }
     }

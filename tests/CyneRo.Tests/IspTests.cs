@@ -1,14 +1,13 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using DrateTo.FunHwSetting;
 using DrateTo.FunIsp;
 using DrateTo.Util;
 using Xunit;
+using static CyneRo.Tests.TestUtil;
 
 namespace CyneRo.Tests
 {
@@ -20,16 +19,14 @@ namespace CyneRo.Tests
     [Collection("CYNERO_DEVICES")]
     public class IspTests : IDisposable
     {
-        const BindingFlags Priv = BindingFlags.NonPublic | BindingFlags.Instance;
         readonly string strCfg;
-        readonly string strDir = Path.Combine(Path.GetTempPath(), "isp_" + Guid.NewGuid().ToString("N"));
+        readonly string strDir = TempDir("isp_");
 
         public IspTests()
         {
             CaUtil.Initiate();
             ErrCode.Initiate();
             CaUtil.Console_Mode = true;
-            Directory.CreateDirectory(strDir);
             strCfg = File.ReadAllText(ConfigBase.GetFullName(CfgCyneRo.strConfigFileName));
         }
 
@@ -41,43 +38,14 @@ namespace CyneRo.Tests
             Directory.Delete(strDir, true);
         }
 
-        static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, Priv).GetValue(o);
-        }
-
         /// <summary>
         /// Clicks a button of the page and waits for the job thread; true when the job succeeded.
         /// </summary>
         static bool Run(object page, string handler)
         {
-            page.GetType().GetMethod(handler, Priv).Invoke(page, new object[] { null, EventArgs.Empty });
-            ((Thread)typeof(IspEngine).GetField("threadIsp", Priv).GetValue(IspEngine.instance)).Join();
+            Click(page, handler);
+            Field<Thread>(IspEngine.instance, "threadIsp").Join();
             return Environment.ExitCode == 0;
-        }
-
-        /// <summary>
-        /// Puts a file into one of the ALRATRO page's file lists, as its "..." button does.
-        /// </summary>
-        static void PickFile(IspUC_ALRATRO page, string box, string strFile)
-        {
-            ComboBox cbo = Field<ComboBox>(page, box);
-            cbo.Items.Insert(0, strFile);
-            cbo.SelectedIndex = 0;
-        }
-
-        string File_Make(string strName, byte[] data)
-        {
-            string strFile = Path.Combine(strDir, strName);
-            File.WriteAllBytes(strFile, data);
-            return strFile;
-        }
-
-        static byte[] Pattern(int nLen, int nSeed)
-        {
-            byte[] data = new byte[nLen];
-            new Random(nSeed).NextBytes(data);
-            return data;
         }
 
         /// <summary>
@@ -85,10 +53,10 @@ namespace CyneRo.Tests
         /// </summary>
         string EJ899_Image()
         {
-            string strPro = File_Make("hw.pro", Encoding.ASCII.GetBytes("[Section_Normal]\nR_8100=11\nR_8101=22\n"));
+            string strPro = File_Make(strDir, "hw.pro", "[Section_Normal]\nR_8100=11\nR_8101=22\n");
             string strOut = Path.Combine(strDir, "ej899.bin");
             EJ899_GenImg.GenImage_Init();
-            Assert.True(EJ899_GenImg.GenImage(strPro, File_Make("fw.bin", Pattern(4096, 1)), strOut));
+            Assert.True(EJ899_GenImg.GenImage(strPro, File_Make(strDir, "fw.bin", RandomBytes(4096, 1)), strOut));
             return strOut;
         }
 
@@ -113,7 +81,7 @@ namespace CyneRo.Tests
         [Fact]
         public void GenCrcGivesTheChecksumsOfTheFile()
         {
-            Assert.True(Checksum.GenerateCrc(File_Make("check.bin", Encoding.ASCII.GetBytes("123456789")), true));
+            Assert.True(Checksum.GenerateCrc(File_Make(strDir, "check.bin", "123456789"), true));
 
             Assert.Equal(0xDD, Checksum.CRC_8Bit);
             Assert.Equal(0x23, Checksum.CRC_8Bit_2s);
@@ -125,9 +93,9 @@ namespace CyneRo.Tests
         [Fact]
         public void ConvertSrcPutsTheSourceRegistersIntoTheProfile()
         {
-            string strSrc = File_Make("isp2.src", Encoding.ASCII.GetBytes(
+            string strSrc = File_Make(strDir, "isp2.src",
                 "# ISP2\nBANK_SEL 4'h8\nADDRESS 12'h100\nDATA 8'h11\nDATA 8'h22 # next\n&if DBG\nDATA 8'h55\n&endif\n" +
-                "ADDRESS 12'h0F4\nDATA 8'h01\nBANK_SEL 4'hF\nADDRESS 12'h010\nDATA 8'h08\n"));
+                "ADDRESS 12'h0F4\nDATA 8'h01\nBANK_SEL 4'hF\nADDRESS 12'h010\nDATA 8'h08\n");
             Assert.True(EJ899_GenHw.ConvertSrcToPro(strSrc));
 
             string[] lines = File.ReadAllLines(Path.ChangeExtension(strSrc, ".pro"));
@@ -140,7 +108,7 @@ namespace CyneRo.Tests
         {
             string strBin = Path.Combine(strDir, "hw.bin");
             EJ899_GenImg.GenImage_Init();
-            Assert.True(EJ899_GenHw.GenHwImage(File_Make("hw.pro", Encoding.ASCII.GetBytes("[Section_Normal]\nR_8100=11\nR_8101=22\n")), strBin, false));
+            Assert.True(EJ899_GenHw.GenHwImage(File_Make(strDir, "hw.pro", "[Section_Normal]\nR_8100=11\nR_8101=22\n"), strBin, false));
             Assert.True(EJ899_GenHw.GetRegister(strBin));
 
             string strText = File.ReadAllText(Path.ChangeExtension(strBin, ".txt"));
@@ -163,17 +131,17 @@ namespace CyneRo.Tests
         [Fact]
         public void AlratroImagesAreBuiltFromTheirParts()
         {
-            byte[] fw = Pattern(6000, 2);
+            byte[] fw = RandomBytes(6000, 2);
             IspUC_ALRATRO page = new IspUC_ALRATRO();
-            PickFile(page, "cboBox_Path_HwSetting", File_Make("hw.pro", Encoding.ASCII.GetBytes("R_40020838=0A0B0C0D\n")));
-            PickFile(page, "cboBox_Path_FwImage", File_Make("fw.bin", fw));
-            PickFile(page, "cboBox_Path_DataImage", File_Make("data.bin", Pattern(1024, 3)));
+            PickFile(page, "cboBox_Path_HwSetting", File_Make(strDir, "hw.pro", "R_40020838=0A0B0C0D\n"));
+            PickFile(page, "cboBox_Path_FwImage", File_Make(strDir, "fw.bin", fw));
+            PickFile(page, "cboBox_Path_DataImage", File_Make(strDir, "data.bin", RandomBytes(1024, 3)));
             Field<CheckBox>(page, "chkBox_Encode").Checked = true;
             Func<string, string, byte[]> gen = (kind, name) =>
             {
                 Field<RadioButton>(page, "rdoBtn_ImgType_" + kind).Checked = true;
                 PickFile(page, "cboBox_Path_ProgramImage", Path.Combine(strDir, name));
-                page.GetType().GetMethod("btn_GenImage_Click", Priv).Invoke(page, new object[] { null, EventArgs.Empty });
+                Click(page, "btn_GenImage_Click");
                 return File.ReadAllBytes(Path.Combine(strDir, name));
             };
 
@@ -222,12 +190,12 @@ namespace CyneRo.Tests
             // RAW: the image as it is, but the CRC bytes 0B-0F, which are written as FF. Pages all
             // FF are skipped (the CC path waits 100 ms a page), so data is in HW_CFG and PD1 only.
             byte[] img = Enumerable.Repeat((byte)0xFF, 0x26000).ToArray();
-            Array.Copy(Pattern(0x400, 4), 0, img, 0, 0x400);
-            Array.Copy(Pattern(0x400, 5), 0, img, 0x2000, 0x400);
+            Array.Copy(RandomBytes(0x400, 4), 0, img, 0, 0x400);
+            Array.Copy(RandomBytes(0x400, 5), 0, img, 0x2000, 0x400);
             img[0x0B] = 0;
             IspUC_EJ732 page = new IspUC_EJ732();
             Field<ComboBox>(page, "cboBox_AccPath").Text = "USB_KIT_CC_EJ732";
-            Field<ComboBox>(page, "cboBox_Path_Program").Text = File_Make("raw.bin", img);
+            Field<ComboBox>(page, "cboBox_Path_Program").Text = File_Make(strDir, "raw.bin", img);
             Field<ComboBox>(page, "cboBox_Path_Dump").Text = Path.Combine(strDir, "dump.bin");
 
             Assert.True(Run(page, "btn_Program_Click"));
@@ -257,7 +225,7 @@ namespace CyneRo.Tests
             IspUC_ALRATRO page = new IspUC_ALRATRO();
             Field<RadioButton>(page, "rdoBtn_AccPath_JLink").Checked = true;
             Field<RadioButton>(page, "rdoBtn_ImgType_Full").Checked = true;
-            PickFile(page, "cboBox_Path_ProgramImage", File_Make("full.bin", Pattern(0x8000, 5)));
+            PickFile(page, "cboBox_Path_ProgramImage", File_Make(strDir, "full.bin", RandomBytes(0x8000, 5)));
             PickFile(page, "cboBox_Path_DumpImage", Path.Combine(strDir, "dump.bin"));
 
             Assert.True(Run(page, "btn_Program_Click"));
@@ -280,15 +248,7 @@ namespace CyneRo.Tests
         public void WithoutTheDeviceTheJobReportsDeviceNotFound()
         {
             IspUC_EJ732 page = new IspUC_EJ732();
-            try
-            {
-                Environment.SetEnvironmentVariable("CYNERO_DEVICES", "none");
-                Assert.False(Run(page, "btn_GetInfoFromChip_Click"));
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("CYNERO_DEVICES", null);
-            }
+            WithDevices("none", () => Assert.False(Run(page, "btn_GetInfoFromChip_Click")));
             Assert.Equal("Device not found. (EJ732_USB)", ErrCode.Err_Description);
         }
     }

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using DrateTo;
 using DrateTo.FunRegMap;
@@ -11,6 +9,7 @@ using DrateTo.Util;
 using XPTable.Editors;
 using XPTable.Models;
 using Xunit;
+using static CyneRo.Tests.TestUtil;
 
 namespace CyneRo.Tests
 {
@@ -21,7 +20,6 @@ namespace CyneRo.Tests
     [Collection("CYNERO_DEVICES")]
     public class RegMapTests : IDisposable
     {
-        const BindingFlags Priv = BindingFlags.NonPublic | BindingFlags.Instance;
         readonly string strCfg;
 
         public RegMapTests()
@@ -33,27 +31,6 @@ namespace CyneRo.Tests
         public void Dispose()
         {
             File.WriteAllText(ConfigBase.GetFullName(CfgCyneRo.strConfigFileName), strCfg);
-        }
-
-        static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, Priv).GetValue(o);
-        }
-
-        static void Click(object o, string handler)
-        {
-            o.GetType().GetMethod(handler, Priv).Invoke(o, new object[] { null, EventArgs.Empty });
-        }
-
-        static void Key(Control c, Keys key)
-        {
-            typeof(Control).GetMethod("OnKeyDown", Priv).Invoke(c, new object[] { new KeyEventArgs(key) });
-        }
-
-        static void WaitFor(Func<bool> done)
-        {
-            for (int i = 0; i < 400 && !done(); i++) Thread.Sleep(50);
-            Assert.True(done());
         }
 
         static RegMap Map(ChipType chip, object item)
@@ -89,16 +66,7 @@ namespace CyneRo.Tests
         [Fact]
         public void WithoutAdaptersTheirButtonsAndViewsAreDisabled()
         {
-            RegMapCtrl page;
-            try
-            {
-                Environment.SetEnvironmentVariable("CYNERO_DEVICES", "none");
-                page = new RegMapCtrl();
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("CYNERO_DEVICES", null);
-            }
+            RegMapCtrl page = WithDevices("none", () => new RegMapCtrl());
             Assert.False(Field<ToolStripButton>(page, "tsBtn_CyneRoDev_Open").Enabled);
             Assert.False(Field<ToolStripButton>(page, "tsBtn_EJ899Dev_Open").Enabled);
             Assert.False(Field<FlowLayoutPanel>(page, "flowLayoutPanel").Controls[0].Enabled);
@@ -166,7 +134,7 @@ namespace CyneRo.Tests
             table.StopEditing();
 
             // The write is followed by a read of the page, which also brings the cell beside it.
-            WaitFor(() => table.TableModel.Rows[3].Cells[1].Text == "1234" && table.TableModel.Rows[3].Cells[2].Text == "BEEF");
+            Assert.True(WaitFor(() => table.TableModel.Rows[3].Cells[1].Text == "1234" && table.TableModel.Rows[3].Cells[2].Text == "BEEF", 20000));
             rstList.Clear();
             RegMapUtil.CmdList(regMap, "r 8122\nr 8123", rstList);
             Assert.Equal(new[] { "R 8122  EF", "R 8123  BE" }, rstList);
@@ -179,11 +147,10 @@ namespace CyneRo.Tests
             RegMapUtil.FindDevice(true, true);
             string strFile = Path.GetTempFileName();
             File.WriteAllText(strFile, "w 8130 A5\nr 8130\n");
-            Field<ComboBox>(uc, "cboBox_Path").Items.Insert(0, strFile);
-            Field<ComboBox>(uc, "cboBox_Path").SelectedIndex = 0;
+            PickFile(uc, "cboBox_Path", strFile);
             Click(uc, "btn_PathExec_Click");
             TextBox txtRst = Field<TextBox>(uc, "txtBox_RstData");
-            WaitFor(() => txtRst.Text.Contains("R 8130  A5"));
+            Assert.True(WaitFor(() => txtRst.Text.Contains("R 8130  A5"), 20000));
 
             // The tab's script, looped with the CSV log: each run adds the time and the results.
             DateTime dtStart = DateTime.Now.AddSeconds(-1);
@@ -191,7 +158,7 @@ namespace CyneRo.Tests
             Field<CheckBox>(uc, "chkBox_Log").Checked = true;
             Field<CheckBox>(uc, "chkBox_Loop").Checked = true;
             Click(uc, "btnExecute_Click");
-            WaitFor(() => txtRst.Text.Contains("R F000  A2"));
+            Assert.True(WaitFor(() => txtRst.Text.Contains("R F000  A2"), 20000));
             Field<CheckBox>(uc, "chkBox_Loop").Checked = false;
             File.Delete(strFile);
 
@@ -208,15 +175,7 @@ namespace CyneRo.Tests
             RegMap regMap = Map(ChipType.EJ899, new RegAcc_CyneRo());
             List<string> rstList = new List<string>();
             RegMapUtil.FindDevice(true, true);
-            try
-            {
-                Environment.SetEnvironmentVariable("CYNERO_DEVICES", "none");
-                RegMapUtil.CmdList(regMap, "w 8140 11\nr 8140\nr 81400", rstList);
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("CYNERO_DEVICES", null);
-            }
+            WithDevices("none", () => RegMapUtil.CmdList(regMap, "w 8140 11\nr 8140\nr 81400", rstList));
             Assert.Equal(new[] { "W 8140 11 *", "R 8140 *" }, rstList);
         }
 
@@ -241,7 +200,7 @@ namespace CyneRo.Tests
             Click(uc, "btnGetInfo_Click");
 
             Func<FileInfo> mtp = () => new DirectoryInfo(CaUtil.LogDirectory).GetFiles("EJ899_MTP_*.bin").FirstOrDefault(f => f.LastWriteTime >= dtStart && f.Length == 8192);
-            WaitFor(() => mtp() != null && !Field<bool>(uc, "bExec_GetInfo"));
+            Assert.True(WaitFor(() => mtp() != null && !Field<bool>(uc, "bExec_GetInfo"), 20000));
             byte[] bMtp = File.ReadAllBytes(mtp().FullName);
             Assert.Equal(0x12, bMtp[0]);
             Assert.Equal(0x34, bMtp[0x1FFF]);

@@ -13,6 +13,7 @@ using DrateTo.FunUtility;
 using DrateTo.Hardware;
 using DrateTo.Util;
 using Xunit;
+using static CyneRo.Tests.TestUtil;
 
 namespace CyneRo.Tests
 {
@@ -38,36 +39,13 @@ namespace CyneRo.Tests
             CaUtil.Console_Mode = false;
         }
 
-        static object Get(object o, string name)
-        {
-            return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static).GetValue(o);
-        }
-
-        static object Call(object o, string name, params object[] args)
-        {
-            return o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
-        }
-
-        static void Click(object o, string name)
-        {
-            Call(o, name, o, EventArgs.Empty);
-        }
-
-        // What the page's "..." buttons do with the chosen file.
-        static void SetPath(object o, string name, string strFile)
-        {
-            ComboBox cbo = (ComboBox)Get(o, name);
-            cbo.Items.Insert(0, strFile);
-            cbo.SelectedIndex = 0;
-        }
-
         // Runs a page action that starts the ISP engine and returns its result.
         static bool RunIsp(Action action)
         {
             action();
-            Thread t = (Thread)typeof(IspEngine).GetField("threadIsp", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(IspEngine.instance);
+            Thread t = Field<Thread>(IspEngine.instance, "threadIsp");
             Assert.True(t.Join(60000));
-            return (bool)Get(IspAction.instance, "bResult");
+            return Field<bool>(IspAction.instance, "bResult");
         }
 
         static string TempFile(string strName, byte[] data = null)
@@ -75,13 +53,6 @@ namespace CyneRo.Tests
             string strFile = Path.Combine(Path.GetTempPath(), "utility_" + strName);
             if (data != null) File.WriteAllBytes(strFile, data);
             return strFile;
-        }
-
-        static byte[] Random(int nLen, int nSeed)
-        {
-            byte[] data = new byte[nLen];
-            new Random(nSeed).NextBytes(data);
-            return data;
         }
 
         // An EJ899 image: HW-setting signature, the version registers 80F4-80FF as records, the
@@ -92,7 +63,7 @@ namespace CyneRo.Tests
             for (int i = 0; i < 6; i++) image.Add((byte)(bVer + i));
             image.AddRange(new byte[] { 0xA5, 0x0F, 1, 2, 3, 4, 5, 6, 0x0D, 0, 0, 0 });
             image.AddRange(Enumerable.Repeat((byte)0xFF, 12));
-            image.AddRange(Random(1000, bVer));
+            image.AddRange(RandomBytes(1000, bVer));
             return image.ToArray();
         }
 
@@ -100,8 +71,8 @@ namespace CyneRo.Tests
         public void CleanupSavesTheOptionsAndEndsInTheLoggedErrorWithoutDevcon()
         {
             Device_Util page = new Device_Util();
-            ((Control)Get(page, "hexEditor_PID")).Text = "720B";
-            ((CheckBox)Get(page, "chkBox_HID")).Checked = false;
+            Field<Control>(page, "hexEditor_PID").Text = "720B";
+            Field<CheckBox>(page, "chkBox_HID").Checked = false;
 
             // devcon_x64.exe is not beside the program: starting it throws and the handler logs it.
             Click(page, "btn_Cleanup_Click");
@@ -117,13 +88,13 @@ namespace CyneRo.Tests
         public void FlashPartialProgramDumpsBackAndEraseBlanksIt()
         {
             Flash_Utility page = new Flash_Utility();
-            byte[] data = Random(0x2000, 1);
+            byte[] data = RandomBytes(0x2000, 1);
             string strIn = TempFile("flash.bin", data), strOut = TempFile("flash_dump.bin");
-            ((RadioButton)Get(page, "rdoBtn_ImgType_Partial")).Checked = true;
-            ((Control)Get(page, "hexEditor_UD_Offset")).Text = "010000";
-            ((Control)Get(page, "hexEditor_UD_Size")).Text = "002000";
-            SetPath(page, "cboBox_Path_ProgramImage", strIn);
-            SetPath(page, "cboBox_Path_DumpImage", strOut);
+            Field<RadioButton>(page, "rdoBtn_ImgType_Partial").Checked = true;
+            Field<Control>(page, "hexEditor_UD_Offset").Text = "010000";
+            Field<Control>(page, "hexEditor_UD_Size").Text = "002000";
+            PickFile(page, "cboBox_Path_ProgramImage", strIn);
+            PickFile(page, "cboBox_Path_DumpImage", strOut);
 
             Assert.True(RunIsp(() => Click(page, "btn_GetInfo_Click")));
             Assert.Equal(new byte[] { 0xEF, 0x40, 0x16 }, SpiFlash.JEDEC);
@@ -139,8 +110,8 @@ namespace CyneRo.Tests
         public void FlashPartialRangeMustBe4KAligned()
         {
             Flash_Utility page = new Flash_Utility();
-            ((RadioButton)Get(page, "rdoBtn_ImgType_Partial")).Checked = true;
-            ((Control)Get(page, "hexEditor_UD_Offset")).Text = "000800";
+            Field<RadioButton>(page, "rdoBtn_ImgType_Partial").Checked = true;
+            Field<Control>(page, "hexEditor_UD_Offset").Text = "000800";
 
             Assert.False(RunIsp(() => Click(page, "btn_Erase_Click")));
             Assert.Equal("Offset / Size must be 4K alignment.", ErrCode.Err_Description);
@@ -150,7 +121,7 @@ namespace CyneRo.Tests
         public void ScanListsTheSlavesThatAnswer()
         {
             I2C_Utility page = new I2C_Utility();
-            List<byte> list = ((Be.Windows.Forms.DynamicByteProvider)Get(page, "ProSlaveList")).Bytes;
+            List<byte> list = Field<Be.Windows.Forms.DynamicByteProvider>(page, "ProSlaveList").Bytes;
 
             Click(page, "btn_Scan_Click");
 
@@ -161,16 +132,8 @@ namespace CyneRo.Tests
         public void ScanWithoutTheKitListsNothing()
         {
             I2C_Utility page = new I2C_Utility();
-            List<byte> list = ((Be.Windows.Forms.DynamicByteProvider)Get(page, "ProSlaveList")).Bytes;
-            try
-            {
-                Environment.SetEnvironmentVariable("CYNERO_DEVICES", "none");
-                Click(page, "btn_Scan_Click");
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("CYNERO_DEVICES", null);
-            }
+            List<byte> list = Field<Be.Windows.Forms.DynamicByteProvider>(page, "ProSlaveList").Bytes;
+            WithDevices("none", () => Click(page, "btn_Scan_Click"));
             Assert.Empty(list);
         }
 
@@ -178,16 +141,16 @@ namespace CyneRo.Tests
         public void WriteThenReadBackThroughTheHexBoxes()
         {
             I2C_Utility page = new I2C_Utility();
-            List<byte> tx = ((Be.Windows.Forms.DynamicByteProvider)Get(page, "ProTx")).Bytes;
-            List<byte> rx = ((Be.Windows.Forms.DynamicByteProvider)Get(page, "ProRx")).Bytes;
-            ((Control)Get(page, "hexEditor_Addr")).Text = "A0";
+            List<byte> tx = Field<Be.Windows.Forms.DynamicByteProvider>(page, "ProTx").Bytes;
+            List<byte> rx = Field<Be.Windows.Forms.DynamicByteProvider>(page, "ProRx").Bytes;
+            Field<Control>(page, "hexEditor_Addr").Text = "A0";
 
             tx.AddRange(new byte[] { 0x40, 0x11, 0x22, 0x33 });
-            ((NumericUpDown)Get(page, "numUD_TxCnt")).Value = 4;
+            Field<NumericUpDown>(page, "numUD_TxCnt").Value = 4;
             Click(page, "btn_WriteReadExec_Click");
             tx.RemoveRange(1, 3);
-            ((NumericUpDown)Get(page, "numUD_TxCnt")).Value = 1;
-            ((NumericUpDown)Get(page, "numUD_RxCnt")).Value = 3;
+            Field<NumericUpDown>(page, "numUD_TxCnt").Value = 1;
+            Field<NumericUpDown>(page, "numUD_RxCnt").Value = 3;
             Click(page, "btn_WriteReadExec_Click");
 
             Assert.Equal(new byte[] { 0x11, 0x22, 0x33 }, rx);
@@ -197,20 +160,20 @@ namespace CyneRo.Tests
         public void CommandListRunsEachLineAndLoops()
         {
             I2C_Utility page = new I2C_Utility();
-            TextBox rx = (TextBox)Get(page, "txtBox_RX");
-            ((TextBox)Get(page, "txtBox_TX")).Text = "S A0 W 50 AA BB\r\nS A0 W 50 R 2\r\nD 1\r\nX A0";
+            TextBox rx = Field<TextBox>(page, "txtBox_RX");
+            Field<TextBox>(page, "txtBox_TX").Text = "S A0 W 50 AA BB\r\nS A0 W 50 R 2\r\nD 1\r\nX A0";
 
             // The page's worker runs the list and shows the result.
             Click(page, "btn_CmdExec_Click");
-            for (int i = 0; i < 400 && rx.Text.Length == 0; i++) Thread.Sleep(50);
+            WaitFor(() => rx.Text.Length != 0, 20000);
 
             Assert.Equal("[S] A0  [W] 50 AA BB\r\n[S] A0  [W] 50  [R] AA BB\r\nD 1\r\n", rx.Text.Replace(Environment.NewLine, "\r\n"));
-            ((NumericUpDown)Get(page, "numUD_LoopInterval")).Value = 200;
-            ((CheckBox)Get(page, "chkBox_Loop")).Checked = true;
-            System.Windows.Forms.Timer timer = (System.Windows.Forms.Timer)Get(page, "timerLoop");
+            Field<NumericUpDown>(page, "numUD_LoopInterval").Value = 200;
+            Field<CheckBox>(page, "chkBox_Loop").Checked = true;
+            System.Windows.Forms.Timer timer = Field<System.Windows.Forms.Timer>(page, "timerLoop");
             Assert.True(timer.Enabled);
             Assert.Equal(200, timer.Interval);
-            ((CheckBox)Get(page, "chkBox_Loop")).Checked = false;
+            Field<CheckBox>(page, "chkBox_Loop").Checked = false;
             Assert.False(timer.Enabled);
         }
 
@@ -218,12 +181,12 @@ namespace CyneRo.Tests
         public void EepromDumpAfterProgramMatchesTheFileAndEraseBlanksIt()
         {
             I2C_Utility page = new I2C_Utility();
-            byte[] data = Random(512, 2);
+            byte[] data = RandomBytes(512, 2);
             string strIn = TempFile("eeprom.bin", data), strOut = TempFile("eeprom_dump.bin");
-            ((Control)Get(page, "hexEditor_Addr")).Text = "A0";
-            ((ComboBox)Get(page, "cboBox_EEPROM_Select")).SelectedItem = "_24C04";
-            SetPath(page, "cboBox_Path_ProgramImage", strIn);
-            SetPath(page, "cboBox_Path_DumpImage", strOut);
+            Field<Control>(page, "hexEditor_Addr").Text = "A0";
+            Field<ComboBox>(page, "cboBox_EEPROM_Select").SelectedItem = "_24C04";
+            PickFile(page, "cboBox_Path_ProgramImage", strIn);
+            PickFile(page, "cboBox_Path_DumpImage", strOut);
 
             Click(page, "btn_Program_Click");
             Click(page, "btn_Dump_Click");
@@ -241,7 +204,7 @@ namespace CyneRo.Tests
             PdMsg.strLogFile = TempFile(act + ".txt");
             PdMsg.Initiate(act);
             operate(pdInfo);
-            for (int i = 0; i < 600 && PdInfo.bDoAction; i++) Thread.Sleep(100);
+            WaitFor(() => !PdInfo.bDoAction, 60000);
             Assert.False(PdInfo.bDoAction);
             return File.ReadAllText(PdMsg.strLogFile);
         }
@@ -270,11 +233,11 @@ namespace CyneRo.Tests
                 string strSound = "rdoBtnSound_OK";
                 foreach (int nStep in new[] { 161, 162, 163, 161, 177, 163 })
                 {
-                    for (int i = 0; i < 200 && ((int)step.GetValue(null) != nStep || (bool)cont.GetValue(null)); i++) Thread.Sleep(50);
+                    WaitFor(() => (int)step.GetValue(null) == nStep && !(bool)cont.GetValue(null), 10000);
                     Assert.Equal(nStep, (int)step.GetValue(null));
                     // Lets the prompt clear the answers before one is given: OK first, then NG.
                     Thread.Sleep(200);
-                    if (nStep == 163) ((RadioButton)Get(page, strSound)).Checked = true;
+                    if (nStep == 163) Field<RadioButton>(page, strSound).Checked = true;
                     if (nStep == 163) strSound = "rdoBtnSound_NG";
                     Click(page, "btnContinue_Click");
                 }
@@ -289,7 +252,7 @@ namespace CyneRo.Tests
         public void RomUpdateProgramsDumpsAndReadsTheVersion()
         {
             RomUpdateCtrl_ page = new RomUpdateCtrl_();
-            RomUpdUC_Item item = ((List<RomUpdUC_Item>)Get(page, "itemList"))[0];
+            RomUpdUC_Item item = Field<List<RomUpdUC_Item>>(page, "itemList")[0];
             byte[] image = Ej899Image(0x41);
             string strIn = TempFile("kit.bin", image), strOut = TempFile("kit_dump.bin");
             DevCyneRo dev = new DevCyneRo();
@@ -322,10 +285,10 @@ namespace CyneRo.Tests
         public void OfflineMergesKitAndTargetAndProgramsTheKit()
         {
             RomUpdateCtrl_ page = new RomUpdateCtrl_();
-            Offline_UC offline = (Offline_UC)Get(page, "OfflineUCObj");
+            Offline_UC offline = Field<Offline_UC>(page, "OfflineUCObj");
             byte[] kit = Ej899Image(0x31), target = Ej899Image(0x51);
-            SetPath(offline, "cboBox_RomCode_Kit", TempFile("offline_kit.bin", kit));
-            SetPath(offline, "cboBox_RomCode_Target", TempFile("offline_target.bin", target));
+            PickFile(offline, "cboBox_RomCode_Kit", TempFile("offline_kit.bin", kit));
+            PickFile(offline, "cboBox_RomCode_Target", TempFile("offline_target.bin", target));
 
             Assert.True(RunIsp(() => Click(offline, "btnUpdate_Click")));
 
@@ -333,7 +296,7 @@ namespace CyneRo.Tests
             Assert.Equal(kit.Take(8), merged.Take(8));
             Assert.Equal(new byte[] { 0x77, 0x01, 0x05, 0x00 }, merged.Skip(0x8FF0).Take(4));
             Assert.Equal(target, merged.Skip(0x9000).Take(target.Length));
-            RomUpdUC_Item item = ((List<RomUpdUC_Item>)Get(page, "itemList"))[0];
+            RomUpdUC_Item item = Field<List<RomUpdUC_Item>>(page, "itemList")[0];
             item.txtBox_Config.Text = "-ej899-isp -spi 64 -path USB_KIT";
             item.txtBox_FilePath.Text = TempFile("offline_dump.bin");
             Assert.True(RunIsp(() => Click(item, "btn_Isp_Dump_Click")));
@@ -344,15 +307,7 @@ namespace CyneRo.Tests
         public void OfflineWithoutAKitFails()
         {
             string strKit = TempFile("offline_kit.bin", Ej899Image(0x31));
-            try
-            {
-                Environment.SetEnvironmentVariable("CYNERO_DEVICES", "none");
-                Assert.False(EJ899_Isp_Offline.UpdateFW(strKit, strKit, false));
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("CYNERO_DEVICES", null);
-            }
+            WithDevices("none", () => Assert.False(EJ899_Isp_Offline.UpdateFW(strKit, strKit, false)));
             Assert.Equal("Find CyneRo Device fail.", ErrCode.Err_Description);
         }
 
@@ -361,10 +316,10 @@ namespace CyneRo.Tests
         static UC_RDR_itf Redriver(string strPath, byte[] values)
         {
             TuningCtrl page = new TuningCtrl();
-            UC_RDR_EP ep = ((Panel)Get(page, "panel_Item")).Controls.OfType<UC_RDR_EP>().First(c => (int)Get(c, "nEpIndex") == 0);
-            UC_RDR_itf panel = (UC_RDR_itf)((Panel)Get(ep, "panelCtrl")).Controls[0];
-            ((RadioButton)Get(ep, strPath)).Checked = true;
-            for (int i = 0; i < 8; i++) ((NumericUpDown)Get(panel, "numUD_B" + i)).Value = values[i];
+            UC_RDR_EP ep = Field<Panel>(page, "panel_Item").Controls.OfType<UC_RDR_EP>().First(c => Field<int>(c, "nEpIndex") == 0);
+            UC_RDR_itf panel = (UC_RDR_itf)Field<Panel>(ep, "panelCtrl").Controls[0];
+            Field<RadioButton>(ep, strPath).Checked = true;
+            for (int i = 0; i < 8; i++) Field<NumericUpDown>(panel, "numUD_B" + i).Value = values[i];
             return panel;
         }
 
@@ -426,10 +381,10 @@ namespace CyneRo.Tests
             string strFile = TempFile("redriver.xml");
 
             CaUtil.Serialize_Save(strFile, panel.cfgType, panel.cfgObj);
-            ((NumericUpDown)Get(panel, "numUD_B0")).Value = 0x7F;
+            Field<NumericUpDown>(panel, "numUD_B0").Value = 0x7F;
             panel.ConfigLoad(CaUtil.Deserialize_Load(strFile, panel.cfgType));
 
-            for (int i = 0; i < 8; i++) Assert.Equal(values[i], (byte)((NumericUpDown)Get(panel, "numUD_B" + i)).Value);
+            for (int i = 0; i < 8; i++) Assert.Equal(values[i], (byte)Field<NumericUpDown>(panel, "numUD_B" + i).Value);
         }
     }
 }
