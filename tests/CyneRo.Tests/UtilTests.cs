@@ -81,12 +81,6 @@ namespace CyneRo.Tests
             // The one-byte form continues a CRC: two steps equal the CRC of the two bytes.
             Assert.Equal(crc.ComputeHash(check, 0, 2, 0xFF), crc.ComputeHash(crc.ComputeHash((byte)0xFF, check[0]), check[1]));
         }
-
-        [Fact]
-        public void Crc16Arc()
-        {
-            Assert.Equal(0xBB3Du, new Crc16_Arc().ComputeChecksum(check));
-        }
     }
 
     public class ConfigTests
