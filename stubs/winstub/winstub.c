@@ -163,6 +163,7 @@ static void drop(uint32_t sp, uint32_t lo, uint32_t n)    /* erase: pages come b
 #define st8(sp, a, v) (*pg(sp, a) = (v))
 #define rd8(sp, a) (*pg(sp, a))
 static void rd(uint32_t sp, uint32_t a, uint8_t *o, uint32_t n) { while (n--) *o++ = rd8(sp, a++); }
+static void ff(uint32_t sp, uint32_t a, uint32_t n) { while (n--) st8(sp, a++, 0xFF); }    /* erased bytes */
 static uint32_t rdn(uint32_t sp, uint32_t a, uint32_t w) { uint32_t v = 0; while (w--) v = v << 8 | rd8(sp, a + w); return v; }
 
 /* ---- SPI NOR flash, fed byte by byte ---- */
@@ -293,8 +294,8 @@ static void wr(uint32_t sp, uint32_t a, const uint8_t *src, uint32_t n)
     if (e == &EA) fw(a, n);
     if (!is16(sp)) return;
     if (in(0x818B, a, n)) st8(sp, 0x818B, rd8(sp, 0x818B) & 0x7F);
-    if (in(0xF160, a, n) && (rd8(sp, 0xF160) & 0x0F) == 2) for (i = 0; i < 0x2000; i++) st8(sp, 0xC000 + i, 0xFF);
-    if (in(0xF160, a, n) && (rd8(sp, 0xF160) & 0x0F) == 3) for (i = 0; i < 0x100; i++) st8(sp, 0xC000 + (rdn(sp, 0xF15C, 2) & 0x1F00) + i, 0xFF);
+    if (in(0xF160, a, n) && (rd8(sp, 0xF160) & 0x0F) == 2) ff(sp, 0xC000, 0x2000);
+    if (in(0xF160, a, n) && (rd8(sp, 0xF160) & 0x0F) == 3) ff(sp, 0xC000 + (rdn(sp, 0xF15C, 2) & 0x1F00), 0x100);
     if (k == K_L && a == 0x834F && n == 1 && src[0] == 1) st8(sp, 0x8328, (rd8(sp, 0x8345) & 0x0F) == 1 ? rd8(sp, 0x830C) | 0x40 : rd8(sp, 0x830C));
     if (n >= 4) lb.sp = sp, lb.a = a, lb.n = n;
     else if (n == 1 && (src[0] == 1 || src[0] == 2) && lb.sp == sp && lb.a == a + 1 && lb.n == 4u + rd8(sp, a + 3)) act(sp, a);
@@ -331,7 +332,7 @@ static int i2c(int d, uint8_t s, const uint8_t *w, uint32_t wl, uint8_t *o, uint
     if (wl == 2 && !rl && w[0] == 0xB3)                             /* e-marker OTP data in */
         st8(otp, rd8(s1, 0xB1), w[1]), st8(s1, 0xB1, rd8(s1, 0xB1) + 1), st8(s1, 0x61, 1);
     if (wl == 6 && be16(w) == 0x82CC && w[5] == 0x14)               /* e-marker MTP sector erase */
-        for (k = 0; k < 256; k++) st8(SP(d, K_MTP, 0), rdn(s2, 0x82D2, 2) + k, 0xFF);
+        ff(SP(d, K_MTP, 0), rdn(s2, 0x82D2, 2), 256);
     for (k = 1; k <= 4; k *= 2)
         if (wl > k) wr(SP(d, K_I2C, s << 8 | k), k == 1 ? w[0] : k == 2 ? be16(w) : be32(w), w + k, wl - k);
     if (rl && (wl == 1 || wl == 2 || wl == 4)) rd(SP(d, K_I2C, s << 8 | wl), wl == 1 ? w[0] : wl == 2 ? be16(w) : be32(w), o, rl);
@@ -356,7 +357,7 @@ static void regop(int d, uint8_t c, const uint8_t *q, uint8_t *o)
 static void kit(int d, const uint8_t *q, uint8_t *r)
 {
     uint8_t c = q[1], sop = q[2] & 1, op = q[3], *o = r + 5, b[4] = {q[11], q[10], q[9], q[8]};
-    uint32_t a = be16(q + 4), n = clamp(be16(q + 6)), i;
+    uint32_t a = be16(q + 4), n = clamp(be16(q + 6));
     if (c == 0x11 || c == 0x12 || c == 0x14 || c == 0x15 || c == 0x52) regop(d, c, q, o);
     if (c == 0x21) slave[d] = q[2];
     if (c == 0x22 || c == 0x62) r[4] = i2c(d, q[2], q + 9, clamp(be16(q + 5)), o, clamp(be16(q + 7)));
@@ -370,7 +371,7 @@ static void kit(int d, const uint8_t *q, uint8_t *r)
     if (op == 0xA1) wr(SP(d, K_SN, sop), a, q + 8, n);
     if (op == 0xB0) rd(SP(d, K_OTP, 0), q[8] * 64, o, n);
     if (op == 0xB1) wr(SP(d, K_OTP, 0), q[8] * 64 + a, q + 10, n), memcpy(o, q + 10, n);
-    if (op == 0xC0) for (i = 0; i < n; i++) st8(SP(d, K_MTP, sop), a + i, 0xFF);
+    if (op == 0xC0) ff(SP(d, K_MTP, sop), a, n);
     if (op == 0xC1) rd(SP(d, K_MTP, sop), a, o, 256);
     if (op == 0xC2) wr(SP(d, K_MTP, sop), a, q + 8, 256);
 }
