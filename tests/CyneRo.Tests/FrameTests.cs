@@ -203,7 +203,7 @@ namespace CyneRo.Tests
     {
         static string TmpFile(string strName)
         {
-            return Path.Combine(Path.GetTempPath(), "cynero_tools_" + strName);
+            return Path.Combine(RunDir, "cynero_tools_" + strName);
         }
 
         [Fact]

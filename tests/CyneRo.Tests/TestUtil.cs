@@ -89,6 +89,10 @@ namespace CyneRo.Tests
             return true;
         }
 
+        /// <summary>This run's own temp folder, for files the tests name themselves: test runs of
+        /// other checkouts at the same time would otherwise write the same files.</summary>
+        internal static readonly string RunDir = TempDir("cynero_run_");
+
         /// <summary>A new empty folder in the temp folder.</summary>
         internal static string TempDir(string strPrefix)
         {

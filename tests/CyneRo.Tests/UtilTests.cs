@@ -93,7 +93,7 @@ namespace CyneRo.Tests
             cfg.BasicConfig.FormWidth = 1000;
             cfg.IspCfg.IspALRATRO.I2C_Addr = new byte[] { 0xB2 };
 
-            string strFile = Path.Combine(Path.GetTempPath(), "CfgCyneRo_test.xml");
+            string strFile = Path.Combine(TestUtil.RunDir, "CfgCyneRo_test.xml");
             cfg.Save(strFile);
             CfgCyneRo cfg2 = (CfgCyneRo)ConfigBase.Load(strFile, typeof(CfgCyneRo));
             File.Delete(strFile);

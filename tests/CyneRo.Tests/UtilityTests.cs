@@ -50,7 +50,7 @@ namespace CyneRo.Tests
 
         static string TempFile(string strName, byte[] data = null)
         {
-            string strFile = Path.Combine(Path.GetTempPath(), "utility_" + strName);
+            string strFile = Path.Combine(RunDir, "utility_" + strName);
             if (data != null) File.WriteAllBytes(strFile, data);
             return strFile;
         }
