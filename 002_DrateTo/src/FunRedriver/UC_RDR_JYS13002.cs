@@ -28,7 +28,6 @@ namespace DrateTo.FunRedriver
             this.sel = sel;
             grpBox_Reg.Text = sel.ToString();
             cfgType = type;
-            cfgObj = CopyCfg(cfg, cfgType);
             bLoadOk = true;
         }
 
@@ -43,6 +42,11 @@ namespace DrateTo.FunRedriver
             return dst;
         }
 
+        public override object cfgObj
+        {
+            get { return CopyCfg(cfg, cfgType); }
+        }
+
         /// <summary>
         /// Takes the profile's entry or a settings file saved from this panel; null keeps the
         /// zero defaults.
@@ -53,7 +57,6 @@ namespace DrateTo.FunRedriver
             {
                 if (obj != null)
                     cfg = (CFG_JYS)CopyCfg(obj, typeof(CFG_JYS));
-                cfgObj = CopyCfg(cfg, cfgType);
 
                 bLoadOk = false;
                 numUD_B0.Value = cfg.B0;
@@ -91,7 +94,6 @@ namespace DrateTo.FunRedriver
                 cfg.B5 = (byte)numUD_B5.Value;
                 cfg.B6 = (byte)numUD_B6.Value;
                 cfg.B7 = (byte)numUD_B7.Value;
-                cfgObj = CopyCfg(cfg, cfgType);
 
                 OnValueChanged();
             }

@@ -4,14 +4,18 @@ using System.Windows.Forms;
 namespace DrateTo.FunRedriver
 {
     /// <summary>
-    /// Base of the chip setting panels UC_RDR_EP shows for a redriver entry. cfgObj holds the
-    /// panel's settings as shown (kept current on every change) and cfgType is its type, which
-    /// the settings file is saved and read as.
+    /// Base of the chip setting panels UC_RDR_EP shows for a redriver entry. cfgObj gives the
+    /// panel's settings as shown and cfgType is its type, which the settings file is saved and
+    /// read as.
     /// </summary>
     public class UC_RDR_itf : UserControl
     {
         public Type cfgType = null;
-        public object cfgObj = null;
+
+        public virtual object cfgObj
+        {
+            get { return null; }
+        }
 
         /// <summary>
         /// Raised when the user changes a setting; not raised by ConfigLoad.
