@@ -202,10 +202,13 @@ namespace DrateTo.FunEmarker
                 CaUtil.ShowMsgBox_Failed("Load a {0} image first.", IsOtp ? "64-byte OTP" : "MTP");
                 return;
             }
-            StartTask(IsOtp ? taskOtp : (tsBtn_SopDp.Checked ? taskMtpSopDp : taskMtp));
+            StartChipTask(taskMtp, taskMtpSopDp, taskOtp);
         }
 
-        private void StartSnTask(TaskType taskMtp, TaskType taskMtpSopDp, TaskType taskOtp, bool IsPcba = false)
+        /// <summary>
+        /// Starts the task's OTP form for an OTP chip, else its MTP form (with SOP DP when checked).
+        /// </summary>
+        private void StartChipTask(TaskType taskMtp, TaskType taskMtpSopDp, TaskType taskOtp, bool IsPcba = false)
         {
             StartTask(IsOtp ? taskOtp : (tsBtn_SopDp.Checked ? taskMtpSopDp : taskMtp), IsPcba);
         }
@@ -326,7 +329,7 @@ namespace DrateTo.FunEmarker
         {
             try
             {
-                StartSnTask(TaskType.RD_MTP_SN, TaskType.RD_MTP_SN_SopDpEn, TaskType.RD_OTP_SN);
+                StartChipTask(TaskType.RD_MTP_SN, TaskType.RD_MTP_SN_SopDpEn, TaskType.RD_OTP_SN);
             }
             catch (Exception ex)
             {
@@ -338,7 +341,7 @@ namespace DrateTo.FunEmarker
         {
             try
             {
-                StartSnTask(TaskType.WR_MTP_SN, TaskType.WR_MTP_SN_SopDpEn, TaskType.WR_OTP_SN, true);
+                StartChipTask(TaskType.WR_MTP_SN, TaskType.WR_MTP_SN_SopDpEn, TaskType.WR_OTP_SN, true);
             }
             catch (Exception ex)
             {
@@ -350,7 +353,7 @@ namespace DrateTo.FunEmarker
         {
             try
             {
-                StartSnTask(TaskType.WR_MTP_SN, TaskType.WR_MTP_SN_SopDpEn, TaskType.WR_OTP_SN, false);
+                StartChipTask(TaskType.WR_MTP_SN, TaskType.WR_MTP_SN_SopDpEn, TaskType.WR_OTP_SN, false);
             }
             catch (Exception ex)
             {
