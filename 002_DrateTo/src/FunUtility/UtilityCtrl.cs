@@ -21,8 +21,6 @@ namespace DrateTo.FunUtility
         private static readonly string[] strFunNames = { "Device_Util", "Flash_Utility", "I2C_Utility", "PdInfo" };
         private static readonly string[] strFunTexts = { "Device Clean-up", "SPI Flash", "I2C", "PD Information" };
 
-        private bool bLoadOk = false;
-
         public UtilityCtrl()
         {
             InitializeComponent();
@@ -32,7 +30,6 @@ namespace DrateTo.FunUtility
 
             // An unknown or empty name selects the first utility.
             int idx = Array.IndexOf(strFunNames, CfgCyneRo.Load().BasicConfig.UtilitySelect);
-            bLoadOk = true;
             tsCboBox_UtilitySelect.SelectedIndex = (idx < 0) ? 0 : idx;
         }
 
@@ -49,8 +46,6 @@ namespace DrateTo.FunUtility
                 Type type = Type.GetType(typeof(UtilityCtrl).Namespace + "." + strName);
                 if (panel_Fun.Controls.Count != 0)
                 {
-                    if (panel_Fun.Controls[0].GetType() == type) return;
-
                     // Stops (and lets save) the old utility before it is replaced.
                     ((FeatureCtrl)panel_Fun.Controls[0]).CancelAllTask();
                     panel_Fun.Controls[0].Dispose();
@@ -73,7 +68,7 @@ namespace DrateTo.FunUtility
 
         private void tsCboBox_UtilitySelect_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (!bLoadOk || tsCboBox_UtilitySelect.SelectedIndex < 0) return;
+            if (tsCboBox_UtilitySelect.SelectedIndex < 0) return;
             ChangeContent(strFunNames[tsCboBox_UtilitySelect.SelectedIndex]);
         }
     }
