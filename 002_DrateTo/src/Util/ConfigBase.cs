@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Xml.Serialization;
 
 namespace DrateTo.Util
 {
@@ -20,18 +19,12 @@ namespace DrateTo.Util
         /// </summary>
         public static object Load(string fileName, Type type)
         {
-            using (StreamReader reader = new StreamReader(GetFullName(fileName)))
-            {
-                return new XmlSerializer(type).Deserialize(reader);
-            }
+            return CaUtil.Import(GetFullName(fileName), type);
         }
 
         public void Save(string fileName)
         {
-            using (StreamWriter writer = new StreamWriter(GetFullName(fileName), false))
-            {
-                new XmlSerializer(GetType()).Serialize(writer, this);
-            }
+            CaUtil.Serialize_Save(GetFullName(fileName), GetType(), this);
         }
     }
 }
