@@ -189,7 +189,7 @@ namespace DrateTo.Util
             rec[2] = CaConverter.Lsb(uAddr);
             rec[3] = bType;
             Array.Copy(bData, 0, rec, 4, bData.Length);
-            rec[rec.Length - 1] = (byte)(0x100 - Checksum.ComputeAdditionChecksum(rec));
+            rec[rec.Length - 1] = Crc2s.Calc8Bit(rec);
             return ":" + CaConverter.ToHexString(rec);
         }
 

@@ -85,12 +85,7 @@ namespace DrateTo.Util
     {
         public static byte Calc8Bit(byte[] data)
         {
-            byte sum = 0;
-            foreach (byte b in data)
-            {
-                sum += b;
-            }
-            return (byte)(0x100 - sum);
+            return (byte)(0x100 - Checksum.ComputeAdditionChecksum(data));
         }
     }
 }
