@@ -573,17 +573,10 @@ namespace DrateTo.Util
         /// </summary>
         public static bool Args_Find_Options_HexString(string[] args, int nIndex, out byte[] bValue, bool _ = false)
         {
-            bValue = null;
+            // Try_HexToByteArray drops blanks, so a value holding one is refused here.
             string str = HexText(args, nIndex);
-            if (str == null || str.Length == 0 || (str.Length % 2) != 0) return false;
-
-            byte[] bData = new byte[str.Length / 2];
-            for (int i = 0; i < bData.Length; i++)
-            {
-                if (!byte.TryParse(str.Substring(i * 2, 2), NumberStyles.AllowHexSpecifier, CultureInfo.InvariantCulture, out bData[i])) return false;
-            }
-            bValue = bData;
-            return true;
+            bValue = (str == null || str.Length == 0 || str.Contains(" ")) ? null : CaConverter.Try_HexToByteArray(str);
+            return bValue != null;
         }
 
         public static bool Args_Find_Options_HexString(string[] args, int nIndex, ref byte[] bValue)
