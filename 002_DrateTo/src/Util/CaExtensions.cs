@@ -14,12 +14,12 @@ namespace DrateTo.Util
 
         public static byte Lsb(this ushort data)
         {
-            return (byte)(data & 0xFF);
+            return CaConverter.Lsb(data);
         }
 
         public static byte Msb(this ushort data)
         {
-            return (byte)(data >> 8);
+            return CaConverter.Msb(data);
         }
 
         /// <summary>
