@@ -1883,10 +1883,10 @@ namespace DrateTo.Hardware
             CmdItf.RegOp_Type = RegOp_MultiWrite;
         }
 
-        public void RegWrite_Multi_Add(UInt16 uiAddr, int bData)
+        public void RegWrite_Multi_Add(UInt16 uiAddr, byte bData)
         {
             CmdItf.MultiWrite_RegSet[CmdItf.Len].Addr = uiAddr;
-            CmdItf.MultiWrite_RegSet[CmdItf.Len].Data = (byte)bData;
+            CmdItf.MultiWrite_RegSet[CmdItf.Len].Data = bData;
             CmdItf.Len++;
         }
 
