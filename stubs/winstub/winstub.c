@@ -62,13 +62,19 @@
  *   the compare value), 2 send the byte, 3 send it and end, 5 read one byte and end, 6 send length
  *   buffer bytes and end, 7 read length bytes into the buffer and end.
  */
+#define _GNU_SOURCE
+#include <dirent.h>
+#include <dlfcn.h>
 #include <errno.h>
 #include <pthread.h>
+#include <stddef.h>
 #include <stdint.h>
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
 #include <strings.h>
+#include <sys/stat.h>
+#include <unistd.h>
 
 enum { HID = 1, WINUSB = 2, PARENT = 3, KIT = 0, R32 = 1, ND = 5, BUF = 1124, MAXD = 1100 };
 enum { K_L = 1, K_CC, K_RX, K_I2C, K_EMR, K_MTP, K_SN, K_OTP, K_ALR };
@@ -122,8 +128,10 @@ static int plugged(int e)
 }
 
 /* ---- sparse memory: 4 KiB pages keyed by (space, address) ---- */
-typedef struct page { uint32_t sp, base; struct page *next; uint8_t d[4096]; } page;
-static page *tab[4096];
+typedef struct page { uint32_t sp, base; struct page *next, *dn; int dirty; uint8_t d[4096]; } page;
+static page *tab[4096], *dirty;
+static char nvdir[4096];
+static void load(void);
 
 static int is16(uint32_t sp)
 {
@@ -140,27 +148,82 @@ static uint8_t *pg(uint32_t sp, uint32_t a)
         {1, 0x40020800, 0x01}, {1, 0x40020803, 0xE1}, {1, 0x40020820, 0xE0}};
     uint32_t base = a & ~0xFFFu, h = (sp * 31 + (base >> 12)) & 4095, i;
     page *p;
+    if (!*nvdir) load();
     for (p = tab[h]; p; p = p->next)
         if (p->sp == sp && p->base == base) return p->d + (a & 0xFFF);
     p = malloc(sizeof *p);
-    p->sp = sp, p->base = base, p->next = tab[h], tab[h] = p;
+    p->sp = sp, p->base = base, p->next = tab[h], tab[h] = p, p->dirty = 0;
     memset(p->d, (sp & FL) || (sp >> 16 & 0xFF) == K_MTP ? 0xFF : 0, 4096);
     for (i = 0; i < sizeof pre / sizeof pre[0]; i++)
         if ((pre[i].alr ? sp == ALR : is16(sp)) && (pre[i].a & ~0xFFFu) == base) p->d[pre[i].a & 0xFFF] = pre[i].v;
     return p->d + (a & 0xFFF);
 }
 
-static void drop(uint32_t sp, uint32_t lo, uint32_t n)    /* erase: pages come back filled */
+/* ---- non-volatile memory (flash, EJ899 MTP window C000-DFFF, e-marker MTP/SN/OTP, EEPROM at A0) is kept
+ * between runs: a file a written page, named space-address, in CYNERO_CHIPS, else "chips" beside this
+ * library; loaded at the first access, written back at the end of each call that wrote it ---- */
+static int nv(uint32_t sp, uint32_t base)
 {
-    page **pp, *p;
-    int h;
-    for (h = 0; h < 4096; h++)
-        for (pp = &tab[h]; (p = *pp);)
-            if (p->sp == sp && in(p->base, lo, n)) *pp = p->next, free(p);
-            else pp = &p->next;
+    int k = sp >> 16 & 0xFF;
+    return (sp & FL) || k == K_MTP || k == K_SN || k == K_OTP || (k == K_I2C && (sp >> 8 & 0xFF) == 0xA0) || (is16(sp) && in(base, 0xC000, 0x2000));
 }
 
-#define st8(sp, a, v) (*pg(sp, a) = (v))
+static uint8_t *pgw(uint32_t sp, uint32_t a)
+{
+    uint8_t *b = pg(sp, a);
+    page *p = (page *)(b - (a & 0xFFF) - offsetof(page, d));
+    if (!p->dirty && nv(sp, p->base)) p->dirty = 1, p->dn = dirty, dirty = p;
+    return b;
+}
+
+static void load(void)
+{
+    const char *s = getenv("CYNERO_CHIPS");
+    Dl_info di;
+    DIR *dir;
+    struct dirent *f;
+    uint32_t sp, base;
+    FILE *fp;
+    if (s && *s) snprintf(nvdir, sizeof nvdir, "%s", s);
+    else if (dladdr((void *)load, &di) && strrchr(di.dli_fname, '/')) snprintf(nvdir, sizeof nvdir, "%.*s/chips", (int)(strrchr(di.dli_fname, '/') - di.dli_fname), di.dli_fname);
+    else strcpy(nvdir, "chips");
+    mkdir(nvdir, 0777);
+    if (!(dir = opendir(nvdir))) return;
+    while ((f = readdir(dir)))
+    {
+        char name[4200];
+        if (sscanf(f->d_name, "%8x-%8x", &sp, &base) != 2) continue;
+        snprintf(name, sizeof name, "%s/%s", nvdir, f->d_name);
+        if ((fp = fopen(name, "rb"))) fread(pg(sp, base), 1, 4096, fp), fclose(fp);
+    }
+    closedir(dir);
+}
+
+static void save(void)
+{
+    char name[4200];
+    FILE *fp;
+    int i;
+    for (; dirty; dirty = dirty->dn)
+    {
+        snprintf(name, sizeof name, "%s/%08x-%08x", nvdir, dirty->sp, dirty->base);
+        for (i = 0; i < 4096 && dirty->d[i] == ((dirty->sp & FL) || (dirty->sp >> 16 & 0xFF) == K_MTP ? 0xFF : 0); i++);
+        if (i == 4096) unlink(name);
+        else if ((fp = fopen(name, "wb"))) fwrite(dirty->d, 1, 4096, fp), fclose(fp);
+        dirty->dirty = 0;
+    }
+}
+
+static void drop(uint32_t sp, uint32_t lo, uint32_t n)    /* erase: the pages are filled with FF */
+{
+    page *p;
+    int h;
+    for (h = 0; h < 4096; h++)
+        for (p = tab[h]; p; p = p->next)
+            if (p->sp == sp && in(p->base, lo, n)) memset(pgw(sp, p->base), 0xFF, 4096);
+}
+
+#define st8(sp, a, v) (*pgw(sp, a) = (v))
 #define rd8(sp, a) (*pg(sp, a))
 static void rd(uint32_t sp, uint32_t a, uint8_t *o, uint32_t n) { while (n--) *o++ = rd8(sp, a++); }
 static void ff(uint32_t sp, uint32_t a, uint32_t n) { while (n--) st8(sp, a++, 0xFF); }    /* erased bytes */
@@ -174,7 +237,7 @@ static void spi_tx(uint32_t fl, uint8_t b)
     if (S.fl != fl) S.pos = 0, S.fl = fl;
     if (S.pos == 0) S.cmd = b, S.a = 0;
     else if (hasaddr(S.cmd) && S.pos <= 3) S.a = S.a << 8 | b;
-    else if (S.cmd == 0x02) *pg(fl, S.a) &= b, S.a++;
+    else if (S.cmd == 0x02) *pgw(fl, S.a) &= b, S.a++;
     S.pos++;
 }
 
@@ -411,6 +474,7 @@ int HidD_SetFeature(void *h, uint8_t *b, int n)
     memset(rsp[d], 0, BUF), rsp[d][1] = req[1];
     if (devs[d].fr == R32) r32(req, rsp[d]);
     else kit(d, req, rsp[d]);
+    save();
     pthread_mutex_unlock(&mx);
     return 1;
 }
@@ -547,6 +611,7 @@ int WinUsb_WritePipe(void *h, uint8_t pipe, const uint8_t *buf, uint32_t n, uint
     pthread_mutex_lock(&mx);
     if (hdev((void *)((uintptr_t)h - H_USB + H_FILE)) < 0) return pthread_mutex_unlock(&mx), fail(1167);
     wr(ALR, rdn(ALR, 0x40020700, 4), buf, n), *done = n;
+    save();
     pthread_mutex_unlock(&mx);
     return 1;
 }
@@ -565,7 +630,7 @@ int JLINKARM_Connect(void) { return 1; }
 int JLINKARM_IsConnected(void) { return plugged(3); }
 uint32_t JLINKARM_GetId(void) { return 0x4BA00477; }
 void JLINKARM_ReadMem(uint32_t a, uint32_t n, uint8_t *buf) { pthread_mutex_lock(&mx), rd(ALR, a, buf, n), pthread_mutex_unlock(&mx); }
-void JLINKARM_WriteMem(uint32_t a, uint32_t n, const uint8_t *buf) { pthread_mutex_lock(&mx), wr(ALR, a, buf, n), pthread_mutex_unlock(&mx); }
+void JLINKARM_WriteMem(uint32_t a, uint32_t n, const uint8_t *buf) { pthread_mutex_lock(&mx), wr(ALR, a, buf, n), save(), pthread_mutex_unlock(&mx); }
 
 /* ---- inpoutx64: a 64 K port space. Two PMIO index/data pairs (020C/020D, 020E/020F) and two ECs
  * (data/command ports 62/66 and 68/6C: command 80h reads, 81h writes a byte of the EC's RAM; the
@@ -616,5 +681,6 @@ void DlPortWritePortUchar(uint16_t port, uint8_t v)
     else if (!dat) ioq[s] = v;
     else if (ioq[s] == 0x80) ioo[s] = io[s][v], iof[s] = 1, ioq[s] = 0;
     else if (ioq[s] == 1) ioset(s, ioi[s], v), ioq[s] = 0;
+    save();
     pthread_mutex_unlock(&mx);
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -188,6 +189,43 @@ namespace CyneRo.Tests
             Assert.All(File.ReadAllBytes(Path_Of("dump.bin")).Take(0x1FFA), b => Assert.Equal(0xFF, b));
             Assert.Equal(0, Run("-ej899-isp", "-i", "-path", "USB_EJ899"));
             Assert.Contains("HwKernel (F322-F323): 00-00", strOut);
+        }
+
+        /// <summary>
+        /// A chip keeps what was programmed into it when the program ends: a second CyneRoCmd process
+        /// (its simulated chips loaded from the same CYNERO_CHIPS folder) compares and dumps what the first
+        /// programmed, and a blank folder gives a blank chip.
+        /// </summary>
+        [Fact]
+        public void ProgrammedMtpStaysForTheNextRun()
+        {
+            string strImg = Ej899_Image("nv", "-mtp");
+            string strChips = TempDir("chips_");
+            Assert.Equal(0, Run_Process(strChips, "-ej899-isp", "-p", strImg, "-mtp", "-path", "USB_EJ899"));
+            Assert.Equal(0, Run_Process(strChips, "-ej899-isp", "-cmp", strImg, "-mtp", "-path", "USB_EJ899"));
+            Assert.Equal(0, Run_Process(strChips, "-ej899-isp", "-d", Path_Of("dump.bin"), "-mtp", "-path", "USB_EJ899"));
+            Assert.Equal(File.ReadAllBytes(strImg).Take(0x1FFA), File.ReadAllBytes(Path_Of("dump.bin")).Take(0x1FFA));
+            Assert.Equal(1, Run_Process(TempDir("chips_"), "-ej899-isp", "-cmp", strImg, "-mtp", "-path", "USB_EJ899"));
+            Directory.Delete(strChips, true);
+        }
+
+        /// <summary>Runs "mono CyneRoCmd.exe args" as a process of its own, with the chips of strChips.</summary>
+        static int Run_Process(string strChips, params string[] args)
+        {
+            ProcessStartInfo psi = new ProcessStartInfo("mono", "CyneRoCmd.exe " + string.Join(" ", args.Select(s => "\"" + s + "\"")))
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+                WorkingDirectory = CaUtil.InstallPath
+            };
+            psi.EnvironmentVariables["CYNERO_CHIPS"] = strChips;
+            psi.EnvironmentVariables["MONO_IOMAP"] = "all";
+            using (Process p = Process.Start(psi))
+            {
+                p.StandardOutput.ReadToEnd();
+                p.WaitForExit();
+                return p.ExitCode;
+            }
         }
 
         [Fact]

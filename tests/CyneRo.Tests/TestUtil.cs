@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Windows.Forms;
 
@@ -89,6 +90,14 @@ namespace CyneRo.Tests
             return true;
         }
 
+        /// <summary>The simulated chips keep their memory in a folder between runs: this test run starts
+        /// from blank chips of its own, before any test reaches a device.</summary>
+        [ModuleInitializer]
+        internal static void Chips_Blank()
+        {
+            Environment.SetEnvironmentVariable("CYNERO_CHIPS", Path.Combine(RunDir, "chips"));
+        }
+
         /// <summary>This run's own temp folder, for files the tests name themselves: test runs of
         /// other checkouts at the same time would otherwise write the same files.</summary>
         internal static readonly string RunDir = TempDir("cynero_run_");
@@ -124,5 +133,14 @@ namespace CyneRo.Tests
             new Random(nSeed).NextBytes(data);
             return data;
         }
+    }
+}
+
+namespace System.Runtime.CompilerServices
+{
+    /// <summary>Marks a method the runtime calls when the module loads (net48 lacks the attribute).</summary>
+    [AttributeUsage(AttributeTargets.Method)]
+    internal sealed class ModuleInitializerAttribute : Attribute
+    {
     }
 }
