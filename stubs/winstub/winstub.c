@@ -61,6 +61,11 @@
  *   CMD: 1 read length bytes at the flash address into the buffer (CRC mode: CRC-32 of them against
  *   the compare value), 2 send the byte, 3 send it and end, 5 read one byte and end, 6 send length
  *   buffer bytes and end, 7 read length bytes into the buffer and end.
+ * Boot: after each SPI page program, EJ899 MTP window write or e-marker MTP sector write, every chip
+ * reloads its version registers from its memory: an EJ899 image (EF BE) in the flash, else in the MTP
+ * window, sets 80F4-80FF and F322-F323 from its register stream (absent ones 0); an EJ732 image (CA FE)
+ * 90F4-90FB from its bytes 2000-2007; an enabled e-marker bank 0 (byte FF = A0) registers FA-FD of
+ * that SOP from its bytes FA-FD. Memory without an image leaves them as they are.
  */
 #include <errno.h>
 #include <pthread.h>
@@ -166,6 +171,34 @@ static void rd(uint32_t sp, uint32_t a, uint8_t *o, uint32_t n) { while (n--) *o
 static void ff(uint32_t sp, uint32_t a, uint32_t n) { while (n--) st8(sp, a++, 0xFF); }    /* erased bytes */
 static uint32_t rdn(uint32_t sp, uint32_t a, uint32_t w) { uint32_t v = 0; while (w--) v = v << 8 | rd8(sp, a + w); return v; }
 
+/* ---- boot: each chip loads the version registers from the image its memory holds ---- */
+static void boot(void)
+{
+    page *p;
+    uint32_t k, h, r, s, m, i, j, b, a, n;
+    for (k = 0; k < 3; k++)                    /* EJ899 MTP window, then SPI flash (it wins), then e-marker MTP */
+        for (h = 0; h < 4096; h++)
+            for (p = tab[h]; p; p = p->next)
+            {
+                s = p->sp, r = s & ~FL, m = p->base;
+                if (k == 2 && (s >> 16 & 0xFF) == K_MTP && !m && p->d[0xFF] == 0xA0)    /* bank 0 enabled */
+                    for (i = 0xFA; i < 0xFE; i++) st8(SP(s >> 24, K_EMR, s & 0xFFFF), i, p->d[i]);
+                if (k == 2 || !is16(r) || (k ? s == r || m : s != r || m != 0xC000)) continue;
+                if (k && p->d[0] == 0xCA && p->d[1] == 0xFE)                          /* EJ732: ODM, FW at 2000 */
+                    for (i = 0; i < 8; i++) st8(r, 0x90F4 + i, rd8(s, 0x2000 + i));
+                if (p->d[0] != 0xEF || p->d[1] != 0xBE) continue;
+                for (i = 0; i < 14; i++) st8(r, i < 12 ? 0x80F4 + i : 0xF316 + i, 0);
+                for (a = 0, i = m + p->d[3] + 1; i < m + 0x2000 && (b = rd8(s, i)) != 0xFF && (b & 0x0F) != 0x0D; i += n)
+                {                                      /* EJ899 register stream (EJ899_GenImg): 80F4-80FF, F322-F323 */
+                    if ((n = (b & 0x0F) == 0x0A || (b & 0x0F) == 0x0B || (b & 0x0F) == 0x0E)) continue;
+                    if ((b & 0x0F) == 0x0C) a = (b & 0xF0) << 8 | rd8(s, i + 2) << 4 | rd8(s, i + 1) >> 4, n = (rd8(s, i + 1) & 0x0F) + 1, i += 3;
+                    else a = (a & 0xF000) | rd8(s, i + 1) << 4 | b >> 4, n = (b & 0x0F) + 1, i += 2;
+                    for (j = 0; j < n; j++)
+                        if (in(a + j, 0x80F4, 12) || in(a + j, 0xF322, 2)) st8(r, a + j, rd8(s, i + j));
+                }
+            }
+}
+
 /* ---- SPI NOR flash, fed byte by byte ---- */
 static int hasaddr(uint8_t c) { return c == 0x02 || c == 0x03 || c == 0x20 || c == 0xD8; }
 
@@ -194,6 +227,7 @@ static void spi_end(uint32_t fl)
         if (S.cmd == 0x20) drop(fl, S.a & ~0xFFFu, 0x1000);
         if (S.cmd == 0xD8) drop(fl, S.a & ~0xFFFFu, 0x10000);
         if (S.cmd == 0x60 || S.cmd == 0xC7) drop(fl, 0, 0xFFFFFFFF);
+        if (S.cmd == 0x02) boot();
     }
     S.pos = 0;
 }
@@ -296,6 +330,7 @@ static void wr(uint32_t sp, uint32_t a, const uint8_t *src, uint32_t n)
     if (in(0x818B, a, n)) st8(sp, 0x818B, rd8(sp, 0x818B) & 0x7F);
     if (in(0xF160, a, n) && (rd8(sp, 0xF160) & 0x0F) == 2) ff(sp, 0xC000, 0x2000);
     if (in(0xF160, a, n) && (rd8(sp, 0xF160) & 0x0F) == 3) ff(sp, 0xC000 + (rdn(sp, 0xF15C, 2) & 0x1F00), 0x100);
+    if (in(a, 0xC000, 0x2000)) boot();
     if (k == K_L && a == 0x834F && n == 1 && src[0] == 1) st8(sp, 0x8328, (rd8(sp, 0x8345) & 0x0F) == 1 ? rd8(sp, 0x830C) | 0x40 : rd8(sp, 0x830C));
     if (n >= 4) lb.sp = sp, lb.a = a, lb.n = n;
     else if (n == 1 && (src[0] == 1 || src[0] == 2) && lb.sp == sp && lb.a == a + 1 && lb.n == 4u + rd8(sp, a + 3)) act(sp, a);
@@ -373,7 +408,7 @@ static void kit(int d, const uint8_t *q, uint8_t *r)
     if (op == 0xB1) wr(SP(d, K_OTP, 0), q[8] * 64 + a, q + 10, n), memcpy(o, q + 10, n);
     if (op == 0xC0) ff(SP(d, K_MTP, sop), a, n);
     if (op == 0xC1) rd(SP(d, K_MTP, sop), a, o, 256);
-    if (op == 0xC2) wr(SP(d, K_MTP, sop), a, q + 8, 256);
+    if (op == 0xC2) wr(SP(d, K_MTP, sop), a, q + 8, 256), boot();
 }
 
 /* ---- R32 framing (ALRATRO's own HID): LE address [4..7] and count [8..11], error at [2] ---- */

@@ -180,6 +180,11 @@ namespace CyneRo.Tests
             string strImg = Ej899_Image("mtp", "-mtp", "-fae_ver", "A1A2A3A4A5A6");
             Assert.Equal(0, Run("-ej899-isp", "-p", strImg, "-mtp", "-path", "USB_EJ899"));
             Assert.Equal(0, Run("-ej899-isp", "-cmp", strImg, "-mtp", "-path", "USB_EJ899"));
+            Assert.Equal(0, Run("-ej899-isp", "-ichk", strImg, "-path", "USB_EJ899"));
+            Assert.Contains("Chip (80F4-80FF): A1-A2-A3-A4-A5-A6-", strOut);
+            Assert.Contains("Pass: version match", strOut);
+            Assert.NotEqual(0, Run("-ej899-isp", "-ichk", Ej899_Image("other", "-mtp", "-fae_ver", "B1B2B3B4B5B6"), "-path", "USB_EJ899"));
+            Assert.Contains("Fail: version not match", strOut);
             Assert.Equal(0, Run("-ej899-isp", "-d", Path_Of("dump.bin"), "-mtp", "-path", "USB_EJ899"));
             // The last 6 bytes (0xDFFA-0xDFFF) are the chip's trim data, which Program leaves alone
             Assert.Equal(File.ReadAllBytes(strImg).Take(0x1FFA), File.ReadAllBytes(Path_Of("dump.bin")).Take(0x1FFA));
@@ -265,6 +270,7 @@ namespace CyneRo.Tests
             Assert.Equal(0, Run("-ej732-isp", "-i"));
             Assert.Contains("[Path: USB_EJ732]", strOut);
             Assert.Contains("Chip ID: A0", strOut);
+            Assert.Contains("Firmware Version: ED-F2-F7-FC", strOut);     // the firmware's bytes 508-511
         }
 
         [Fact]
@@ -350,9 +356,11 @@ namespace CyneRo.Tests
         public void Ej9x3IspProgramsAndComparesTheEmarker()
         {
             string strImg = Path_Of("903.bin");
-            Assert.Equal(0, Run("-ej903-genimg", File_Make(strDir, "hw.bin", Pattern(256, 1, 0x40)), File_Make(strDir, "fw.bin", Pattern(1000, 3, 0)), strImg));
+            Assert.Equal(0, Run("-ej903-genimg", "-add-ver", File_Make(strDir, "hw.bin", Pattern(256, 1, 0x40)), File_Make(strDir, "fw.bin", Pattern(1000, 3, 0)), strImg));
             Assert.Equal(0, Run("-ej9x3-isp", "-p", strImg));
             Assert.Equal(0, Run("-ej9x3-isp", "-cmp", strImg));
+            Assert.Equal(0, Run("-ej9x3-isp", "-i"));
+            Assert.Contains("Firmware Version (FD-FC-FB-FA): FD-FA-F7-F4", strOut);     // the firmware's bytes 1FF-1FC
         }
 
         [Fact]

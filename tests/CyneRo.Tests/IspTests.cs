@@ -53,7 +53,7 @@ namespace CyneRo.Tests
         /// </summary>
         string EJ899_Image()
         {
-            string strPro = File_Make(strDir, "hw.pro", "[Section_Normal]\nR_8100=11\nR_8101=22\n");
+            string strPro = File_Make(strDir, "hw.pro", "[Section_Normal]\nR_80F4=12\nR_80F9=34\nR_8100=11\nR_8101=22\n");
             string strOut = Path.Combine(strDir, "ej899.bin");
             EJ899_GenImg.GenImage_Init();
             Assert.True(EJ899_GenImg.GenImage(strPro, File_Make(strDir, "fw.bin", RandomBytes(4096, 1)), strOut));
@@ -175,13 +175,15 @@ namespace CyneRo.Tests
         }
 
         [Fact]
-        public void ProgramAndCompareOverKitI2C()
+        public void ProgramCompareAndGetInfoOverKitI2C()
         {
             IspUC_EJ899 page = EJ899_Page("USB_KIT_I2C0_EJ899", "MTP");
             Field<ComboBox>(page, "cboBox_Path_Program").Text = EJ899_Image();
 
             Assert.True(Run(page, "btn_Program_Click"));
             Assert.True(Run(page, "btn_Compare_Click"));
+            Assert.True(Run(page, "btn_GetInfoFromChip_Click"));
+            Assert.StartsWith("12-00-00-00-00-34-", Field<TextBox>(page, "txtBox_Version").Text);
         }
 
         [Fact]

@@ -255,9 +255,6 @@ namespace CyneRo.Tests
             RomUpdUC_Item item = Field<List<RomUpdUC_Item>>(page, "itemList")[0];
             byte[] image = Ej899Image(0x41);
             string strIn = TempFile("kit.bin", image), strOut = TempFile("kit_dump.bin");
-            DevCyneRo dev = new DevCyneRo();
-            Assert.True(dev.InitiateKit());
-            for (int i = 0; i < 6; i++) Assert.True(dev.RegWrite(0x11, (UInt16)(0x80F4 + i), (byte)(0x61 + i)));
 
             item.txtBox_Config.Text = "-ej899-isp -spi 32 -path USB_KIT";
             item.txtBox_FilePath.Text = strIn;
@@ -266,7 +263,7 @@ namespace CyneRo.Tests
             Assert.True(RunIsp(() => Click(item, "btn_Isp_Dump_Click")));
             Assert.Equal(image, File.ReadAllBytes(strOut).Take(image.Length));
             Assert.True(RunIsp(() => Click(item, "btn_GetVerFromChip_Click")));
-            Assert.Equal(new byte[] { 0x61, 0x62, 0x63, 0x64, 0x65, 0x66 }, EJ899.RegVal_VER_FAE);
+            Assert.Equal(new byte[] { 0x41, 0x42, 0x43, 0x44, 0x45, 0x46 }, EJ899.RegVal_VER_FAE);
         }
 
         [Fact]
