@@ -136,7 +136,7 @@ static int plugged(int e)
 typedef struct page { uint32_t sp, base; struct page *next, *dn; int dirty; uint8_t d[4096]; } page;
 static page *tab[4096], *dirty;
 static char nvdir[4096];
-static void load(void);
+static void load(void), boot(void);
 
 static int is16(uint32_t sp)
 {
@@ -166,7 +166,7 @@ static uint8_t *pg(uint32_t sp, uint32_t a)
 
 /* ---- non-volatile memory (flash, EJ899 MTP window C000-DFFF, e-marker MTP/SN/OTP, EEPROM at A0) is kept
  * between runs: a file a written page, named space-address, in CYNERO_CHIPS, else "chips" beside this
- * library; loaded at the first access, written back at the end of each call that wrote it ---- */
+ * library; loaded (and booted) at the first access, written back at the end of each call that wrote it ---- */
 static int nv(uint32_t sp, uint32_t base)
 {
     int k = sp >> 16 & 0xFF;
@@ -202,6 +202,7 @@ static void load(void)
         if ((fp = fopen(name, "rb"))) fread(pg(sp, base), 1, 4096, fp), fclose(fp);
     }
     closedir(dir);
+    boot();
 }
 
 static void save(void)
