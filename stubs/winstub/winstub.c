@@ -31,6 +31,11 @@
  * any other value (power-on) gives PU3; 40020820 test state (E0 ready). Actions written to 4002082C:
  * A1A1A1A1 forces USB2 (mode 1, or 2 from an S mode), B2B2B2B2 outputs the bin (state device byte
  * E1). Writing bit 0 of 40020240 resets the chip: state E0, 40020830 back to its power-on value.
+ * Frame out (Access Test's SPI Get Frame): EEEEEEEE written to 40020800 (which then reads the version
+ * again) starts it with the host config at 2001D020 (alg, width, height, P mode, 10-bit, ...): a grey
+ * YUV 4:2:0 frame (8-bit NV12 or 16-bit samples, w*h*3/2 or w*h*3 bytes of 80) at A0000000, its
+ * record at 2001D000 (ready EEEEEEEE, ack D0D1D2D3, flag, offset 0, size, count from 1); each host
+ * ack (AAAAAAAA written to 2001D004) hands out the next frame, count + 1, up to 32 frames.
  *
  * Self-clearing: 818B bit 7 (Saturn erase). An actuator mailbox at A runs its I2C transfer when 1 or
  * 2 is written to A right after the host's header burst to A+1 (DevCyneRo.I2CM_Actuator_ExecTask),
@@ -220,12 +225,21 @@ static int i2c(int d, uint8_t s, const uint8_t *w, uint32_t wl, uint8_t *o, uint
 
 static void st32(uint32_t a, uint32_t v) { int i; for (i = 0; i < 4; i++) st8(ALR, a + i, v >> 8 * i); }
 
-static void fw(uint32_t a, uint32_t n)    /* ALRATRO firmware: link-test actions and chip reset */
+static void fw(uint32_t a, uint32_t n)    /* ALRATRO firmware: link-test actions, chip reset, frame out */
 {
-    uint32_t act = rdn(ALR, 0x4002082C, 4), m = rdn(ALR, 0x40020830, 4);
+    uint32_t act = rdn(ALR, 0x4002082C, 4), m = rdn(ALR, 0x40020830, 4), i, sz;
+    int go = in(0x40020800, a, n) && rdn(ALR, 0x40020800, 4) == 0xEEEEEEEE;
     if (in(0x4002082C, a, n) && act == 0xA1A1A1A1) st32(0x40020830, m == 2 || m == 4 ? 2 : 1);
     if (in(0x4002082C, a, n) && act == 0xB2B2B2B2) st8(ALR, 0x40020820, 0xE1);
     if (in(0x40020240, a, n) && (rd8(ALR, 0x40020240) & 1)) st32(0x40020820, 0xE0), st32(0x40020830, 0x07800438);
+    if (go)                                        /* frame out: the first frame */
+    {
+        sz = rdn(ALR, 0x2001D024, 4) * rdn(ALR, 0x2001D028, 4) * 3 / 2 << (rd8(ALR, 0x2001D030) & 1);
+        for (i = 0; i < sz; i++) st8(ALR, 0xA0000000 + i, 0x80);
+        st32(0x40020800, 0xE1000001), st32(0x2001D00C, 0), st32(0x2001D010, sz), st32(0x2001D014, 0);
+    }
+    if (go || (in(0x2001D004, a, n) && rdn(ALR, 0x2001D004, 4) == 0xAAAAAAAA && rdn(ALR, 0x2001D014, 4) < 32))
+        st32(0x2001D000, 0xEEEEEEEE), st32(0x2001D004, 0xD0D1D2D3), st32(0x2001D014, rdn(ALR, 0x2001D014, 4) + 1);
 }
 
 static int alrpid(void)

@@ -427,6 +427,37 @@ namespace CyneRo.Tests
         }
 
         [Fact]
+        public void GetFrameWritesFramesOfTheConfiguredSize()
+        {
+            AccT_VideoUtil uc = Field<AccT_VideoUtil>(new ALRATRO_AccessTest(), "ucVideoUtil");
+            Field<CheckBox>(uc, "chk_FrameSplit").Checked = false;
+            Field<CheckBox>(uc, "chkBox_ResConfig").Checked = true;
+            Field<NumericUpDown>(uc, "numUD_HostCfg_Width").Value = 64;
+            Field<NumericUpDown>(uc, "numUD_HostCfg_Height").Value = 32;
+            // Without MONO_IOMAP D:\temp\X.bin is a file of that name in the working folder, here one of the test's own.
+            string strCwd = Environment.CurrentDirectory, strDir = TempDir("alratro_");
+            Environment.CurrentDirectory = strDir;
+            try
+            {
+                Click(uc, "btn_GetFrmStart_Click");
+                // The simulated chip hands out 32 frames, then the capture waits for more until Stop.
+                WaitFor(() => Field<int>(uc, "frmSeq") == 32, 20000);
+            }
+            finally
+            {
+                Click(uc, "btn_GetFrmStop_Click");
+                WaitFor(() => Field<Stream>(uc, "fStream") != null && !Field<Stream>(uc, "fStream").CanWrite, 5000);
+                Environment.CurrentDirectory = strCwd;
+            }
+
+            // 10-bit (the page's default) 4:2:0, three bytes a pixel, of the grey the chip sends.
+            string strFile = Directory.GetFiles(strDir).Single();
+            Assert.EndsWith("_h265_64_32_Imode_10B.bin", strFile);
+            Assert.Equal(Enumerable.Repeat((byte)0x80, 32 * 64 * 32 * 3), File.ReadAllBytes(strFile));
+            Directory.Delete(strDir, true);
+        }
+
+        [Fact]
         public void SpiTestReadsBackEveryBlockItWrites()
         {
             RichTextBox log = Field<RichTextBox>(new MsgView(), "richTextLogView");
