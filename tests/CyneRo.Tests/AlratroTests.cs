@@ -30,7 +30,8 @@ namespace CyneRo.Tests
 
         /// <summary>
         /// Answers the next modal dialogs from another thread as a user would: the path is typed into
-        /// the file dialog's name box, then Open, Save or OK is pressed (null only presses it).
+        /// the file dialog's name box (or the text into an input box), then Open, Save or OK is pressed
+        /// (null only presses it).
         /// </summary>
         static void AnswerDialogs(params string[] answers)
         {
@@ -53,7 +54,7 @@ namespace CyneRo.Tests
                         Action<Control> add = null;
                         add = c => { foreach (Control x in c.Controls) { all.Add(x); add(x); } };
                         add(dlg);
-                        if (answer != null) all.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = answer;
+                        if (answer != null) (all.OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown) ?? (Control)all.OfType<TextBox>().First()).Text = answer;
                         all.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save" || b.Text == "OK").PerformClick();
                     }));
                 }
@@ -241,6 +242,37 @@ namespace CyneRo.Tests
                 Assert.Equal(10, ri.bitH);
                 Assert.Equal(1u, ri.val);
                 Assert.True(ri.isUpdate);
+            }
+            finally
+            {
+                foreach (FileInfo f in new DirectoryInfo(CaUtil.ProfileDirectory).GetFiles("*.ej52xcfg").Where(f => f.CreationTime >= dtStart)) f.Delete();
+                if (strKept != null) File.WriteAllText(strFile, strKept); else File.Delete(strFile);
+            }
+        }
+
+        [Fact]
+        public void ConfigSetRenamesAClassASubclassAndAnItemAndSaveKeepsTheNames()
+        {
+            string strFile = CaUtil.ProfileDirectory + "EJ52X_CFG.xml";
+            string strKept = File.Exists(strFile) ? File.ReadAllText(strFile) : null;
+            DateTime dtStart = DateTime.Now.AddSeconds(-1);
+            try
+            {
+                File.WriteAllText(strFile, "<ConfigSet><classMainSet><ClassMain><Name>Line</Name><classSubSet><ClassSub><Name>Flip</Name>" +
+                    "<itemSet><ItemR><Name>On</Name><UUID>imp2_bit10_1</UUID></ItemR></itemSet></ClassSub></classSubSet></ClassMain></classMainSet></ConfigSet>");
+                ALRATRO_ConfigSet page = new ALRATRO_ConfigSet();
+                MultiSelectTreeview tree = Field<MultiSelectTreeview>(page, "treeView_Config");
+                Func<int, TreeNode> node = level => level == 0 ? tree.Nodes[0] : level == 1 ? tree.Nodes[0].Nodes[0] : tree.Nodes[0].Nodes[0].Nodes[0];
+                for (int level = 0; level < 3; level++)
+                {
+                    tree.SelectedNode = node(level);
+                    AnswerDialogs("New" + level);
+                    Click(page, "tsItem_Cfg_Rename_Click");
+                }
+
+                Click(page, "tsItem_Cfg_Save_Click");
+                Click(page, "tsItem_Cfg_Reload_Click");
+                Assert.Equal(new[] { "New0", "New1", "New2" }, Enumerable.Range(0, 3).Select(level => node(level).Text));
             }
             finally
             {

@@ -543,7 +543,11 @@ namespace DrateTo.PrinoRex
                 if (strInput.Length == 0) return;
 
                 treeView_Config.SelectedNode.Text = strInput;
-                ((ClassSub)treeView_Config.SelectedNode.Tag).Name = treeView_Config.SelectedNode.Text;
+                object tag = treeView_Config.SelectedNode.Tag;
+                if (tag is ClassMain) ((ClassMain)tag).Name = strInput;
+                else if (tag is ClassSub) ((ClassSub)tag).Name = strInput;
+                // An item may share its ItemR with the presets, so it gets a renamed copy of its own.
+                else if (tag is ItemR) treeView_Config.SelectedNode.Tag = new ItemR(strInput, ((ItemR)tag).UUID) { riSet = ((ItemR)tag).riSet };
 
                 // Assigning the same node again raises no AfterSelect. Going through null forces
                 // the event, so the note box and highlight refresh.
