@@ -305,6 +305,18 @@ namespace CyneRo.Tests
         }
 
         [Fact]
+        public void AlratroGenImgBuildsADataBlockFromTheShippedDescriptorSet()
+        {
+            // The data block file names the descriptor set; generated files are written beside them.
+            foreach (string f in Directory.GetFiles(CaUtil.ProfileDirectory + "Desc")) File.Copy(f, Path_Of(Path.GetFileName(f)));
+            string strDb = File_Make(strDir, "db.xml", "<DataBlock><MiscPath>.</MiscPath><ConfigFile>ALRATRO_Desc.xml</ConfigFile></DataBlock>");
+
+            Assert.Equal(0, Run("-alratro-genimg", "-in", strDb, "-out", Path_Of("db.bin"), "-datablock"));
+            // The P-side USB 2 device descriptor, with the set's vendor and product ids.
+            Assert.Contains("12-01-10-02-EF-02-01-40-00-E0-02-00", BitConverter.ToString(File.ReadAllBytes(Path_Of("db.bin"))));
+        }
+
+        [Fact]
         public void AlratroIspProgramsAndDumpsTheFullImage()
         {
             byte[] img = Pattern(0x4400, 13, 7);
