@@ -166,7 +166,6 @@ namespace CyneRo.Tests
             IspUC_EJ732 ej732 = new IspUC_EJ732();
             Assert.True(Run(ej732, "btn_GetInfoFromChip_Click"));
             IspUC_ALRATRO alratro = new IspUC_ALRATRO();
-            PickFile(alratro, "cboBox_Path_ProgramImage", Path.Combine(strDir, "any.bin"));
             Assert.True(Run(alratro, "btn_GetInfoFromChip_Click"));
 
             Assert.Equal("A2", Field<TextBox>(ej899, "txtBox_ChipId").Text);
@@ -232,6 +231,17 @@ namespace CyneRo.Tests
             Assert.True(Run(page, "btn_ChipErase_Click"));
             Assert.True(Run(page, "btn_Dump_Click"));
             Assert.All(File.ReadAllBytes(Path.Combine(strDir, "dump.bin")), b => Assert.Equal(0xFF, b));
+        }
+
+        [Fact]
+        public void AlratroWithNoFileChosenErasesAndProgramSaysThePathIsEmpty()
+        {
+            // The shipped settings have no Program or Dump file yet.
+            IspUC_ALRATRO page = new IspUC_ALRATRO();
+
+            Assert.True(Run(page, "btn_Erase_Click"));
+            Assert.False(Run(page, "btn_Program_Click"));
+            Assert.Equal("Path is empty", ErrCode.Err_Description);
         }
 
         [Fact]

@@ -107,6 +107,18 @@ namespace CyneRo.Tests
         }
 
         [Fact]
+        public void FlashProgramWithNoFileChosenSaysThePathIsEmpty()
+        {
+            Flash_Utility page = new Flash_Utility();
+            Field<RadioButton>(page, "rdoBtn_ImgType_Full").Checked = true;
+            Field<ComboBox>(page, "cboBox_Path_ProgramImage").Items.Clear();
+            Field<ComboBox>(page, "cboBox_Path_ProgramImage").Text = "";
+
+            Assert.False(RunIsp(() => Click(page, "btn_Program_Click")));
+            Assert.Equal("Path is empty", ErrCode.Err_Description);
+        }
+
+        [Fact]
         public void FlashPartialRangeMustBe4KAligned()
         {
             Flash_Utility page = new Flash_Utility();

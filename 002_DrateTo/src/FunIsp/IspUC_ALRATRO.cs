@@ -259,9 +259,9 @@ namespace DrateTo.FunIsp
                 ispInfo.strAccPathCfg = cfg.AccCfg;
 
                 if (ispOp == IspOp.Dump)
-                    ispInfo.strFileName = CaUtil.Profile_GetFilePath(cfg.FilePaths, ALRATRO_Isp_FilePathId.Dump.ToString()).FullName;
+                    ispInfo.strFileName = CaUtil.Profile_GetFilePath(cfg.FilePaths, ALRATRO_Isp_FilePathId.Dump.ToString())?.FullName ?? "";
                 else
-                    ispInfo.strFileName = CaUtil.Profile_GetFilePath(cfg.FilePaths, ALRATRO_Isp_FilePathId.Program.ToString()).FullName;
+                    ispInfo.strFileName = CaUtil.Profile_GetFilePath(cfg.FilePaths, ALRATRO_Isp_FilePathId.Program.ToString())?.FullName ?? "";
 
                 IspAction.Initiate();
                 IspAction.ispInfoList.Add(ispInfo);

@@ -248,11 +248,11 @@ namespace DrateTo.FunUtility
                 if (ispOp == IspOp.Program)
                     ispInfo.strFileName = CaUtil.Profile_GetFilePath
                                         (cfg.FilePaths, 
-                                         Flash_Utility_FilePathId.Program.ToString()).FullName;
+                                         Flash_Utility_FilePathId.Program.ToString())?.FullName ?? "";
                 else if (ispOp == IspOp.Dump)
                     ispInfo.strFileName = CaUtil.Profile_GetFilePath
                                         (cfg.FilePaths, 
-                                         Flash_Utility_FilePathId.Dump.ToString()).FullName;
+                                         Flash_Utility_FilePathId.Dump.ToString())?.FullName ?? "";
 
                 IspAction.Initiate();
                 // Each button press queues exactly one request before the engine is started.
