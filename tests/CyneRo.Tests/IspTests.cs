@@ -204,10 +204,12 @@ namespace CyneRo.Tests
             Assert.Equal(img.Take(0x14000), dump.Take(0x14000));
         }
 
-        [Fact]
-        public void EraseThenDumpShowsTheErasedMtp()
+        [Theory]
+        [InlineData("USB_EJ899")]
+        [InlineData("USB_KIT_CC_EJ899")]
+        public void EraseThenDumpShowsTheErasedMtp(string strPath)
         {
-            IspUC_EJ899 page = EJ899_Page("USB_EJ899", "MTP");
+            IspUC_EJ899 page = EJ899_Page(strPath, "MTP");
             Field<ComboBox>(page, "cboBox_Path_Program").Text = EJ899_Image();
             Field<ComboBox>(page, "cboBox_Path_Dump").Text = Path.Combine(strDir, "dump.bin");
 

@@ -71,9 +71,9 @@ namespace DrateTo.FunIsp
                         {
                             int tmp_len = 0;
                             int cnt = nCount;
-                            // The address is kept as an int and cast to ushort on each call, so a
-                            // range that runs past 0xFFFF wraps to low register addresses.
-                            int addr = uiAddr;
+                            // The kit leaves the data in its own buffer at 8200h (as on the EJ732
+                            // path), whatever uiAddr was.
+                            int addr = 0x8200;
                             int offset = nOffset;
                             while (cnt > 0)
                             {
@@ -82,10 +82,10 @@ namespace DrateTo.FunIsp
                                 else
                                     tmp_len = cnt;
 
-                                // Past the burst limit the data is read a second time in chunks of
-                                // at most DevCyneRo.RegBurst_MaxLen through REG_IF, overwriting the
-                                // bypass read. Example: a limit of 64 and 150 bytes gives reads of
-                                // 64, 64 and 22 at offsets 0, 64 and 128.
+                                // Past the burst limit the data is read from the kit buffer in chunks
+                                // of at most DevCyneRo.RegBurst_MaxLen through REG_IF. Example: a
+                                // limit of 64 and 150 bytes gives reads of 64, 64 and 22 at offsets 0,
+                                // 64 and 128.
                                 if (!IspAction.dev.RegRead_Burst((ushort)BulkCmd.REG_IF, (ushort)addr, bBuffer, offset, tmp_len))
                                     return false;
 
@@ -136,7 +136,7 @@ namespace DrateTo.FunIsp
                         {
                             int tmp_len = 0;
                             int cnt = nCount;
-                            int addr = uiAddr;
+                            int addr = 0x8200;
                             int offset = nOffset;
                             while (cnt > 0)
                             {
@@ -146,9 +146,9 @@ namespace DrateTo.FunIsp
                                     tmp_len = cnt;
 
                                 // Past the burst limit the data is first written in chunks through
-                                // REG_IF. Execution then always falls through to the single
-                                // MCU_I2C_BYPASS write below of the full nCount, so long buffers
-                                // are sent twice.
+                                // REG_IF into the kit buffer at 8200h. Execution then always falls
+                                // through to the single MCU_I2C_BYPASS write below of the full
+                                // nCount, so long buffers are sent twice.
                                 if(!IspAction.dev.RegWrite_Burst((ushort)BulkCmd.REG_IF, (ushort)addr, bBuffer, offset, tmp_len, IsMtp))
                                     return false;
 

@@ -1962,8 +1962,9 @@ namespace DrateTo.Hardware
             if ((bCmd == Cmd_RegOp_Path_CC) && IsEJ732_CC_RegOp)
                 CmdItf.RegOp_Type = RegOp_BurstWrite_EJ732;
             CmdItf.BurstWrite_Addr = uiAddr;
-            // Over-length CC data is not staged because ExecCmd_RegOp would not send it anyway.
-            if ((CmdItf.Cmd != Cmd_RegOp_Path_CC) || (CmdItf.Len <= RegBurst_MaxLen))
+            // Over-length CC data is not staged because ExecCmd_RegOp would not send it anyway;
+            // an MTP burst is always sent whole.
+            if ((CmdItf.Cmd != Cmd_RegOp_Path_CC) || (CmdItf.Len <= RegBurst_MaxLen) || (CmdItf.RegOp_Type == RegOp_BurstWriteMtp))
             {
                 for (i = 0; i < nCount; i++)
                 {
