@@ -208,6 +208,27 @@ namespace CyneRo.Tests
             Assert.All(File.ReadAllBytes(strOut), b => Assert.Equal(0xFF, b));
         }
 
+        [Fact]
+        public void ShippedSettingsLoadTheI2CPagesEepromFiles()
+        {
+            string strCfg = ConfigBase.GetFullName(CfgCyneRo.strConfigFileName);
+            byte[] bKept = File.ReadAllBytes(strCfg);
+            try
+            {
+                // The settings 002 ships (the copy beside the tests holds other tests' changes), with an EEPROM file chosen.
+                File.Copy(Path.Combine(CaUtil.InstallPath, "..", "..", "..", "..", "002_DrateTo", CfgCyneRo.strConfigFileName), strCfg, true);
+                CfgCyneRo cfg = CfgCyneRo.Load();
+                cfg.I2CUtilityCfg.FilePaths = new List<FilePaths> { new FilePaths { ID = "EEPROM_Program", Count = 10, FilePath = new List<FilePath> { new FilePath { Value = "eeprom.bin" } } } };
+                cfg.Save();
+
+                Assert.Equal("eeprom.bin", Field<ComboBox>(new I2C_Utility(), "cboBox_Path_ProgramImage").Text);
+            }
+            finally
+            {
+                File.WriteAllBytes(strCfg, bKept);
+            }
+        }
+
         // One page for both PD jobs: each PdInfo runs a worker that picks up the requested action.
         static string RunPd(PdAction act, Action<PdInfo> operate)
         {
