@@ -107,6 +107,18 @@ namespace CyneRo.Tests
         }
 
         [Fact]
+        public void FlashProgramWithNoFileChosenSaysThePathIsEmpty()
+        {
+            Flash_Utility page = new Flash_Utility();
+            Field<RadioButton>(page, "rdoBtn_ImgType_Full").Checked = true;
+            Field<ComboBox>(page, "cboBox_Path_ProgramImage").Items.Clear();
+            Field<ComboBox>(page, "cboBox_Path_ProgramImage").Text = "";
+
+            Assert.False(RunIsp(() => Click(page, "btn_Program_Click")));
+            Assert.Equal("Path is empty", ErrCode.Err_Description);
+        }
+
+        [Fact]
         public void FlashPartialRangeMustBe4KAligned()
         {
             Flash_Utility page = new Flash_Utility();
@@ -194,6 +206,27 @@ namespace CyneRo.Tests
             Click(page, "btn_Erase_Click");
             Click(page, "btn_Dump_Click");
             Assert.All(File.ReadAllBytes(strOut), b => Assert.Equal(0xFF, b));
+        }
+
+        [Fact]
+        public void ShippedSettingsLoadTheI2CPagesEepromFiles()
+        {
+            string strCfg = ConfigBase.GetFullName(CfgCyneRo.strConfigFileName);
+            byte[] bKept = File.ReadAllBytes(strCfg);
+            try
+            {
+                // The settings 002 ships (the copy beside the tests holds other tests' changes), with an EEPROM file chosen.
+                File.Copy(Path.Combine(CaUtil.InstallPath, "..", "..", "..", "..", "002_DrateTo", CfgCyneRo.strConfigFileName), strCfg, true);
+                CfgCyneRo cfg = CfgCyneRo.Load();
+                cfg.I2CUtilityCfg.FilePaths = new List<FilePaths> { new FilePaths { ID = "EEPROM_Program", Count = 10, FilePath = new List<FilePath> { new FilePath { Value = "eeprom.bin" } } } };
+                cfg.Save();
+
+                Assert.Equal("eeprom.bin", Field<ComboBox>(new I2C_Utility(), "cboBox_Path_ProgramImage").Text);
+            }
+            finally
+            {
+                File.WriteAllBytes(strCfg, bKept);
+            }
         }
 
         // One page for both PD jobs: each PdInfo runs a worker that picks up the requested action.
