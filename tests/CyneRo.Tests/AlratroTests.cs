@@ -473,12 +473,14 @@ namespace CyneRo.Tests
             {
                 Click(uc, "btn_GetFrmStart_Click");
                 // The simulated chip hands out 32 frames, then the capture waits for more until Stop.
-                WaitFor(() => Field<int>(uc, "frmSeq") == 32, 20000);
+                Assert.True(WaitFor(() => Field<int>(uc, "frmSeq") == 32, 20000));
+                // A counted frame is in the file. Stop's abort may land in a device call, which
+                // returns without closing the file under Mono, so the file is closed here first.
+                Field<Stream>(uc, "fStream").Dispose();
             }
             finally
             {
                 Click(uc, "btn_GetFrmStop_Click");
-                WaitFor(() => Field<Stream>(uc, "fStream") != null && !Field<Stream>(uc, "fStream").CanWrite, 5000);
                 Environment.CurrentDirectory = strCwd;
             }
 
