@@ -66,8 +66,8 @@
  *   CMD: 1 read length bytes at the flash address into the buffer (CRC mode: CRC-32 of them against
  *   the compare value), 2 send the byte, 3 send it and end, 5 read one byte and end, 6 send length
  *   buffer bytes and end, 7 read length bytes into the buffer and end.
- * Boot: after each SPI page program, EJ899 MTP window write or e-marker MTP sector write, every chip
- * reloads its version registers from its memory: an EJ899 image (EF BE) in the flash, else in the MTP
+ * Boot: at start and after each call that wrote non-volatile memory, every chip reloads its version
+ * registers from its memory: an EJ899 image (EF BE) in the flash, else in the MTP
  * window, sets 80F4-80FF and F322-F323 from its register stream (absent ones 0); an EJ732 image (CA FE)
  * 90F4-90FB from its bytes 2000-2007; an enabled e-marker bank 0 (byte FF = A0) registers FA-FD of
  * that SOP from its bytes FA-FD. Memory without an image leaves them as they are.
@@ -77,7 +77,6 @@
 #include <dlfcn.h>
 #include <errno.h>
 #include <pthread.h>
-#include <stddef.h>
 #include <stdint.h>
 #include <stdio.h>
 #include <stdlib.h>
@@ -149,7 +148,9 @@ static int is16(uint32_t sp)
     return k == K_L || k == K_CC || k == K_RX || (k == K_I2C && (sp & 0xFF) == 2);
 }
 
-static uint8_t *pg(uint32_t sp, uint32_t a)
+static uint8_t fill(uint32_t sp) { return (sp & FL) || (sp >> 16 & 0xFF) == K_MTP ? 0xFF : 0; }    /* blank memory */
+
+static page *at(uint32_t sp, uint32_t a)
 {
     static const struct { int alr; uint32_t a; uint8_t v; } pre[] = {
         {0, 0xF000, 0xA2}, {0, 0x800B, 0xA1}, {0, 0xF1F0, 0xA0}, {0, 0xF1F2, 0x20}, {1, 0x40020000, 0xA0}, {1, 0x4002023D, 0x06},
@@ -160,14 +161,16 @@ static uint8_t *pg(uint32_t sp, uint32_t a)
     page *p;
     if (!*nvdir) load();
     for (p = tab[h]; p; p = p->next)
-        if (p->sp == sp && p->base == base) return p->d + (a & 0xFFF);
+        if (p->sp == sp && p->base == base) return p;
     p = malloc(sizeof *p);
     p->sp = sp, p->base = base, p->next = tab[h], tab[h] = p, p->dirty = 0;
-    memset(p->d, (sp & FL) || (sp >> 16 & 0xFF) == K_MTP ? 0xFF : 0, 4096);
+    memset(p->d, fill(sp), 4096);
     for (i = 0; i < sizeof pre / sizeof pre[0]; i++)
         if ((pre[i].alr ? sp == ALR : is16(sp)) && (pre[i].a & ~0xFFFu) == base) p->d[pre[i].a & 0xFFF] = pre[i].v;
-    return p->d + (a & 0xFFF);
+    return p;
 }
+
+static uint8_t *pg(uint32_t sp, uint32_t a) { return at(sp, a)->d + (a & 0xFFF); }
 
 /* ---- non-volatile memory (flash, EJ899 MTP window C000-DFFF, e-marker MTP/SN/OTP, EEPROM at A0) is kept
  * between runs: a file a written page, named space-address, in CYNERO_CHIPS, else "chips" beside this
@@ -180,10 +183,9 @@ static int nv(uint32_t sp, uint32_t base)
 
 static uint8_t *pgw(uint32_t sp, uint32_t a)
 {
-    uint8_t *b = pg(sp, a);
-    page *p = (page *)(b - (a & 0xFFF) - offsetof(page, d));
+    page *p = at(sp, a);
     if (!p->dirty && nv(sp, p->base)) p->dirty = 1, p->dn = dirty, dirty = p;
-    return b;
+    return p->d + (a & 0xFFF);
 }
 
 static void load(void)
@@ -215,10 +217,11 @@ static void save(void)
     char name[4200];
     FILE *fp;
     int i;
+    if (dirty) boot();                              /* the chips load what their memory now holds */
     for (; dirty; dirty = dirty->dn)
     {
         snprintf(name, sizeof name, "%s/%08x-%08x", nvdir, dirty->sp, dirty->base);
-        for (i = 0; i < 4096 && dirty->d[i] == ((dirty->sp & FL) || (dirty->sp >> 16 & 0xFF) == K_MTP ? 0xFF : 0); i++);
+        for (i = 0; i < 4096 && dirty->d[i] == fill(dirty->sp); i++);
         if (i == 4096) unlink(name);
         else if ((fp = fopen(name, "wb"))) fwrite(dirty->d, 1, 4096, fp), fclose(fp);
         dirty->dirty = 0;
@@ -296,7 +299,6 @@ static void spi_end(uint32_t fl)
         if (S.cmd == 0x20) drop(fl, S.a & ~0xFFFu, 0x1000);
         if (S.cmd == 0xD8) drop(fl, S.a & ~0xFFFFu, 0x10000);
         if (S.cmd == 0x60 || S.cmd == 0xC7) drop(fl, 0, 0xFFFFFFFF);
-        if (S.cmd == 0x02) boot();
     }
     S.pos = 0;
 }
@@ -408,7 +410,6 @@ static void wr(uint32_t sp, uint32_t a, const uint8_t *src, uint32_t n)
     if (in(0x818B, a, n)) st8(sp, 0x818B, rd8(sp, 0x818B) & 0x7F);
     if (in(0xF160, a, n) && (rd8(sp, 0xF160) & 0x0F) == 2) ff(sp, 0xC000, 0x2000);
     if (in(0xF160, a, n) && (rd8(sp, 0xF160) & 0x0F) == 3) ff(sp, 0xC000 + (rdn(sp, 0xF15C, 2) & 0x1F00), 0x100);
-    if (in(a, 0xC000, 0x2000)) boot();
     if (k == K_L && a == 0x834F && n == 1 && src[0] == 1) st8(sp, 0x8328, (rd8(sp, 0x8345) & 0x0F) == 1 ? rd8(sp, 0x830C) | 0x40 : rd8(sp, 0x830C));
     if (n >= 4) lb.sp = sp, lb.a = a, lb.n = n;
     else if (n == 1 && (src[0] == 1 || src[0] == 2) && lb.sp == sp && lb.a == a + 1 && lb.n == 4u + rd8(sp, a + 3)) act(sp, a);
@@ -486,7 +487,7 @@ static void kit(int d, const uint8_t *q, uint8_t *r)
     if (op == 0xB1) wr(SP(d, K_OTP, 0), q[8] * 64 + a, q + 10, n), memcpy(o, q + 10, n);
     if (op == 0xC0) ff(SP(d, K_MTP, sop), a, n);
     if (op == 0xC1) rd(SP(d, K_MTP, sop), a, o, 256);
-    if (op == 0xC2) wr(SP(d, K_MTP, sop), a, q + 8, 256), boot();
+    if (op == 0xC2) wr(SP(d, K_MTP, sop), a, q + 8, 256);
 }
 
 /* ---- R32 framing (ALRATRO's own HID): LE address [4..7] and count [8..11], error at [2] ---- */

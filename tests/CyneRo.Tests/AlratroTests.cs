@@ -216,18 +216,34 @@ namespace CyneRo.Tests
 
         // ---------------------------------------------------------------- Config Set (D6-D8)
 
-        [Fact]
-        public void ConfigSetSyncTakesThePresetAndSaveKeepsABackup()
+        /// <summary>
+        /// Runs test on a Config Set page opened on the saved set xml, then puts back the set that was
+        /// there and deletes the backups its saves made.
+        /// </summary>
+        static void WithConfigSet(string xml, Action<ALRATRO_ConfigSet, string> test)
         {
             string strFile = CaUtil.ProfileDirectory + "EJ52X_CFG.xml";
             string strKept = File.Exists(strFile) ? File.ReadAllText(strFile) : null;
             DateTime dtStart = DateTime.Now.AddSeconds(-1);
             try
             {
-                // A saved set whose item has lost its writes; its UUID names the preset IMP2 upside-down on.
-                File.WriteAllText(strFile, "<ConfigSet><classMainSet><ClassMain><Name>Line</Name><classSubSet><ClassSub><Name>Flip</Name><Note>n</Note>" +
-                    "<itemSet><ItemR><Name>IMP2 Upside Down On</Name><UUID>imp2_bit10_1</UUID></ItemR></itemSet></ClassSub></classSubSet></ClassMain></classMainSet></ConfigSet>");
-                ALRATRO_ConfigSet page = new ALRATRO_ConfigSet();
+                File.WriteAllText(strFile, xml);
+                test(new ALRATRO_ConfigSet(), strFile);
+            }
+            finally
+            {
+                foreach (FileInfo f in new DirectoryInfo(CaUtil.ProfileDirectory).GetFiles("*.ej52xcfg").Where(f => f.CreationTime >= dtStart)) f.Delete();
+                if (strKept != null) File.WriteAllText(strFile, strKept); else File.Delete(strFile);
+            }
+        }
+
+        [Fact]
+        public void ConfigSetSyncTakesThePresetAndSaveKeepsABackup()
+        {
+            // A saved set whose item has lost its writes; its UUID names the preset IMP2 upside-down on.
+            WithConfigSet("<ConfigSet><classMainSet><ClassMain><Name>Line</Name><classSubSet><ClassSub><Name>Flip</Name><Note>n</Note>" +
+                "<itemSet><ItemR><Name>IMP2 Upside Down On</Name><UUID>imp2_bit10_1</UUID></ItemR></itemSet></ClassSub></classSubSet></ClassMain></classMainSet></ConfigSet>", (page, strFile) =>
+            {
                 Assert.Equal("Flip", Field<MultiSelectTreeview>(page, "treeView_Config").Nodes[0].Nodes[0].Text);
 
                 Click(page, "tsItem_Cfg_Sync_Click");
@@ -242,25 +258,15 @@ namespace CyneRo.Tests
                 Assert.Equal(10, ri.bitH);
                 Assert.Equal(1u, ri.val);
                 Assert.True(ri.isUpdate);
-            }
-            finally
-            {
-                foreach (FileInfo f in new DirectoryInfo(CaUtil.ProfileDirectory).GetFiles("*.ej52xcfg").Where(f => f.CreationTime >= dtStart)) f.Delete();
-                if (strKept != null) File.WriteAllText(strFile, strKept); else File.Delete(strFile);
-            }
+            });
         }
 
         [Fact]
         public void ConfigSetRenamesAClassASubclassAndAnItemAndSaveKeepsTheNames()
         {
-            string strFile = CaUtil.ProfileDirectory + "EJ52X_CFG.xml";
-            string strKept = File.Exists(strFile) ? File.ReadAllText(strFile) : null;
-            DateTime dtStart = DateTime.Now.AddSeconds(-1);
-            try
+            WithConfigSet("<ConfigSet><classMainSet><ClassMain><Name>Line</Name><classSubSet><ClassSub><Name>Flip</Name>" +
+                "<itemSet><ItemR><Name>On</Name><UUID>imp2_bit10_1</UUID></ItemR></itemSet></ClassSub></classSubSet></ClassMain></classMainSet></ConfigSet>", (page, strFile) =>
             {
-                File.WriteAllText(strFile, "<ConfigSet><classMainSet><ClassMain><Name>Line</Name><classSubSet><ClassSub><Name>Flip</Name>" +
-                    "<itemSet><ItemR><Name>On</Name><UUID>imp2_bit10_1</UUID></ItemR></itemSet></ClassSub></classSubSet></ClassMain></classMainSet></ConfigSet>");
-                ALRATRO_ConfigSet page = new ALRATRO_ConfigSet();
                 MultiSelectTreeview tree = Field<MultiSelectTreeview>(page, "treeView_Config");
                 Func<int, TreeNode> node = level => level == 0 ? tree.Nodes[0] : level == 1 ? tree.Nodes[0].Nodes[0] : tree.Nodes[0].Nodes[0].Nodes[0];
                 for (int level = 0; level < 3; level++)
@@ -273,12 +279,7 @@ namespace CyneRo.Tests
                 Click(page, "tsItem_Cfg_Save_Click");
                 Click(page, "tsItem_Cfg_Reload_Click");
                 Assert.Equal(new[] { "New0", "New1", "New2" }, Enumerable.Range(0, 3).Select(level => node(level).Text));
-            }
-            finally
-            {
-                foreach (FileInfo f in new DirectoryInfo(CaUtil.ProfileDirectory).GetFiles("*.ej52xcfg").Where(f => f.CreationTime >= dtStart)) f.Delete();
-                if (strKept != null) File.WriteAllText(strFile, strKept); else File.Delete(strFile);
-            }
+            });
         }
 
         [Fact]
