@@ -698,15 +698,18 @@ namespace DrateTo
         }
         private void tsCboBox_USB_TextChanged(object sender, EventArgs e)
         {
-            UsbDevPathSelected = tsCboBox_USB.Text;
-            // The selected text must contain "VID", and only the part from "VID" onward is kept.
-            UsbDevPathSelected = UsbDevPathSelected.Substring(UsbDevPathSelected.IndexOf("VID"));
+            // Only the part from "VID" onward is kept. Text without "VID" leaves the previous
+            // selection.
+            int nVidIdx = tsCboBox_USB.Text.IndexOf("VID");
+            if (nVidIdx >= 0)
+                UsbDevPathSelected = tsCboBox_USB.Text.Substring(nVidIdx);
 
         }
         private void tsCboBox_USB_SelectedIndexChanged(object sender, EventArgs e)
         {
-            UsbDevPathSelected = tsCboBox_USB.Text;
-            UsbDevPathSelected = UsbDevPathSelected.Substring(UsbDevPathSelected.IndexOf("VID"));
+            int nVidIdx = tsCboBox_USB.Text.IndexOf("VID");
+            if (nVidIdx >= 0)
+                UsbDevPathSelected = tsCboBox_USB.Text.Substring(nVidIdx);
         }
 
         #region Hex Calc
