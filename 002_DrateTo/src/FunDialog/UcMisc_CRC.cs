@@ -64,8 +64,10 @@ namespace DrateTo.FunDialog
             }
             catch (Exception ex)
             {
-                // Failures are only logged, so the CRC box keeps its previous value.
+                // Failures are logged, the CRC box is cleared and the user is told.
                 log.Error(ex);
+                txtBox_CRC.Text = "";
+                MessageBox.Show(ex.Message);
             }
         }
     }
