@@ -111,6 +111,8 @@ namespace DrateTo.FunDialog
                     }
                 }
                 txtBox_BinData0.Text = D.ToString("X8");
+                textBox_B.Text = D.ToString();
+                textBox_KB.Text = (D / 1024f).ToString("0.000");
 
                 D = 0;
                 for (int i = 0; i < 32; i++)
