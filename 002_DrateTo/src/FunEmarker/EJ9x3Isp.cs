@@ -64,7 +64,8 @@ namespace DrateTo.FunEmarker
 
                 if ((idx = CaUtil.Args_Find_Options(args, "-i")) != -1)
                 {
-                    Identify(IsSop2, IsOtp);
+                    if (!Identify(IsSop2, IsOtp))
+                        Environment.ExitCode = 1;
                     return true;
                 }
 
@@ -421,6 +422,7 @@ namespace DrateTo.FunEmarker
                 Array.Clear(sDataBufTmp, 0, sDataBufTmp.Length);
                 if (!dev.Em_RegOp_ReadOTP(OTPOp.All, 0, sDataBufTmp, 0, 256))
                 {
+                    Environment.ExitCode = 1;
                     CaUtil.StdOut_Error("Read OTP Fail.");
                     return;
                 }
@@ -446,6 +448,7 @@ namespace DrateTo.FunEmarker
         jump_writeOTP:
             if (!dev.Em_RegOp_WriteOTP(OTPOp.Writing, mBankIdx, 0, sDataFile, 0, 64, true))
             {
+                Environment.ExitCode = 1;
                 CaUtil.StdOut_Error("Write OTP Fail.");
             }
             else
@@ -493,6 +496,13 @@ namespace DrateTo.FunEmarker
             sDataFile[0xFF] = 0xA1;
 
             MTP_CalcFwLen(ref mIsFwExist, ref mLen, true);
+            // The firmware must end within the 8 KiB memory and buffer.
+            if (mLen > sDataFile.Length)
+            {
+                Environment.ExitCode = ErrCode.Err_FileSize_OverLimit;
+                CaUtil.StdOut_Error("Firmware length over MTP size");
+                return false;
+            }
 
             if (!dev.Em_Control(16))                // 0x10: Control Mode
             {
