@@ -736,7 +736,9 @@ namespace DrateTo.FunEmarker
         {
             // Each edit reparses the address, and the worker uses the current value on its next
             // transfer.
-            I2C_SlaveAddr = byte.Parse(hexEdit_I2C.Text, System.Globalization.NumberStyles.HexNumber);
+            byte bSlaveAddr;
+            if (byte.TryParse(hexEdit_I2C.Text, System.Globalization.NumberStyles.HexNumber, null, out bSlaveAddr))
+                I2C_SlaveAddr = bSlaveAddr;
         }
 
         #endregion
@@ -1353,9 +1355,20 @@ namespace DrateTo.FunEmarker
                 #region 儲存MTP
                 // FileMode.Create truncates an existing file. The path was chosen on the UI thread
                 // in CC_MTP_Dump.
-                Stream SourceStream = File.Open(this.strFileName, FileMode.Create, FileAccess.Write, FileShare.ReadWrite);
-                SourceStream.Write(MtpData, 0, MtpData.Length);
-                SourceStream.Close();
+                try
+                {
+                    using (Stream SourceStream = File.Open(this.strFileName, FileMode.Create, FileAccess.Write, FileShare.ReadWrite))
+                    {
+                        SourceStream.Write(MtpData, 0, MtpData.Length);
+                        SourceStream.Close();
+                    }
+                }
+                catch (Exception ex)
+                {
+                    log.Error(ex);
+                    strError = "Save MTP fail";
+                    goto L1;
+                }
                 #endregion
 
                 #region End Device
