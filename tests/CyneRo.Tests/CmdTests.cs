@@ -154,6 +154,13 @@ namespace CyneRo.Tests
 
             Assert.Equal(1, Run("-ej899-genhwimg", "-fae_ver", "0102", strPro, Path_Of("hw2.bin")));
             Assert.Contains("err- Parameter Invalid.", strOut);
+
+            // 16 registers in a row from 800F: the group is cut at 10, as a count of 16 there would
+            // make the group header FF, the end mark.
+            strPro = File_Make(strDir, "run.pro", "[Section_Normal]\nR_8000=01\n" + string.Concat(Enumerable.Range(1, 16).Select(i => string.Format("R_{0:X4}={1:X2}\n", 0x800E + i, i))));
+            Assert.Equal(0, Run("-ej899-genhwimg", strPro, Path_Of("hw3.bin")));
+            byte[] run = File.ReadAllBytes(Path_Of("hw3.bin"));
+            Assert.Equal(new byte[] { 0xF9, 0x00 }.Concat(Pattern(10, 1, 1)).Concat(new byte[] { 0x95, 0x01 }).Concat(Pattern(6, 1, 11)), run.Skip(39).Take(20));
         }
 
         [Fact]

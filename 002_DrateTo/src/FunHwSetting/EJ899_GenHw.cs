@@ -54,6 +54,8 @@ namespace DrateTo.FunHwSetting
                 FileInfo    fiOut       = new FileInfo(strOutFile);
                 string      strOutBin   = Path.ChangeExtension(strOutFile, ".bin");
                 string      strOutTxt   = Path.ChangeExtension(strProfile, ".txt");
+                // A .txt profile would be overwritten by its own note, so its note gets a second .txt.
+                if (String.Compare(strOutTxt, strProfile, true) == 0) strOutTxt += ".txt";
 
                 List<RegItem>   regOp       = new List<RegItem>();      // Xtensa-Debug command
                 List<RegItem>   regSeqL2    = new List<RegItem>();      // Normal Register Sequence
@@ -265,11 +267,10 @@ namespace DrateTo.FunHwSetting
 
                     switch (emSectionType)
                     {
-                        // String.Format(strCode) treats the line as a format string, so a brace in
-                        // the kernel file throws FormatException.
-                        case SectionType.Normal:    strNormal   += String.Format(strCode) + Environment.NewLine; break;
-                        case SectionType.PreLoad:   strLoad     += String.Format(strCode) + Environment.NewLine; break;
-                        case SectionType.PostLoad:  strPostLoad += String.Format(strCode) + Environment.NewLine; break;
+                        // Each kernel line is copied as it is, braces included.
+                        case SectionType.Normal:    strNormal   += strCode + Environment.NewLine; break;
+                        case SectionType.PreLoad:   strLoad     += strCode + Environment.NewLine; break;
+                        case SectionType.PostLoad:  strPostLoad += strCode + Environment.NewLine; break;
                     }
                 }
 
@@ -878,10 +879,11 @@ namespace DrateTo.FunHwSetting
             {
                 nContinue = GenHwImg_Get_ContinueCount(regList, idx);
 
-                // A run of 16 or more is capped at 16, the most the 4-bit count can hold. Runs of
+                // A run of 16 or more is capped at 16, the most the 4-bit count can hold, unless
+                // it starts at low nibble F, where it is cut to 10. Runs of
                 // 11..15 are cut to 10, so e.g. 13 consecutive registers become a group of 10
                 // followed by a group of 3.
-                if (nContinue >= 16)
+                if ((nContinue >= 16) && ((regList[idx].Addr & 0xF) != 0xF))
                 { nContinue = 16; }
                 else if (nContinue > 10)
                 { nContinue = 10; }
