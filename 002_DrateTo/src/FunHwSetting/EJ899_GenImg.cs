@@ -498,6 +498,8 @@ namespace DrateTo.FunHwSetting
 			int counter = reg1st_Len;
 			uint a = reg1st_Addr;
 
+			regCurr_Addr = reg1st_Addr;
+
 			while (pos < bHwSetting.Length)
 			{
 
