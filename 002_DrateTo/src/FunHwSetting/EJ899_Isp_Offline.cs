@@ -64,7 +64,7 @@ namespace DrateTo.FunHwSetting
         private static bool LoadFile(string strFileName, ref byte[] sDataFile, int nOffset)
         {
             Stream sFile = File.Open(strFileName, FileMode.Open, FileAccess.Read, FileShare.Read);
-            if(!EJ899.GenCRC(sFile, true)) return false;
+            if(!EJ899.GenCRC(sFile, true)) { sFile.Close(); return false; }
 
             // GenCRC reads the stream, so it is rewound before the data copy.
             sFile.Seek(0, SeekOrigin.Begin);
@@ -477,6 +477,7 @@ namespace DrateTo.FunHwSetting
                 /* Fill Repeat Flag */
                 nIter++;
                 sDataFile[nIter] = DelCnt;
+                sFile.Close();
 
 
                 /* Output FW file */
