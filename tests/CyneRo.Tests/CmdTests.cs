@@ -387,6 +387,11 @@ namespace CyneRo.Tests
             Assert.Equal(0, Run("-ej903-genimg", File_Make(strDir, "hw.bin", Pattern(256, 1, 0x40)), File_Make(strDir, "fw.bin", Pattern(1000, 3, 0)), Path_Of("903.bin")));
             Assert.Contains("Output Size: 1536 bytes", strOut);
             Assert.Equal(8192, File.ReadAllBytes(Path_Of("903.bin")).Length);
+
+            // Firmware of whole 256-byte pages: the CRC byte after it needs one page more, in the size too.
+            Assert.Equal(0, Run("-ej903-genimg", Path_Of("hw.bin"), File_Make(strDir, "fw2.bin", Pattern(1024, 3, 0)), Path_Of("903b.bin")));
+            Assert.Contains("Output Size: 1792 bytes", strOut);
+            Assert.Equal(new byte[] { 0x00, 0x05 }, File.ReadAllBytes(Path_Of("903b.bin")).Skip(248).Take(2));
         }
 
         [Fact]

@@ -75,9 +75,9 @@ namespace DrateTo.FunHwSetting
                 //FW Mode
                 sfBinOut.WriteByte(0x02);
 
-                // Rounds the firmware size up to 256. Example: 1000 bytes gives 1024, stored
+                // Rounds the firmware size plus its CRC byte up to 256. Example: 1000 bytes gives 1024, stored
                 // little-endian.
-                nSize = (int)(Math.Ceiling(BinInFW.Length / 256.0) * 256);
+                nSize = (int)(Math.Ceiling((BinInFW.Length + 1) / 256.0) * 256);
                 sfBinOut.WriteByte((byte)(nSize & 0xFF));
                 sfBinOut.WriteByte((byte)(nSize >> 8));
 
