@@ -489,7 +489,7 @@ namespace DrateTo.FunIsp
             regType = RegAccType.USB_Local;
             // The packet buffer sits in kit RAM just below 0x5C00, so a packet of up to the
             // maximum payload plus its framing must fit under that bound.
-            DDC2BI_ram_addr = (ushort)(0x5C00 - ispInfo.DDC2BI_max_payload_size);
+            DDC2BI_ram_addr = (ushort)(0x5C00 - (ispInfo.DDC2BI_max_payload_size + 8 + 4));
             // The extra 100 bytes leave room for the 8-byte address and length header and the
             // 4-byte CRC around the payload.
             DDC2BI_bWriteBuf = new byte[ispInfo.DDC2BI_max_payload_size + 100];
