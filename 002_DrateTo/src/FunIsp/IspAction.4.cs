@@ -459,15 +459,15 @@ namespace DrateTo.FunIsp
             CaUtil.StdOut_Content(1, strProgress);
             FMain.Invoke_SetStatusLabel(0, "Write");
 
-            // Writes whole pages. If the file length is not a page multiple, the last burst asks
-            // for bytes past the end of sDataFile_Write.
+            // Writes whole pages. If the file length is not a page multiple, the last burst is
+            // shortened to the bytes left in sDataFile_Write.
             for (int i = 0; i < sDataFile_Write.Length; i += ispInfo.Eeprom_PageSize)
             {
                 // Progress is measured against the full capacity, not the file length, so a short
                 // file never reaches 100% before the final call.
                 Flash_ShowProgress(false, i, ispInfo.Eeprom_MemoryCapacity);
 
-                if (!RegWrite_Burst((UInt16)(i), sDataFile_Write, i, ispInfo.Eeprom_PageSize))
+                if (!RegWrite_Burst((UInt16)(i), sDataFile_Write, i, Math.Min(ispInfo.Eeprom_PageSize, sDataFile_Write.Length - i)))
                     return false;
 
                 Thread.Sleep(ispInfo.Eeprom_WriteTime);
@@ -483,12 +483,13 @@ namespace DrateTo.FunIsp
             CaUtil.StdOut_Content(1, strProgress);
             FMain.Invoke_SetStatusLabel(0, "Read");
 
-            // The reads are page-sized, so sDataFile_Read must be a whole number of pages long.
+            // The reads are page-sized; the last one is shortened to the bytes left in
+            // sDataFile_Read.
             for (int i = 0; i < sDataFile_Read.Length; i += ispInfo.Eeprom_PageSize)
             {
                 Flash_ShowProgress(false, i, ispInfo.Eeprom_MemoryCapacity);
 
-                if (!RegRead_Burst((UInt16)(i), sDataFile_Read, i, ispInfo.Eeprom_PageSize))
+                if (!RegRead_Burst((UInt16)(i), sDataFile_Read, i, Math.Min(ispInfo.Eeprom_PageSize, sDataFile_Read.Length - i)))
                     return false;
             }
             Flash_ShowProgress(true, 0, 0);
