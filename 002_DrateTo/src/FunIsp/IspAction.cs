@@ -508,6 +508,7 @@ namespace DrateTo.FunIsp
                     if (ia != 0) CaUtil.StdOut_Content(1, "");
                     //----
                     IsDisableMsg = false;
+                    HasExecDumpSaveFile = false;
                     ispInfo = ispInfoList[ia];
                     //
                     for (int j = 0; j < SpiFlash.JEDEC.Length; j++)
@@ -854,8 +855,8 @@ namespace DrateTo.FunIsp
         }
         private bool Dump_SaveFile()
         {
-            // Runs at most once per IspProcess call, because HasExecDumpSaveFile is reset only
-            // there.
+            // Runs at most once per job, because HasExecDumpSaveFile is reset at the start of
+            // each job in IspProcess.
             if (HasExecDumpSaveFile) return true;
 
             HasExecDumpSaveFile = true;
