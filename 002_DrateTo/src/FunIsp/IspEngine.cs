@@ -29,8 +29,12 @@ namespace DrateTo.FunIsp
                 instance = new IspEngine();
 
             // The worker runs IspAction.instance.IspProcess, not a method of this engine; each
-            // call makes a fresh thread, and any thread already running is not stopped first.
-            instance.threadIsp = new Thread(new ThreadStart(DrateTo.FunIsp.IspAction.instance.IspProcess));
+            // call makes a fresh thread, unless a job is still running. A job being cancelled
+            // (End) may still be unwinding, so the new thread first waits for it to finish.
+            Thread prev = instance.threadIsp;
+            if (prev != null && prev.IsAlive && (prev.ThreadState & ThreadState.AbortRequested) == 0)
+                return;
+            instance.threadIsp = new Thread(() => { if (prev != null) prev.Join(); DrateTo.FunIsp.IspAction.instance.IspProcess(); });
             instance.threadIsp.Start();
         }
 
