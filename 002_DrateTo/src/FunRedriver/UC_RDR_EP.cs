@@ -122,9 +122,11 @@ namespace DrateTo.FunRedriver
         {
             try
             {
-                // The address is parsed as hex, e.g. "C0" gives 192. Bad text throws here, and
-                // then Ctrl and the chip settings are not saved.
-                setting.I2cAddr = Byte.Parse(this.hex_I2C_Addr.Text,  System.Globalization.NumberStyles.HexNumber);
+                // The address is parsed as hex, e.g. "C0" gives 192. Bad text leaves the stored
+                // address as it was, and Ctrl and the chip settings are still saved.
+                byte i2cAddr;
+                if (Byte.TryParse(this.hex_I2C_Addr.Text, System.Globalization.NumberStyles.HexNumber, null, out i2cAddr))
+                    setting.I2cAddr = i2cAddr;
 
                 // If no option is checked, the Ctrl passed in is left as it was.
                 if (rdoBtn_Ctrl_899_SOP.Checked)
