@@ -482,7 +482,7 @@ namespace DrateTo.FunRegMap
                 sw.WriteLine(string.Format("{0}  AccessPath-{1}  {2}" + sw.NewLine, regMap.Chip.ToString(), RegMapUtil.Get_AccessPath_Desc(regMap),
                     DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")));
 
-                addr = UInt32.Parse(hexEdit_ReadStartAddr.Text, System.Globalization.NumberStyles.HexNumber);
+                addr = UInt32.Parse(hexEdit_ReadStartAddr.Text, System.Globalization.NumberStyles.HexNumber) & 0xFFFFFF00;
                 string strLine = "";
                 if (regMap.Chip == ChipType.RegAddr_1)
                 {
