@@ -297,6 +297,18 @@ namespace CyneRo.Tests
             Assert.Equal(image, File.ReadAllBytes(strOut).Take(image.Length));
             Assert.True(RunIsp(() => Click(item, "btn_GetVerFromChip_Click")));
             Assert.Equal(new byte[] { 0x41, 0x42, 0x43, 0x44, 0x45, 0x46 }, EJ899.RegVal_VER_FAE);
+
+            // An entry added, filled and removed again is not programmed by Program All.
+            Click(page, "tsBtn_Online_Add_Click");
+            RomUpdUC_Item removed = Field<List<RomUpdUC_Item>>(page, "itemList")[1];
+            removed.txtBox_Config.Text = item.txtBox_Config.Text;
+            removed.txtBox_FilePath.Text = TempFile("kit2.bin", Ej899Image(0x61));
+            Click(page, "tsBtn_Online_Remove_Click");
+            item.txtBox_FilePath.Text = strIn;
+            Assert.True(RunIsp(() => Click(page, "tsBtn_Online_ProgramAll_Click")));
+            item.txtBox_FilePath.Text = strOut;
+            Assert.True(RunIsp(() => Click(item, "btn_Isp_Dump_Click")));
+            Assert.Equal(image, File.ReadAllBytes(strOut).Take(image.Length));
         }
 
         [Fact]

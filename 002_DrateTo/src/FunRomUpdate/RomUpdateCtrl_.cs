@@ -35,8 +35,8 @@ namespace DrateTo.FunRomUpdate
         /// </summary>
         private List<RomUpdUC_Item> itemList = new List<RomUpdUC_Item>();
         /// <summary>
-        /// Entries the next run works on: the one whose action fired, or every entry for Program
-        /// All.
+        /// Entries the next run works on: the one whose action fired, or every shown entry for
+        /// Program All.
         /// </summary>
         private List<RomUpdUC_Item> itemSel = new List<RomUpdUC_Item>();
         private Offline_UC OfflineUCObj = new Offline_UC();
@@ -333,8 +333,8 @@ namespace DrateTo.FunRomUpdate
             try
             {
                 itemSel.Clear();
-                // Queues all Item_Max entries, including those hidden by Remove.
-                itemSel.AddRange(itemList);
+                // Queues only the first nItemCnt entries, the ones currently shown.
+                itemSel.AddRange(itemList.GetRange(0, nItemCnt));
 
                 Online_ProcessAction(IspOp.Program);
             }
