@@ -50,7 +50,7 @@ namespace DrateTo.FunUtility
             this.label7.Name = "label7";
             this.label7.Size = new System.Drawing.Size(25, 13);
             this.label7.TabIndex = 137;
-            this.label7.Text = "VID";
+            this.label7.Text = "PID";
             // 
             // hexEditor_PID
             // 
@@ -71,7 +71,7 @@ namespace DrateTo.FunUtility
             this.label6.Name = "label6";
             this.label6.Size = new System.Drawing.Size(25, 13);
             this.label6.TabIndex = 136;
-            this.label6.Text = "PID";
+            this.label6.Text = "VID";
             // 
             // hexEditor_VID
             // 
