@@ -91,7 +91,7 @@ namespace DrateTo.FunUtility
             }
             if (chkBox_HID.Checked)
             {
-                arguments += " ";
+                arguments += arguments.Length == 0 ? (IsFindAll ? "FindAll " : "Find ") : " ";
                 if (chkBox_VID_MatchOnly.Checked)
                     arguments += string.Format("\"@HID\\VID_{0:X4}*\"",
                         hexEditor_VID.Text);
@@ -195,12 +195,13 @@ namespace DrateTo.FunUtility
                         v.StartsWith(f, StringComparison.OrdinalIgnoreCase))).ToList();
 
                 devTypes.Clear();
-                devTypes.Add("ALRATRO");
+                if (chkBox_Remove_Audio.Checked && !string.IsNullOrEmpty(txtBox_AudioName.Text))
+                    devTypes.Add(txtBox_AudioName.Text);
                 psInfo.Arguments = string.Format("FindAll \"@SWD\\MMDEVAPI\\*\"");
                 p = Process.Start(psInfo);
                 output = ProcessAsynchronousRead(p);
                 datas = output.Split('\n').ToList();
-                // Matches the fixed tag anywhere in the line, since these ids start with SWD
+                // Matches the configured audio name anywhere in the line, since these ids start with SWD
                 // rather than a device type.
                 list = datas.Where(v =>
                     devTypes.Any(f =>
