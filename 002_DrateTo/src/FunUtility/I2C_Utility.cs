@@ -21,6 +21,8 @@ namespace DrateTo.FunUtility
 
         private bool bLoadOk = false;
         private DevCyneRo dev = new DevCyneRo();
+        // Serializes device transfers and use of the shared buffers between the UI and worker threads.
+        private readonly object devLock = new object();
 
         private byte bSlaveAddr = 0;
         private ushort usClock = 100; // unit: K
@@ -264,6 +266,7 @@ namespace DrateTo.FunUtility
 
         private void btn_Scan_Click(object sender, EventArgs e)
         {
+            lock (devLock)
             try
             {
                 bool bFound = false;
@@ -362,6 +365,7 @@ namespace DrateTo.FunUtility
 
         private void btn_WriteReadExec_Click(object sender, EventArgs e)
         {
+            lock (devLock)
             try
             {
                 //Execute
@@ -421,6 +425,7 @@ namespace DrateTo.FunUtility
 
         private void chkBox_Loop_CheckedChanged(object sender, EventArgs e)
         {
+            lock (devLock)
             try
             {
                 if (this.chkBox_Loop.Checked)
@@ -440,6 +445,7 @@ namespace DrateTo.FunUtility
 
         private void btn_CmdExec_Click(object sender, EventArgs e)
         {
+            lock (devLock)
             try
             {
                 // CmdList uses the usClock field, which this call refreshes. Loop ticks do not
@@ -555,7 +561,7 @@ namespace DrateTo.FunUtility
                 string strData = "";
                 // Taken before the commands run, so the label shows when the run started.
                 string strTime = DateTime.Now.ToString("HH:mm:ss.fff");
-                strData += CmdList(strCmd, rstList);
+                lock (devLock) strData += CmdList(strCmd, rstList);
 
                 instance.SafeInvoke(() =>
                 {
@@ -818,6 +824,7 @@ namespace DrateTo.FunUtility
         /// </summary>
         private void EEPROM_Action(EEPROM_ACTION act, string strFile)
         {
+            lock (devLock)
             try
             {
                 try
