@@ -573,7 +573,7 @@ namespace DrateTo.FunUtility
             {
                 if (EJ899.Interrupt[i] == usAddr)
                 {
-                    if ((bitMask & (1 << 5)) == bitMask)
+                    if ((EJ899.RegVal_INT[i] & bitMask) == bitMask)
                         return true;
                     else
                         return false;
