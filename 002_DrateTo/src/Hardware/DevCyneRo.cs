@@ -1758,7 +1758,8 @@ namespace DrateTo.Hardware
             CaConverter.U32Data_GetBytes(uiData, bHidBuffer, nPos, false);
             nPos += uiLen;
 
-            // nRspLen is not set here, so the reply length is whatever the previous command left.
+            // The reply holds only the header and the error code.
+            nRspLen = Offset_Rsp_Data;
             if (!ExecuteCmd())
                 return false;
 
@@ -1828,6 +1829,8 @@ namespace DrateTo.Hardware
             //SPI Write Data
             Array.Copy(bBuf, 0, bHidBuffer, nPos, uiLen);
             nPos += uiLen;
+
+            nRspLen = Offset_Rsp_Data;
 
             if (!ExecuteCmd())
                 return false;
