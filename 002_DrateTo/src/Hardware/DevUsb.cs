@@ -167,17 +167,19 @@ namespace DrateTo.Hardware
         {
             // Enumeration runs again here, so the choice reflects devices present now, not at an
             // earlier GetDeviceList call.
-            if (GetDeviceList().Length == 0) return false;
+            String lastPath = GetDeviceList();
+            if (lastPath != null && lastPath.Length == 0) return false;
             if (strPath.Length == 0)
             {
-                strPath = DevUsb.devList[0];
+                strPath = DevUsb.devList.Find(d => d != null);
+                if (strPath == null) return false;
             }
             else
             {
                 bool bFound = false;
                 foreach (var dl in DevUsb.devList)
                 {
-                    if (dl.IndexOf(strPath, StringComparison.OrdinalIgnoreCase) >= 0)
+                    if (dl != null && dl.IndexOf(strPath, StringComparison.OrdinalIgnoreCase) >= 0)
                     {
                         strPath = dl;
                         bFound = true;
