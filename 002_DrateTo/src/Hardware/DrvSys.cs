@@ -231,6 +231,7 @@ namespace DrateTo.Hardware
             {
                 log.Debug("Open the device ok");
             }
+            DrateTo.Util.Win32.CloseHandle(hDevice);
             return true;
         }
 
@@ -268,6 +269,8 @@ namespace DrateTo.Hardware
                 else
                 {
                     log.Debug("Open the device ok");
+                    DrateTo.Util.Win32.CloseHandle(hDevice);
+                    hDevice = IntPtr.Zero;
                     // Removal happens only after the device could be opened, which shows that the
                     // driver is loaded.
                     bSuccess = ServiceDriver.ManageDriver(driverName, "", ManageDriverEnum.Remove);
