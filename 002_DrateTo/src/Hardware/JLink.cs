@@ -8,7 +8,7 @@ namespace DrateTo.Hardware
 {
     /// <summary>
     /// Talks to a J-Link probe through its native DLL, choosing JLink_x64.dll or JLinkARM.dll from
-    /// the OS bitness recorded by Open.
+    /// the process bitness recorded by Open.
     /// </summary>
     public class JLink
     {
@@ -61,49 +61,49 @@ namespace DrateTo.Hardware
         /// These imports use the same function names as above but are bound to the 32-bit DLL, so
         /// each managed name maps to the matching entry in whichever DLL is loaded.
         /// </summary>
-        [DllImport("JLinkARM.dll", CharSet = CharSet.Ansi, SetLastError = true)]
+        [DllImport("JLinkARM.dll", EntryPoint = "JLINKARM_Open", CharSet = CharSet.Ansi, SetLastError = true)]
         public static extern void x86_JLINKARM_Open();
-        [DllImport("JLinkARM.dll", CharSet = CharSet.Ansi, SetLastError = true)]
+        [DllImport("JLinkARM.dll", EntryPoint = "JLINKARM_Close", CharSet = CharSet.Ansi, SetLastError = true)]
         public static extern void x86_JLINKARM_Close();
-        [DllImport("JLinkARM.dll", CharSet = CharSet.Ansi, SetLastError = true)]
+        [DllImport("JLinkARM.dll", EntryPoint = "JLINKARM_GetDLLVersion", CharSet = CharSet.Ansi, SetLastError = true)]
         public static extern UInt32 x86_JLINKARM_GetDLLVersion();
-        [DllImport("JLinkARM.dll", CharSet = CharSet.Ansi, SetLastError = true)]
+        [DllImport("JLinkARM.dll", EntryPoint = "JLINKARM_GetSN", CharSet = CharSet.Ansi, SetLastError = true)]
         public static extern UInt32 x86_JLINKARM_GetSN();
-        [DllImport("JLinkARM.dll", CharSet = CharSet.Ansi, SetLastError = true)]
+        [DllImport("JLinkARM.dll", EntryPoint = "JLINKARM_TIF_Select", CharSet = CharSet.Ansi, SetLastError = true)]
         public static extern UInt32 x86_JLINKARM_TIF_Select(int sel);
-        [DllImport("JLinkARM.dll", CharSet = CharSet.Ansi, SetLastError = true)]
+        [DllImport("JLinkARM.dll", EntryPoint = "JLINKARM_SetSpeed", CharSet = CharSet.Ansi, SetLastError = true)]
         public static extern void x86_JLINKARM_SetSpeed(int speed);
-        [DllImport("JLinkARM.dll", CharSet = CharSet.Ansi, SetLastError = true)]
+        [DllImport("JLinkARM.dll", EntryPoint = "JLINKARM_ExecCommand", CharSet = CharSet.Ansi, SetLastError = true)]
         public static extern void x86_JLINKARM_ExecCommand(string strDevice, [MarshalAs(UnmanagedType.LPArray), Out] Byte[] oBuffer, UInt32 size);
-        [DllImport("JLinkARM.dll", CharSet = CharSet.Ansi, SetLastError = true)]
+        [DllImport("JLinkARM.dll", EntryPoint = "JLINKARM_Connect", CharSet = CharSet.Ansi, SetLastError = true)]
         public static extern Boolean x86_JLINKARM_Connect();
-        [DllImport("JLinkARM.dll", CharSet = CharSet.Ansi, SetLastError = true)]
+        [DllImport("JLinkARM.dll", EntryPoint = "JLINKARM_IsConnected", CharSet = CharSet.Ansi, SetLastError = true)]
         public static extern Boolean x86_JLINKARM_IsConnected();
-        [DllImport("JLinkARM.dll", CharSet = CharSet.Ansi, SetLastError = true)]
+        [DllImport("JLinkARM.dll", EntryPoint = "JLINKARM_Reset", CharSet = CharSet.Ansi, SetLastError = true)]
         public static extern void x86_JLINKARM_Reset();
-        [DllImport("JLinkARM.dll", CharSet = CharSet.Ansi, SetLastError = true)]
+        [DllImport("JLinkARM.dll", EntryPoint = "JLINKARM_Go", CharSet = CharSet.Ansi, SetLastError = true)]
         public static extern void x86_JLINKARM_Go();
-        [DllImport("JLinkARM.dll", CharSet = CharSet.Ansi, SetLastError = true)]
+        [DllImport("JLinkARM.dll", EntryPoint = "JLINKARM_Halt", CharSet = CharSet.Ansi, SetLastError = true)]
         public static extern Boolean x86_JLINKARM_Halt();
-        [DllImport("JLinkARM.dll", CharSet = CharSet.Ansi, SetLastError = true)]
+        [DllImport("JLinkARM.dll", EntryPoint = "JLINKARM_Step", CharSet = CharSet.Ansi, SetLastError = true)]
         public static extern Boolean x86_JLINKARM_Step();
-        [DllImport("JLinkARM.dll", CharSet = CharSet.Ansi, SetLastError = true)]
+        [DllImport("JLinkARM.dll", EntryPoint = "JLINKARM_GetId", CharSet = CharSet.Ansi, SetLastError = true)]
         public static extern UInt32 x86_JLINKARM_GetId();
-        [DllImport("JLinkARM.dll", CharSet = CharSet.Ansi, SetLastError = true)]
+        [DllImport("JLinkARM.dll", EntryPoint = "JLINKARM_ReadMem", CharSet = CharSet.Ansi, SetLastError = true)]
         public static extern void x86_JLINKARM_ReadMem(UInt32 addr, UInt32 size, [MarshalAs(UnmanagedType.LPArray), Out] Byte[] buf);
-        [DllImport("JLinkARM.dll", CharSet = CharSet.Ansi, SetLastError = true)]
+        [DllImport("JLinkARM.dll", EntryPoint = "JLINKARM_ReadMemU8", CharSet = CharSet.Ansi, SetLastError = true)]
         public static extern void x86_JLINKARM_ReadMemU8(UInt32 addr, UInt32 leng, ref Byte buf, ref Byte status);
-        [DllImport("JLinkARM.dll", CharSet = CharSet.Ansi, SetLastError = true)]
+        [DllImport("JLinkARM.dll", EntryPoint = "JLINKARM_ReadMemU16", CharSet = CharSet.Ansi, SetLastError = true)]
         public static extern void x86_JLINKARM_ReadMemU16(UInt32 addr, UInt32 leng, ref UInt16 buf, ref Byte status);
-        [DllImport("JLinkARM.dll", CharSet = CharSet.Ansi, SetLastError = true)]
+        [DllImport("JLinkARM.dll", EntryPoint = "JLINKARM_ReadMemU32", CharSet = CharSet.Ansi, SetLastError = true)]
         public static extern void x86_JLINKARM_ReadMemU32(UInt32 addr, UInt32 leng, ref UInt32 buf, ref Byte status);
-        [DllImport("JLinkARM.dll", CharSet = CharSet.Ansi, SetLastError = true)]
+        [DllImport("JLinkARM.dll", EntryPoint = "JLINKARM_WriteMem", CharSet = CharSet.Ansi, SetLastError = true)]
         public static extern void x86_JLINKARM_WriteMem(UInt32 addr, UInt32 size, Byte[] buf);
-        [DllImport("JLinkARM.dll", CharSet = CharSet.Ansi, SetLastError = true)]
+        [DllImport("JLinkARM.dll", EntryPoint = "JLINKARM_WriteU8", CharSet = CharSet.Ansi, SetLastError = true)]
         public static extern void x86_JLINKARM_WriteU8(UInt32 addr, Byte dat);
-        [DllImport("JLinkARM.dll", CharSet = CharSet.Ansi, SetLastError = true)]
+        [DllImport("JLinkARM.dll", EntryPoint = "JLINKARM_WriteU16", CharSet = CharSet.Ansi, SetLastError = true)]
         public static extern void x86_JLINKARM_WriteU16(UInt32 addr, UInt16 dat);
-        [DllImport("JLinkARM.dll", CharSet = CharSet.Ansi, SetLastError = true)]
+        [DllImport("JLinkARM.dll", EntryPoint = "JLINKARM_WriteU32", CharSet = CharSet.Ansi, SetLastError = true)]
         public static extern void x86_JLINKARM_WriteU32(UInt32 addr, UInt32 dat);
 
         /// <summary>
@@ -132,9 +132,9 @@ namespace DrateTo.Hardware
             bool isConnect = false;
 
             Byte[] buf = new byte[100];
-            // The choice follows the OS bitness, not the process bitness; a 32-bit process on
-            // 64-bit Windows would try to load the x64 DLL and fail to load it.
-            IsX64 = DrateTo.Util.CaUtil.Is64BitOs;
+            // The choice follows the process bitness, so a 32-bit process on 64-bit Windows
+            // loads the 32-bit DLL.
+            IsX64 = DrateTo.Util.CaUtil.Is64BitProcess;
             if (IsX64)
             {
                 JLINKARM_Open();
