@@ -328,6 +328,7 @@ namespace DrateTo.PrinoRex
       {
         log.Error(ex);
         MsgView.LogMsgTime("Error: ", ex.Message);
+        instance.SafeInvoke(() => { CheckTask(); });
       }
     }
 
