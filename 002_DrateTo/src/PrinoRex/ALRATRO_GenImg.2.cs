@@ -226,9 +226,8 @@ namespace DrateTo.PrinoRex
                 for (int j = 0; j < 14; j++)
                     sfBinOut.WriteByte(0xFF);
 
-                // 8+5+5+14 = 32 bytes are written per entry but only 24 are added, so the later
-                // padding counts 8 bytes fewer per entry.
-                headerSize += 24;
+                // 8+5+5+14 = 32 bytes are written per entry.
+                headerSize += 32;
             }
 
             // Header 16byte alignment
@@ -315,7 +314,7 @@ namespace DrateTo.PrinoRex
             string strLine = "";
             string[] splits = null;
 
-            StreamReader streamReader = new StreamReader(strPath);
+            using (StreamReader streamReader = new StreamReader(strPath))
             while ((strLine = streamReader.ReadLine()) != null)
             {
                 if (IsGetPosition)
