@@ -694,7 +694,8 @@ namespace DrateTo.PrinoRex
                 log.Info("Worker_NewFrame");
                 // The frame is cloned so the conversion works on a bitmap of its own instead of
                 // the one the capture device hands to the event.
-                Bitmap2ByteArray((Bitmap)eventArgs.Frame.Clone(), DataBuf_VDO);
+                using (Bitmap frame = (Bitmap)eventArgs.Frame.Clone())
+                    Bitmap2ByteArray(frame, DataBuf_VDO);
                 VdoFrameCmpRst = CaUtil.UnSafeEquals(DataBuf_VDO, DataBuf_VDO_GoldenData);
                 VdoFrameCnt++;
                 // Capture goes on while frames keep matching, until VdoFrameCnt_NeedCompare frames
@@ -1295,7 +1296,12 @@ namespace DrateTo.PrinoRex
             try
             {
                 // Update UI
-                picBoxUvcFrame.Image = (Bitmap)eventArgs.Frame.Clone();
+                Bitmap frame = (Bitmap)eventArgs.Frame.Clone();
+                this.BeginSafeInvoke(() => {
+                    var old = picBoxUvcFrame.Image;
+                    picBoxUvcFrame.Image = frame;
+                    if (old != null) old.Dispose();
+                });
 
                 // Keep Bmp
                 if (!IsKeepBmp)
@@ -1303,8 +1309,8 @@ namespace DrateTo.PrinoRex
                 // Cleared right away so only one frame per Start is written to disk.
                 IsKeepBmp = false;
                 String strBmpName = String.Format("{0}{1}_{2}.bmp", ImageDirectory, strVdoName, DateTime.Now.ToString("yyyyMMdd_HHmmss"));
-                Bitmap bmp = (Bitmap)eventArgs.Frame.Clone();
-                bmp.Save(strBmpName, System.Drawing.Imaging.ImageFormat.Bmp);
+                using (Bitmap bmp = (Bitmap)eventArgs.Frame.Clone())
+                    bmp.Save(strBmpName, System.Drawing.Imaging.ImageFormat.Bmp);
                 MsgView.LogMsgTime("Save {0} OK", strBmpName);
             }
             catch (Exception ex)
