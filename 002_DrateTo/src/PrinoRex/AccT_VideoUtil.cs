@@ -242,6 +242,10 @@ namespace DrateTo.PrinoRex
             {
                 log.Error(err);
             }
+            finally
+            {
+                workThread = null;
+            }
         }
 
         Thread workThread = null;
@@ -574,9 +578,9 @@ namespace DrateTo.PrinoRex
                 if (!Util_GetInputFileName())
                     return;
                 ffplay_ShowImage(strInputFileName);
+                if (chkBox_ffplay_ExtractFrame.Checked)
+                    ffmpeg_ExtractFrame(strInputFileName);
             }
-            if (chkBox_ffplay_ExtractFrame.Checked)
-                ffmpeg_ExtractFrame(strInputFileName);
         }
 
         private void btn_ffplay_yuv444_Click(object sender, EventArgs e)
