@@ -134,6 +134,7 @@ namespace DrateTo.PrinoRex
             {
 
                 CaMonitor.DEVMODE dm = new CaMonitor.DEVMODE();
+                dm.dmSize = (short)Marshal.SizeOf(dm);
                 CaMonitor.DISPLAY_DEVICE d = new CaMonitor.DISPLAY_DEVICE();
                 // EnumDisplayDevices needs cb set to the structure size before the first call.
                 d.cb = Marshal.SizeOf(d);
