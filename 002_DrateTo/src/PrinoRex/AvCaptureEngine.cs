@@ -193,7 +193,7 @@ namespace DrateTo.PrinoRex
                 // there is no new record.
                 do
                 {
-                    adr = 0x20000004;
+                    adr = 0x20000000;
                     dev.R32_Read(adr, ref chk_stamp); adr += 4;                 // TraceInfo_0
                     if (chk_stamp == usTimeStamp) break;
 
@@ -209,7 +209,6 @@ namespace DrateTo.PrinoRex
                     tr.CntList[4] = (byte)((data >> 24) & 0xFF);
                     dev.R32_Read(adr, ref data);                                adr += 4;   // TraceInfo_2
                     tr.CntList[5] = (byte)(data & 0xFF);
-                    tr.CntList[6] = (byte)((data >> 8) & 0xFF);
 
                     adr = 0x20000000;
                     dev.R32_Read(adr, ref check);                               // TraceInfo_0
