@@ -363,6 +363,11 @@ namespace CyneRo.Tests
             Assert.Contains("pic_width_in_mbs_minus1 ue(v) = 3", strSps);
             Assert.Contains("time_scale u(32) = 0000003C (60)", strSps);
             Assert.Contains("second_chroma_qp_index_offset se(v) = -2", Detail(page, 1));
+
+            // A Main-profile PPS ends after its base fields, with no 8x8 transform fields.
+            Assert.Equal(new[] { "PPS" }, Decode(page, "tsBtn_H264_Click", CaConverter.HexToByteArray("0000000168CE3C80")));
+            Assert.Contains("rbsp_trailing_bits", Detail(page, 0));
+            Assert.DoesNotContain("second_chroma_qp_index_offset", Detail(page, 0));
         }
 
         [Fact]

@@ -398,6 +398,7 @@ namespace DrateTo.PrinoRex
             Out_Desc(0, "if( !frame_mbs_only_flag )");
             if(!frame_mbs_only_flag)
             {
+                Out_Item_Flag(1, "mb_adaptive_frame_field_flag");
             }
             Out_Item_Flag(0, "direct_8x8_inference_flag");
             bool frame_cropping_flag = Out_Item_Flag(0, "frame_cropping_flag");
@@ -425,18 +426,36 @@ namespace DrateTo.PrinoRex
             bool aspect_ratio_info_present_flag = Out_Item_Flag(0, "aspect_ratio_info_present_flag");
             if (aspect_ratio_info_present_flag)
             {
+                byte aspect_ratio_idc = Out_Item_U8(1, "aspect_ratio_idc", "u(8)", 8);
+                if (aspect_ratio_idc == 255)
+                {
+                    Out_Item_U16(2, "sar_width");
+                    Out_Item_U16(2, "sar_height");
+                }
             }
             bool overscan_info_present_flag = Out_Item_Flag(0, "overscan_info_present_flag");
             if (overscan_info_present_flag)
             {
+                Out_Item_Flag(1, "overscan_appropriate_flag");
             }
             bool video_signal_type_present_flag = Out_Item_Flag(0, "video_signal_type_present_flag");
             if (video_signal_type_present_flag)
             {
+                Out_Item_U8(1, "video_format", "u(3)", 3);
+                Out_Item_Flag(1, "video_full_range_flag");
+                bool colour_description_present_flag = Out_Item_Flag(1, "colour_description_present_flag");
+                if (colour_description_present_flag)
+                {
+                    Out_Item_U8(2, "colour_primaries", "u(8)", 8);
+                    Out_Item_U8(2, "transfer_characteristics", "u(8)", 8);
+                    Out_Item_U8(2, "matrix_coefficients", "u(8)", 8);
+                }
             }
             bool chroma_loc_info_present_flag = Out_Item_Flag(0, "chroma_loc_info_present_flag");
             if (chroma_loc_info_present_flag)
             {
+                Out_Item_UnsignedInt(1, "chroma_sample_loc_type_top_field");
+                Out_Item_UnsignedInt(1, "chroma_sample_loc_type_bottom_field");
             }
             bool timing_info_present_flag = Out_Item_Flag(0, "timing_info_present_flag");
             Out_Desc(0, "if( timing_info_present_flag ) {");
@@ -494,13 +513,16 @@ namespace DrateTo.PrinoRex
             Out_Item_Flag(0, "constrained_intra_pred_flag");
             Out_Item_Flag(0, "redundant_pic_cnt_present_flag");
             Out_Desc(0, "if( more_rbsp_data( ) ) {");
-            Out_Item_Flag(1, "transform_8x8_mode_flag");
-            bool pic_scaling_matrix_present_flag = Out_Item_Flag(1, "pic_scaling_matrix_present_flag");
-            Out_Desc(1, "if( pic_scaling_matrix_present_flag )");
-            if (pic_scaling_matrix_present_flag)
+            if (nal.strBitData.Substring(posNal).TrimEnd('0').Length > 1)
             {
+                Out_Item_Flag(1, "transform_8x8_mode_flag");
+                bool pic_scaling_matrix_present_flag = Out_Item_Flag(1, "pic_scaling_matrix_present_flag");
+                Out_Desc(1, "if( pic_scaling_matrix_present_flag )");
+                if (pic_scaling_matrix_present_flag)
+                {
+                }
+                Out_Item_SignedInt(1, "second_chroma_qp_index_offset");
             }
-            Out_Item_SignedInt(1, "second_chroma_qp_index_offset");
 
             rbsp_trailing_bits();
         }
@@ -1038,6 +1060,7 @@ namespace DrateTo.PrinoRex
         private void sei_payload(int payloadType, int payloadSize)
         {
             Out_Line();
+            int payloadStart = posNal;
 
             if (nal.nal_unit_type == NAL_UNIT_Type.PREFIX_SEI_NUT)
             {
@@ -1056,10 +1079,11 @@ namespace DrateTo.PrinoRex
             {
                 Out_Error($"TODO: SUFFIX_SEI_NUT sei_payload");
             }
-            // More than one byte of bits still remains after the payload fields. An extension
+            // The payload has more data when the position is not byte aligned or has not reached
+            // the end of its payloadSize bytes. An extension
             // value is read when the next bit is 0, then a one bit and zero bits up to the byte
             // boundary.
-            if (nal.strBitData.Length - posNal > 8)
+            if (posNal % 8 != 0 || posNal - payloadStart < payloadSize * 8)
             {
                 Out_Desc(0, "if( more_data_in_payload( ) )");
                 if (nal.strBitData.Substring(posNal, 1) == "0")
