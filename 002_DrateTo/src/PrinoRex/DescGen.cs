@@ -648,9 +648,9 @@ namespace DrateTo.PrinoRex
                 sw.WriteLine("{0} // wMaxPacketSize ({1} bytes per packet)",
                     ToCode_UInt16(isoEp.MaxPacketSize), isoEp.MaxPacketSize);
             }
-            // This marker precedes every ISO bInterval, UVC ones included. The UAC offset lookup
+            // This marker precedes only UAC ISO bIntervals. The UAC offset lookup
             // takes the first occurrence by index 0.
-            sw.WriteLine(Signature_Get_Position_Uac_bInterval);
+            if (Is_UAC) sw.WriteLine(Signature_Get_Position_Uac_bInterval);
             sw.WriteLine("0x{0:X2},       // bInterval", isoEp.Interval);
             if (Is_UAC10_EP)
             {
@@ -1317,7 +1317,7 @@ namespace DrateTo.PrinoRex
             for (int idx = 0; idx < frame.FrameIntervalType; idx++)
             {
                 u32Tmp = Format_GetInterval(format, frame, idx);
-                sw.WriteLine(Signature_Get_Position_Uvc_dwFrameIntervall);
+                if (idx == 0) sw.WriteLine(Signature_Get_Position_Uvc_dwFrameIntervall);
                 sw.WriteLine("{0} // dwFrameInterval[{1}] ({2:0.0000} ms -> {3:0.000} fps)",
                     ToCode_UInt32(u32Tmp), idx + 1, u32Tmp / 10000f, frame.FrameInterval[idx]);
             }
@@ -1351,7 +1351,7 @@ namespace DrateTo.PrinoRex
                 sw.WriteLine();
                 Config_wTotalLength += 0x09;
 
-                OutDesc_EndPoint_ISO(isoEp, EndPoint_UVC_VS);
+                OutDesc_EndPoint_ISO(isoEp, EndPoint_UVC_VS, false);
             }
         }
         #endregion
@@ -1669,14 +1669,14 @@ namespace DrateTo.PrinoRex
         }
 
         /// <summary>
-        /// The bLength is always 9 and 9 is added, while the emitted field set differs by version:
+        /// The bLength is 9, or 10 for UAC 1.0 with a second output, and that much is added, while the emitted field set differs by version:
         /// 2.0 adds bCategory and bmControls but drops bInCollection and the interface list.
         /// </summary>
         private static void OutDesc_UAC_InterfaceHeader()
         {
             CtrlItf_wTotalLength = 0x00;
             sw.WriteLine("// ---------- Audio Control Interface Header Descriptor ----------");
-            sw.WriteLine("0x09,       // bLength");
+            sw.WriteLine("0x{0:X2},       // bLength", (uac.SpecVer == UAC_Version.Version_10 && uac.Output1En) ? 0x0A : 0x09);
             sw.WriteLine("0x24,       // bDescriptorType (CS_INTERFACE)");
             sw.WriteLine("0x01,       // bDescriptorSubtype (HEADER)");
             if (uac.SpecVer == UAC_Version.Version_10)
@@ -1698,8 +1698,14 @@ namespace DrateTo.PrinoRex
             sw.WriteLine("0x00, 0x00, // wTotalLength");
             if (uac.SpecVer == UAC_Version.Version_10)
             {
-                sw.WriteLine("0x01,       // bInCollection");
+                sw.WriteLine("0x{0:X2},       // bInCollection", uac.Output1En ? 0x02 : 0x01);
                 sw.WriteLine("0x{0:X2},       // baInterfaceNr(1)", nInterfaceNumber);
+                if (uac.Output1En)
+                {
+                    sw.WriteLine("0x{0:X2},       // baInterfaceNr(2)", nInterfaceNumber + 1);
+                    Config_wTotalLength += 0x01;
+                    CtrlItf_wTotalLength += 0x01;
+                }
             }
             else if (uac.SpecVer == UAC_Version.Version_20)
             {
