@@ -58,7 +58,8 @@ namespace DrateTo.PrinoRex
                 TreeNode ndSelect = null;
 
                 treeView.Nodes.Clear();
-                panelDesc.Controls.Clear();
+                while (panelDesc.Controls.Count > 0)
+                    panelDesc.Controls[0].Dispose();
 
                 string[] files = Directory.GetFiles(DescUtil.strDescPath);
                 foreach (string file in files)
@@ -146,10 +147,11 @@ namespace DrateTo.PrinoRex
                 DescUtil.strDescFile = (string)nd.Tag;
                 DescUtil.DescList_Load();
 
-                panelDesc.Controls.Clear();
+                while (panelDesc.Controls.Count > 0)
+                    panelDesc.Controls[0].Dispose();
 
                 tsLab_FileName.Text = treeView.SelectedNode.ToolTipText;
-                DescUC ctrl = new DescUC();
+                DescUC ctrl = null;
                 // The editor for a root node loads by the node text, which is the file name
                 // without its extension.
                 if (treeView.SelectedNode.Parent == null)
@@ -178,6 +180,8 @@ namespace DrateTo.PrinoRex
                         ctrl.LoadDesc(treeView.SelectedNode.ToolTipText);
                     }
                 }
+                if (ctrl == null)
+                    ctrl = new DescUC();
                 ctrl.Dock = DockStyle.Fill;
                 panelDesc.Controls.Add(ctrl);
             }
@@ -225,6 +229,7 @@ namespace DrateTo.PrinoRex
             catch (Exception ex)
             {
                 log.Error(ex);
+                MessageBox.Show(ex.Message);
             }
         }
 
