@@ -46,6 +46,7 @@ namespace DrateTo.PrinoRex
 		{
 			try
 			{
+				bLoadOk = false;
 				// The path is kept so SaveDesc writes back to the same file.
 				strPath = strFileName;
 				descUAC = (DescUAC)DescUtil.CFG_LoadConfig(typeof(DescUAC), strPath);
@@ -93,6 +94,8 @@ namespace DrateTo.PrinoRex
 		}
 		public override void SaveDesc()
 		{
+			if (!bLoadOk)
+				throw new Exception("Descriptor was not fully loaded; file not saved.");
 			try
 			{
                 // The enum is looked up by the combo text, so the text must match the descriptions
@@ -121,9 +124,8 @@ namespace DrateTo.PrinoRex
 					alt.EP_ISO.AdditionalTransaction = Util.CaUI.TableCell_GetByte(row.Cells[COL_IDX_ADDITIONALTRANSACTION]);
 					alt.EP_ISO.Interval = Util.CaUI.TableCell_GetByte(row.Cells[COL_IDX_INTERVAL]);
 					alt.EP_ISO.SS_MaxBurst = Util.CaUI.TableCell_GetByte(row.Cells[COL_IDX_SS_MAXBURST]);
-					// Parsed as hex, but the row builder writes this value in decimal, so "10" is
-					// read back as 16.
-					alt.EP_ISO.SS_Attributes_Mult = byte.Parse(row.Cells[COL_IDX_SS_ATTRIBUTES_MULT].Text, System.Globalization.NumberStyles.HexNumber);
+					// Read as decimal, matching how the row builder writes this value.
+					alt.EP_ISO.SS_Attributes_Mult = Util.CaUI.TableCell_GetByte(row.Cells[COL_IDX_SS_ATTRIBUTES_MULT]);
 					alt.EP_ISO.SS_BytesPerInterval = Util.CaUI.TableCell_GetUInt16(row.Cells[COL_IDX_SS_BYTESPERINTERVAL]);
 					// Written with X2 and read back as hex, so 0x1F shows as "1F" and stays 0x1F.
 					alt.AEP_Attributes = byte.Parse(row.Cells[COL_IDX_EP_ATTRIBUTES].Text, System.Globalization.NumberStyles.HexNumber);
@@ -159,6 +161,7 @@ namespace DrateTo.PrinoRex
 			catch (Exception e)
 			{
 				log.Error(e);
+				throw;
 			}
 		}
 		/// <summary>
