@@ -133,6 +133,11 @@ namespace DrateTo.PrinoRex
         /// back into Selected_Format.
         /// </summary>
         private bool bLoadOk = false;
+        /// <summary>
+        /// Set only when LoadDesc got through every control and row; SaveDesc refuses to write a
+        /// half-loaded editor over the file.
+        /// </summary>
+        private bool bLoadDone = false;
         private int Selected_Idx = 0;
         private int Selected_IdxFormat = 0;
         private UVC_Format Selected_Format = null;
@@ -157,6 +162,7 @@ namespace DrateTo.PrinoRex
         {
             try
             { 
+                bLoadDone = false;
                 if (strFileName != null)
                 { 
                     strPath = strFileName;
@@ -198,6 +204,7 @@ namespace DrateTo.PrinoRex
                 
                 // Set before selecting row 0 so table_SelectionChanged runs and fills the format
                 // panel from the first format.
+                bLoadDone = true;
                 bLoadOk = true;
                 Set_TableSelection(0);
             }
@@ -209,12 +216,15 @@ namespace DrateTo.PrinoRex
 
         /// <summary>
         /// Writes the panel and both tables back into descUVC and then to strPath. Any exception is
-        /// logged and the file is not written, but descUVC may already hold part of the new values.
+        /// logged and passed on to the caller, and the file is not written, but descUVC may already
+        /// hold part of the new values.
         /// </summary>
         public override void SaveDesc()
         {
             try
             {
+                if (!bLoadDone)
+                    throw new Exception("Descriptor was not fully loaded; file not saved.");
                 UVC_Format format = null;
 
                 descUVC.SpecVer = (UVC_Version)EnumUtil.GetEnumObj(typeof(UVC_Version), cboBox_SpecVer.Text, false);
@@ -287,6 +297,7 @@ namespace DrateTo.PrinoRex
             catch (Exception e)
             {
                 log.Error(e);
+                throw;
             }
         }
 
