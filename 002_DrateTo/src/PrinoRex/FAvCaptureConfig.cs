@@ -111,9 +111,9 @@ namespace DrateTo.PrinoRex
         private void InitiateUI()
         {
             // One try covers every control. NumericUpDown.Value throws when a stored value is
-            // outside the control's Minimum..Maximum, for example a frameWidth of 0 against a
-            // minimum of 1. The first such value stops the load, and every later control keeps its
-            // designer default.
+            // outside the control's Minimum..Maximum, so numeric values are clamped into that
+            // range, for example a frameWidth of 0 shows as the minimum of 1. Any other failure
+            // stops the load, and every later control keeps its designer default.
             try
             {
                 cboBox_OSD_Mode.Items.Clear ();
@@ -126,11 +126,11 @@ namespace DrateTo.PrinoRex
                 //common
                 chkBox_Demo.Checked = AvCapUtil.Cfg.DemoMode;
                 // Delay accepts 0..5000. The frame width and height fields accept 1..8192.
-                numUD_Delay.Value = AvCapUtil.Cfg.Delay;
-                numUD_MainW.Value = AvCapUtil.Cfg.frameWidth;
-                numUD_MainH.Value = AvCapUtil.Cfg.frameHeight;
-                numUD_MainW_TX.Value = AvCapUtil.Cfg.frameWidthTX;
-                numUD_MainH_TX.Value = AvCapUtil.Cfg.frameHeightTX;
+                SetNumValue(numUD_Delay, AvCapUtil.Cfg.Delay);
+                SetNumValue(numUD_MainW, AvCapUtil.Cfg.frameWidth);
+                SetNumValue(numUD_MainH, AvCapUtil.Cfg.frameHeight);
+                SetNumValue(numUD_MainW_TX, AvCapUtil.Cfg.frameWidthTX);
+                SetNumValue(numUD_MainH_TX, AvCapUtil.Cfg.frameHeightTX);
                 
 
                 //pip
@@ -138,22 +138,22 @@ namespace DrateTo.PrinoRex
                 // X8 gives eight hex digits, which matches the editors' MaxLength of 8. For
                 // example, 0x1000 shows as "00001000".
                 hexEditor_PIP_AddrEnd.Text = osdCfg.PIP_addrEnd.ToString("X8");
-                numUD_PIP_W.Value = osdCfg.PIP_width;
-                numUD_PIP_H.Value = osdCfg.PIP_height;
-                numUD_PIP_X.Value = osdCfg.PIP_posX;
-                numUD_PIP_Y.Value = osdCfg.PIP_posY;
+                SetNumValue(numUD_PIP_W, osdCfg.PIP_width);
+                SetNumValue(numUD_PIP_H, osdCfg.PIP_height);
+                SetNumValue(numUD_PIP_X, osdCfg.PIP_posX);
+                SetNumValue(numUD_PIP_Y, osdCfg.PIP_posY);
                 // The alpha fields range over 0..9, and 9 means disabled.
-                numUD_PIP_Alpha.Value = osdCfg.PIP_alpha;
+                SetNumValue(numUD_PIP_Alpha, osdCfg.PIP_alpha);
                 
                 //osd
                 hexEditor_OSD_AddrStart.Text = osdCfg.OSD_addrStart.ToString("X8");
                 hexEditor_OSD_AddrEnd.Text = osdCfg.OSD_addrEnd.ToString("X8");
                 // OSD size is limited to 5..30.
-                numUD_OSD_Size.Value = osdCfg.OSD_size;
-                numUD_OSD_X.Value = osdCfg.OSD_posX;
-                numUD_OSD_Y.Value = osdCfg.OSD_posY;
-                numUD_OSD_Alpha.Value = osdCfg.OSD_alpha;
-                numUD_OSD_Alpha_BG.Value = osdCfg.OSD_alphaBackground;
+                SetNumValue(numUD_OSD_Size, osdCfg.OSD_size);
+                SetNumValue(numUD_OSD_X, osdCfg.OSD_posX);
+                SetNumValue(numUD_OSD_Y, osdCfg.OSD_posY);
+                SetNumValue(numUD_OSD_Alpha, osdCfg.OSD_alpha);
+                SetNumValue(numUD_OSD_Alpha_BG, osdCfg.OSD_alphaBackground);
                 // The combo is a disabled DropDownList, so the mode is only displayed. Saving
                 // writes back whatever text it shows.
                 cboBox_OSD_Mode.Text = osdCfg.OSD_mode.ToString();
@@ -161,20 +161,20 @@ namespace DrateTo.PrinoRex
                 // "White" or the "#RRGGBB" form.
                 clrPicker_OSD_ImageBackground.Value = ColorTranslator.FromHtml(osdCfg.OSD_strImageBackground);
                 chkBox_OSD_EnChromaKey.Checked = osdCfg.OSD_IsEnChromaKey;
-                numUD_OSD_ChromaKeyMinY.Value = osdCfg.OSD_ChromaKeyMinY;
-                numUD_OSD_ChromaKeyMinU.Value = osdCfg.OSD_ChromaKeyMinU;
-                numUD_OSD_ChromaKeyMinV.Value = osdCfg.OSD_ChromaKeyMinV;
-                numUD_OSD_ChromaKeyMaxY.Value = osdCfg.OSD_ChromaKeyMaxY;
-                numUD_OSD_ChromaKeyMaxU.Value = osdCfg.OSD_ChromaKeyMaxU;
-                numUD_OSD_ChromaKeyMaxV.Value = osdCfg.OSD_ChromaKeyMaxV;
+                SetNumValue(numUD_OSD_ChromaKeyMinY, osdCfg.OSD_ChromaKeyMinY);
+                SetNumValue(numUD_OSD_ChromaKeyMinU, osdCfg.OSD_ChromaKeyMinU);
+                SetNumValue(numUD_OSD_ChromaKeyMinV, osdCfg.OSD_ChromaKeyMinV);
+                SetNumValue(numUD_OSD_ChromaKeyMaxY, osdCfg.OSD_ChromaKeyMaxY);
+                SetNumValue(numUD_OSD_ChromaKeyMaxU, osdCfg.OSD_ChromaKeyMaxU);
+                SetNumValue(numUD_OSD_ChromaKeyMaxV, osdCfg.OSD_ChromaKeyMaxV);
                 chkBox_OSD_EnForground.Checked = osdCfg.OSD_IsEnForground;
-                numUD_OSD_Forground_Y.Value = osdCfg.OSD_ForgroundY;
-                numUD_OSD_Forground_U.Value = osdCfg.OSD_ForgroundU;
-                numUD_OSD_Forground_V.Value = osdCfg.OSD_ForgroundV;
+                SetNumValue(numUD_OSD_Forground_Y, osdCfg.OSD_ForgroundY);
+                SetNumValue(numUD_OSD_Forground_U, osdCfg.OSD_ForgroundU);
+                SetNumValue(numUD_OSD_Forground_V, osdCfg.OSD_ForgroundV);
                 chkBox_OSD_EnBackground.Checked = osdCfg.OSD_IsEnBackground;
-                numUD_OSD_Background_Y.Value = osdCfg.OSD_BackgroundY;
-                numUD_OSD_Background_U.Value = osdCfg.OSD_BackgroundU;
-                numUD_OSD_Background_V.Value = osdCfg.OSD_BackgroundV;
+                SetNumValue(numUD_OSD_Background_Y, osdCfg.OSD_BackgroundY);
+                SetNumValue(numUD_OSD_Background_U, osdCfg.OSD_BackgroundU);
+                SetNumValue(numUD_OSD_Background_V, osdCfg.OSD_BackgroundV);
                 // This holds FontConverter text, which the font button parses again before opening
                 // the dialog.
                 txtBox_OSD_Font.Text = osdCfg.OSD_strFont;
@@ -183,6 +183,11 @@ namespace DrateTo.PrinoRex
             {
                 log.Error(ex);
             }
+        }
+
+        private static void SetNumValue(NumericUpDown ctl, decimal value)
+        {
+            ctl.Value = Math.Max(ctl.Minimum, Math.Min(ctl.Maximum, value));
         }
 
         private void SaveConfig()
