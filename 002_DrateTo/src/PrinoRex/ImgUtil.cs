@@ -200,6 +200,8 @@ namespace DrateTo.PrinoRex
                     // Every frame is drawn on a fresh bitmap so no content from the previous
                     // number remains. The Graphics from the sizing step is only used for
                     // measuring.
+                    gPic.Dispose();
+                    bmp.Dispose();
                     bmp = new Bitmap(OsdWidth, OsdWidth, pfm);
                     gPic = Graphics.FromImage(bmp);
 
@@ -274,6 +276,8 @@ namespace DrateTo.PrinoRex
                         ArcCNT = 0;
                     }
                 }
+                gPic.Dispose();
+                bmp.Dispose();
             }
             catch (Exception ex)
             {
@@ -333,7 +337,8 @@ namespace DrateTo.PrinoRex
 
                 //DrawOsd區域
                 gPic.FillRectangle(osdCursor, 0, 0, bmp.Width, bmp.Height);
-                gPic.FillRectangle(new SolidBrush(Color.FromArgb(colorCnt, colorCnt, 000)), 0, 0, 100, 100);
+                using (SolidBrush debugBrush = new SolidBrush(Color.FromArgb(colorCnt, colorCnt, 000)))
+                    gPic.FillRectangle(debugBrush, 0, 0, 100, 100);
                 // White frame of basePixel width around a chroma-key centre. The bitmap must be
                 // larger than 2 * basePixel in each dimension for the inner rectangle to have a
                 // positive size.
@@ -368,6 +373,16 @@ namespace DrateTo.PrinoRex
                 // The whole caption replaces osdImgBuf at once, only after drawing succeeds. On
                 // failure the previous buffer stays.
                 osdImgBuf = CaImg.BitmapToYUV(bmp, fmt, Is10B);
+
+                gPic.Dispose();
+                bmp.Dispose();
+                fontA.Dispose();
+                fontB.Dispose();
+                fontC.Dispose();
+                fontString.Dispose();
+                osdChroma.Dispose();
+                osdCursor.Dispose();
+                osdFont.Dispose();
             }
             catch (Exception err)
             {
