@@ -394,6 +394,7 @@ namespace DrateTo.PrinoRex
             // 
             // tsBtn_XferAuto
             // 
+            this.tsBtn_XferAuto.CheckOnClick = true;
             this.tsBtn_XferAuto.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.tsBtn_XferAuto.Image = ((System.Drawing.Image)(resources.GetObject("tsBtn_XferAuto.Image")));
             this.tsBtn_XferAuto.ImageTransparentColor = System.Drawing.Color.Magenta;
