@@ -345,7 +345,10 @@ namespace DrateTo.PrinoRex
                     // thread clears it at start and never sets it itself.
                     if (IsRegisterReady)
                     {
-                        OSD_UpdateImage();
+                        lock (objLock)
+                        {
+                            OSD_UpdateImage();
+                        }
                     }
 
                     Thread.Sleep(20);
