@@ -307,8 +307,9 @@ namespace CyneRo.Tests
             File.WriteAllText(Path.Combine(strDir, "t.txt"), "1023 0 512\n1 2 3\n");
             AnswerDialogs(Path.Combine(strDir, "t.txt"), null);
             Norbetix3Util.Hw10b_Convert();
-            // 60 bits: 1111111111 0000000000 1000000000 0000000001 0000000010 0000000011; 7 whole bytes.
-            Assert.Equal(new byte[] { 0xFF, 0xC0, 0x08, 0x00, 0x01, 0x00, 0x80 }, File.ReadAllBytes(Path.Combine(strDir, "t.bin")));
+            // 60 bits: 1111111111 0000000000 1000000000 0000000001 0000000010 0000000011; the last 4
+            // bits go out in an eighth byte, padded with zeros.
+            Assert.Equal(new byte[] { 0xFF, 0xC0, 0x08, 0x00, 0x01, 0x00, 0x80, 0x30 }, File.ReadAllBytes(Path.Combine(strDir, "t.bin")));
             Directory.Delete(strDir, true);
         }
 

@@ -54,6 +54,10 @@ namespace DrateTo.PrinoRex
                         bitWrited -= 8;
                     }
                 }
+                if (bitWrited > 0)
+                {
+                    srDst.WriteByte((byte)(reg << (8 - bitWrited)));
+                }
                 srSrc.Close(); srDst.Close();
                 CaUtil.ShowMsgBox_Ok(filePathDst + " ok");
             }
