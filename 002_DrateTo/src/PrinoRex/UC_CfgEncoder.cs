@@ -171,6 +171,7 @@ namespace DrateTo.PrinoRex
             catch (Exception ex)
             {
                 log.Error(ex);
+                throw;
             }
         }
     }
