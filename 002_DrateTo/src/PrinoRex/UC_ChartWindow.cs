@@ -227,10 +227,10 @@ namespace DrateTo.PrinoRex
         {
             for (int i = 0; i < WIN_CNT_MAX; i++)
             {
-                colorFont[i] = i;
-                colorSeries[i] = i;
-                colorMarker[i] = i;
-                colorMarkerB[i] = i;
+                colorFont[i] = i % COLOR_FONT_LIST.Length;
+                colorSeries[i] = i % COLOR_SERIES_LIST.Length;
+                colorMarker[i] = i % COLOR_MARKER_LIST.Length;
+                colorMarkerB[i] = i % COLOR_MARKERB_LIST.Length;
                 IsFixedWin[i] = false;
             }
         }
@@ -515,7 +515,15 @@ namespace DrateTo.PrinoRex
                                     return;
                                 }
 
-                                CalcMinMaxValue(winIdx);
+                                if (IsFixedWin[winIdx])
+                                {
+                                    xMin = 0;
+                                    xMax = FrameMainW - wList[winIdx];
+                                    yMin = hList[winIdx];
+                                    yMax = FrameMainH;
+                                }
+                                else
+                                    CalcMinMaxValue(winIdx);
                             }
                         }
                     }
