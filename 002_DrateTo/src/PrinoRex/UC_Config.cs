@@ -103,11 +103,12 @@ namespace DrateTo.PrinoRex
 
         /// <summary>
         /// Selects str in the list. If the folder scan did not find it, it is first added at index
-        /// 1, because a DropDownList only shows text that matches an item.
+        /// 1 (or 0 if the list is empty), because a DropDownList only shows text that matches an item.
         /// </summary>
         public void FilePath_Add(ComboBox cbo, string str)
         {
             // 檢查是否有同檔名，若存在則直接取出，若無則新增在列表TOP 2，並且選用此檔名
+            str = str ?? "";
             foreach (var item in cbo.Items)
             {
                 if (((string)item) == str) // 紀錄檔已存在，直接取用
@@ -116,8 +117,8 @@ namespace DrateTo.PrinoRex
                     return;
                 }
             }
-            // Needs the blank item that InitiateUI puts at index 0.
-            cbo.Items.Insert(1, str); // 第一筆固定為空白
+            // Goes after the blank item that InitiateUI puts at index 0, when it is present.
+            cbo.Items.Insert(Math.Min(1, cbo.Items.Count), str); // 第一筆固定為空白
             cbo.Text = str;
         }
 
