@@ -27,7 +27,7 @@ namespace DrateTo
             // Registers the driver as a kernel-mode service with demand start, so it loads only
             // when StartDriver asks; ServiceExe is the full path of the driver binary.
             schService = Util.Win32.CreateService(sc_handle, DriverName, DriverName, Util.Win32.SERVICE_ALL_ACCESS, Util.Win32.SERVICE_KERNEL_DRIVER, Util.Win32.SERVICE_DEMAND_START, Util.Win32.SERVICE_ERROR_NORMAL, ServiceExe, null, 0, null, null, null);
-            if (schService == Util.Win32.InvalidHandleValue)
+            if (schService == IntPtr.Zero || schService == Util.Win32.InvalidHandleValue)
             {
                 // win32Error is a static shared by all calls, so concurrent calls on other threads
                 // can overwrite it between the read and the checks below.
@@ -64,7 +64,7 @@ namespace DrateTo
 
             // 打开指定的 Service
             schService = Util.Win32.OpenService(sc_handle, DriverName, Util.Win32.SERVICE_ALL_ACCESS);
-            if (schService == Util.Win32.InvalidHandleValue)
+            if (schService == IntPtr.Zero || schService == Util.Win32.InvalidHandleValue)
             {
                 log.Error(string.Format("OpenService failed. error={0}", Util.Win32.GetLastError()));
                 return false;
@@ -102,7 +102,7 @@ namespace DrateTo
 
             // 打开指定的 Service
             schService = Util.Win32.OpenService(sc_handle, DriverName, Util.Win32.SERVICE_ALL_ACCESS);
-            if (schService == Util.Win32.InvalidHandleValue)
+            if (schService == IntPtr.Zero || schService == Util.Win32.InvalidHandleValue)
             {
                 log.Error(string.Format("OpenService failed. error={0}", Util.Win32.GetLastError()));
                 return false;
@@ -149,7 +149,7 @@ namespace DrateTo
 
             // 打开指定的 Service
             schService = Util.Win32.OpenService(sc_handle, DriverName, Util.Win32.SERVICE_ALL_ACCESS);
-            if (schService == Util.Win32.InvalidHandleValue)
+            if (schService == IntPtr.Zero || schService == Util.Win32.InvalidHandleValue)
             {
                 log.Error(string.Format("OpenService failed. error={0}", Util.Win32.GetLastError()));
                 return false;
@@ -212,7 +212,7 @@ namespace DrateTo
 
             // 打开服务控制管理器 (SCM) 数据库
             sc_handle = Util.Win32.OpenSCManager(null, null, Util.Win32.SC_MANAGER_CREATE_SERVICE);
-            if (sc_handle == Util.Win32.InvalidHandleValue)
+            if (sc_handle == IntPtr.Zero || sc_handle == Util.Win32.InvalidHandleValue)
             {
                 log.Error(string.Format("OpenSCManager failed. error={0}", Util.Win32.GetLastError()));
                 return false;
@@ -228,11 +228,10 @@ namespace DrateTo
                         // ※起動
                         result = StartDriver(sc_handle, DriverName);
                         // If the start fails, the just-registered service is deleted so that no
-                        // stopped entry is left behind; the result then reflects the removal, not
-                        // the start, so a failed start with a successful removal still returns
-                        // true.
+                        // stopped entry is left behind; the result still reflects the failed
+                        // start, whatever the removal outcome.
                         if (!result)
-                            result = RemoveDriver(sc_handle, DriverName);
+                            RemoveDriver(sc_handle, DriverName);
                     }
                     break;
                 case ManageDriverEnum.Remove:
