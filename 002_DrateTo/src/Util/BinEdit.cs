@@ -147,7 +147,7 @@ namespace DrateTo.Util
 				else
 				{
 					// In int mode this folds forms such as "-0" or "00" into "0".
-					if (Convert.ToInt32(Text) ==0)
+					if (!IsNum(Text) || Convert.ToInt32(Text) ==0)
 						Text = "0";
 				}
 			}
@@ -178,6 +178,11 @@ namespace DrateTo.Util
 		{
 			try
 			{
+				foreach (char c in newStr)
+				{
+					if (ValidString.IndexOf(c) == -1)
+						return false;
+				}
 				string newString = Text.Substring(0, this.SelectionStart) + newStr + 
 					Text.Substring(this.SelectionStart+ this.SelectionLength);
 				if (!bIntType)
