@@ -28,12 +28,14 @@ namespace DrateTo.Util
         {
             // Only files that System.Drawing.Bitmap can open are accepted here. An unreadable path
             // throws before any conversion starts.
-            Bitmap formatImage = new Bitmap(strFileName);
-            Bitmap input = new Bitmap(formatImage.Width, formatImage.Height, PixelFormat.Format32bppRgb);
-            using (var gr = Graphics.FromImage(input))
-                gr.DrawImage(formatImage, new Rectangle(0, 0, input.Width, input.Height));
+            using (Bitmap formatImage = new Bitmap(strFileName))
+            using (Bitmap input = new Bitmap(formatImage.Width, formatImage.Height, PixelFormat.Format32bppRgb))
+            {
+                using (var gr = Graphics.FromImage(input))
+                    gr.DrawImage(formatImage, new Rectangle(0, 0, input.Width, input.Height));
 
-            return BitmapToYUV(formatImage, fmt, Is10B);
+                return BitmapToYUV(formatImage, fmt, Is10B);
+            }
         }
         /// <summary>
         /// 비트맵 이미지를 YUV포멧으로 변환
