@@ -684,7 +684,7 @@ public enum Svdm_AMA_UsbSuperSpeedSignalingSupport
     Usb31_Gen1_Gen2_Usb20,
 
     [EnumDescription("011b = [USB 2.0] billboard only")]
-    Billboard_Only = 2,
+    Billboard_Only = 3,
 }
 
 public enum Svdm_ActiveCable_UsbSuperSpeedSignalingSupport
