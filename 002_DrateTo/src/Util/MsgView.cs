@@ -75,9 +75,10 @@ namespace DrateTo.Util
                 if (richTextLogView.Lines.Length > LogMsg_MaxLine)
                 {
                     string[] temp = richTextLogView.Lines;
-                    string[] str = new string[richTextLogView.Lines.Length - LogMsg_DeleteLine];
-                    Array.Copy(temp, LogMsg_DeleteLine, str, 0, temp.Length - LogMsg_DeleteLine);
-                    richTextLogView.Lines = str;
+                    int cut = 0;
+                    for (int i = 0; i < LogMsg_DeleteLine; i++) cut += temp[i].Length + 1;
+                    richTextLogView.Select(0, cut);
+                    richTextLogView.SelectedText = "";
                 }
 
                 strData += "\n";
