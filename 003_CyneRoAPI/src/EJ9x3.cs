@@ -162,6 +162,8 @@ namespace CyneRoAPI
                 }
                 // The firmware begins at 0x200, after the sector 0x100 that holds the header.
                 nEndSector = iFwLen + 0x200;
+                if (nEndSector > MTP_SIZE)
+                    return ErrCode.ERR_INVALID_PARAMETER;
             }
             else
             {
