@@ -290,6 +290,11 @@ namespace DrateTo.FunEmarker
             mDataMTP[0x00ff] = 0xA1;
             // Uses the aligned length so the erase and write loops cover whole 256-byte sectors.
             MTP_GetFwInfo(ref IsFwExist, ref FwInfoLen, true);
+            if (FwInfoLen > mDataMTP.Length)
+            {
+                Invoke_LogErrMsg("Firmware length over MTP size.");
+                return false;
+            }
 
 
             if (!dev.Em_Control((byte)CtrlUSBPD.CTRL_VCONN_EN))
