@@ -34,6 +34,8 @@ namespace DrateTo.FunHwSetting
                 // a .txt extension.
                 string strHwBin = Path.ChangeExtension(strOutFile, ".bin");
                 string strNote = Path.ChangeExtension(strProfile, ".txt");
+                // A .txt profile would be overwritten by its own note, so its note gets a second .txt.
+                if (String.Compare(strNote, strProfile, true) == 0) strNote += ".txt";
 
                 List<RegItem> regFinalList = new List<RegItem>();
                 List<RegItem> regNormalList = new List<RegItem>();
