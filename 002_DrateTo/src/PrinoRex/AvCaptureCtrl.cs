@@ -167,7 +167,7 @@ namespace DrateTo.PrinoRex
                 DescUtil.SetDescPath(Path.GetDirectoryName(strFile));
                 ucCfgEncoder.SaveConfig(Path.GetFileName(strFile));
             }
-            catch (Exception ex) { log.Error(ex); }
+            catch (Exception ex) { log.Error(ex); MessageBox.Show(ex.Message); }
         }
         #endregion
 

@@ -67,6 +67,7 @@ namespace DrateTo.PrinoRex
             catch (Exception e)
             {
                 log.Error(e);
+                throw;
             }
         }
 

@@ -116,6 +116,7 @@ namespace DrateTo.PrinoRex
             catch (Exception ex)
             {
                 log.Error(ex);
+                throw;
             }
         }
 
