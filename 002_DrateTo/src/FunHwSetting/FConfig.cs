@@ -63,8 +63,8 @@ namespace DrateTo.FunHwSetting
             try
             {
                 CfgCyneRo cfg = CfgCyneRo.Load();
-                CaUtil.AdjUI_FilesLoactionList(cfg.HwCfg.FilePaths, HwSetting_FilePathId.Template.ToString(), cboBox_EJ899_Templete);
-                CaUtil.AdjUI_FilesLoactionList(cfg.HwCfg.FilePaths, HwSetting_FilePathId.UserTemplate.ToString(), cboBox_EJ899_UserTemplete);
+                CaUtil.AdjUI_FilesLocationList(cfg.HwCfg.FilePaths, HwSetting_FilePathId.Template.ToString(), cboBox_EJ899_Templete);
+                CaUtil.AdjUI_FilesLocationList(cfg.HwCfg.FilePaths, HwSetting_FilePathId.UserTemplate.ToString(), cboBox_EJ899_UserTemplete);
             }
             catch (Exception ex)
             {

@@ -54,7 +54,7 @@ namespace DrateTo.FunHwSetting
             try
             {
                 HwCfg cfg = CfgCyneRo.Load().HwCfg ?? new HwCfg();
-                CaUtil.AdjUI_FilesLoactionList(cfg.FilePaths, HwSetting_FilePathId.Profile.ToString(), tsCboBox_Profile.ComboBox);
+                CaUtil.AdjUI_FilesLocationList(cfg.FilePaths, HwSetting_FilePathId.Profile.ToString(), tsCboBox_Profile.ComboBox);
                 tsBtn_Template.Checked = cfg.ShowTemplate;
                 tsBtn_LargeFont.Checked = cfg.LargeFontSize;
                 if (cfg.FunPanelHeight > 0) splitContainer_Fun.SplitterDistance = cfg.FunPanelHeight;

@@ -155,7 +155,7 @@ namespace DrateTo.FunIsp
                 if (!ALRATRO_ChipAcc_AdjustRegSet()) return false;
 
                 if (!ALRATRO_SPI_Cmd_Read_JEDEC()) return false;
-                if (!SPI_Falsh_ShowInfo()) return false;
+                if (!SPI_Flash_ShowInfo()) return false;
                 if (!SPI_Flash_CheckSize()) return false;
             }
 

@@ -254,7 +254,7 @@ namespace DrateTo.FunIsp
                 if (!EJ732_SPI_Cmd_Read_JEDEC())
                     return false;
 
-                if (!SPI_Falsh_ShowInfo())
+                if (!SPI_Flash_ShowInfo())
                     return false;
             }
             switch (ispInfo.op)

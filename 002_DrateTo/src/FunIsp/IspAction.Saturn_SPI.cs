@@ -525,7 +525,7 @@ namespace DrateTo.FunIsp
             return true;
         }
 
-        private bool SPI_Falsh_ShowInfo()
+        private bool SPI_Flash_ShowInfo()
         {
             String strFlashName = "";
             if ((ispInfo.flashInfo = CaUtil.FindSpiFlashInfo(SpiFlash.JEDEC, ref strFlashName)) == null)
@@ -591,7 +591,7 @@ namespace DrateTo.FunIsp
             if (!EJ899_SPI_Cmd_Read_JEDEC())
                 return false;
 
-            if (!SPI_Falsh_ShowInfo())
+            if (!SPI_Flash_ShowInfo())
                 return false;
 
             if (ispInfo.IsFull)

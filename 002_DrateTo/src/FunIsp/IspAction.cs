@@ -721,7 +721,7 @@ namespace DrateTo.FunIsp
             {
                 int nLen = 0;
                 int nIdx = 0;
-                bool bSkipMeatInfo = false;
+                bool bSkipCrc = false;
                 bool bSkipTrimCode = false;
                 string strSkipInfo = "";
                 Stream DataFileRead = File.Open(ispInfo.strFileName, FileMode.Open, FileAccess.Read, FileShare.Read);
@@ -795,7 +795,7 @@ namespace DrateTo.FunIsp
                         if (blPD1) Compare_Prepare(bDataFile, IMAGE_OFF_PD1, IMAGE_OFF_PD1_BK, IMAGE_SIZE_PD);
                         if (blPD2) Compare_Prepare(bDataFile, IMAGE_OFF_PD2, IMAGE_OFF_PD2_BK, IMAGE_SIZE_PD);
                     }
-                    bSkipMeatInfo = false;
+                    bSkipCrc = false;
                     bSkipTrimCode = false;
 
                     // EJ732 compares only the blocks in blkList_R, using absolute indexes into
@@ -810,7 +810,7 @@ namespace DrateTo.FunIsp
                             // the end.
                             if (nIdx >= 0x0B && nIdx <= 0x0F)
                             {
-                                bSkipMeatInfo = true;
+                                bSkipCrc = true;
                             }
                             else if (
                                 (nIdx >= 0x1000 && nIdx <= 0x1007) || (nIdx >= 0x1010 && nIdx <= 0x1017)
@@ -825,7 +825,7 @@ namespace DrateTo.FunIsp
                             }
                         }
                     }
-                    if (bSkipMeatInfo)
+                    if (bSkipCrc)
                     {
                         CaUtil.StdOut_Content(1, "Skip CRC: {0:X6}-{1:X6}", 0x0B, 0x0F);
                     }

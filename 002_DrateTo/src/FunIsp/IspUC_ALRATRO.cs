@@ -27,7 +27,7 @@ namespace DrateTo.FunIsp
             instance = this;
             Initial_UI();
             LoadConfig();
-            GenImage_Updata();
+            GenImage_Update();
             bLoadOk = true;
         }
 
@@ -79,13 +79,13 @@ namespace DrateTo.FunIsp
                 this.txtBox_AccConfig.Text = cfg.AccCfg;
 
                 // 將File資料顯示到UI
-                CaUtil.AdjUI_FilesLoactionList(cfg.FilePaths, ALRATRO_Isp_FilePathId.IspImage.ToString(), this.cboBox_Path_Isp);
-                CaUtil.AdjUI_FilesLoactionList(cfg.FilePaths, ALRATRO_Isp_FilePathId.UserCode.ToString(), this.cboBox_Path_UserCode);
-                CaUtil.AdjUI_FilesLoactionList(cfg.FilePaths, ALRATRO_Isp_FilePathId.HwSetting.ToString(), this.cboBox_Path_HwSetting);
-                CaUtil.AdjUI_FilesLoactionList(cfg.FilePaths, ALRATRO_Isp_FilePathId.FwImage.ToString(), this.cboBox_Path_FwImage);
-                CaUtil.AdjUI_FilesLoactionList(cfg.FilePaths, ALRATRO_Isp_FilePathId.DataImage.ToString(), this.cboBox_Path_DataImage);
-                CaUtil.AdjUI_FilesLoactionList(cfg.FilePaths, ALRATRO_Isp_FilePathId.Program.ToString(), this.cboBox_Path_ProgramImage);
-                CaUtil.AdjUI_FilesLoactionList(cfg.FilePaths, ALRATRO_Isp_FilePathId.Dump.ToString(), this.cboBox_Path_DumpImage);
+                CaUtil.AdjUI_FilesLocationList(cfg.FilePaths, ALRATRO_Isp_FilePathId.IspImage.ToString(), this.cboBox_Path_Isp);
+                CaUtil.AdjUI_FilesLocationList(cfg.FilePaths, ALRATRO_Isp_FilePathId.UserCode.ToString(), this.cboBox_Path_UserCode);
+                CaUtil.AdjUI_FilesLocationList(cfg.FilePaths, ALRATRO_Isp_FilePathId.HwSetting.ToString(), this.cboBox_Path_HwSetting);
+                CaUtil.AdjUI_FilesLocationList(cfg.FilePaths, ALRATRO_Isp_FilePathId.FwImage.ToString(), this.cboBox_Path_FwImage);
+                CaUtil.AdjUI_FilesLocationList(cfg.FilePaths, ALRATRO_Isp_FilePathId.DataImage.ToString(), this.cboBox_Path_DataImage);
+                CaUtil.AdjUI_FilesLocationList(cfg.FilePaths, ALRATRO_Isp_FilePathId.Program.ToString(), this.cboBox_Path_ProgramImage);
+                CaUtil.AdjUI_FilesLocationList(cfg.FilePaths, ALRATRO_Isp_FilePathId.Dump.ToString(), this.cboBox_Path_DumpImage);
             }
             catch (Exception ex)
             {
@@ -183,7 +183,7 @@ namespace DrateTo.FunIsp
             return isNoError;
         }
 
-        private void GenImage_Updata()
+        private void GenImage_Update()
         {
             // Highlights the inputs the selected image type reads in GenImage. Full reads ISP and
             // UserCode. ISP reads HW and FW. UserCode reads HW, FW and Data.
@@ -286,21 +286,21 @@ namespace DrateTo.FunIsp
         private void rdoBtn_ImgType_Full_CheckedChanged(object sender, EventArgs e)
         {
             if (!bLoadOk) return;
-            GenImage_Updata();
+            GenImage_Update();
             SaveConfig();
         }
 
         private void rdoBtn_ImgType_ISP_CheckedChanged(object sender, EventArgs e)
         {
             if (!bLoadOk) return;
-            GenImage_Updata();
+            GenImage_Update();
             SaveConfig();
         }
 
         private void rdoBtn_ImgType_UserMode_CheckedChanged(object sender, EventArgs e)
         {
             if (!bLoadOk) return;
-            GenImage_Updata();
+            GenImage_Update();
             SaveConfig();
         }
 

@@ -44,8 +44,8 @@ namespace DrateTo.FunIsp
                 chkBox_ForceDisC_VCONN.Checked = cfg.ForceDisC_VCONN;
                 chkBox_DisableChipReset.Checked = cfg.DisableChipReset;
 
-                CaUtil.AdjUI_FilesLoactionList(cfg.FilePaths, Isp_FilePathId.Program.ToString(), cboBox_Path_Program);
-                CaUtil.AdjUI_FilesLoactionList(cfg.FilePaths, Isp_FilePathId.Dump.ToString(), cboBox_Path_Dump);
+                CaUtil.AdjUI_FilesLocationList(cfg.FilePaths, Isp_FilePathId.Program.ToString(), cboBox_Path_Program);
+                CaUtil.AdjUI_FilesLocationList(cfg.FilePaths, Isp_FilePathId.Dump.ToString(), cboBox_Path_Dump);
 
                 // Only the first byte of each address is used. A value outside a control's range
                 // throws, and the rest of the loading is skipped.

@@ -42,8 +42,8 @@ namespace DrateTo.FunIsp
                 chkBox_ForceDisC_CC.Checked = cfg.ForceDisC_CC;
                 chkBox_ForceDisC_VCONN.Checked = cfg.ForceDisC_VCONN;
                 chkBox_DisableChipReset.Checked = cfg.DisableChipReset;
-                CaUtil.AdjUI_FilesLoactionList(cfg.FilePaths, Isp_FilePathId.Program.ToString(), cboBox_Path_Program);
-                CaUtil.AdjUI_FilesLoactionList(cfg.FilePaths, Isp_FilePathId.Dump.ToString(), cboBox_Path_Dump);
+                CaUtil.AdjUI_FilesLocationList(cfg.FilePaths, Isp_FilePathId.Program.ToString(), cboBox_Path_Program);
+                CaUtil.AdjUI_FilesLocationList(cfg.FilePaths, Isp_FilePathId.Dump.ToString(), cboBox_Path_Dump);
 
                 // A value outside the control's range throws, and the rest of the loading is
                 // skipped.

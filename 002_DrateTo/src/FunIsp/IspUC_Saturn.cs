@@ -60,9 +60,9 @@ namespace DrateTo.FunIsp
                 numUD_Eeprom_PageSize.Value = cfg.EEPROM_PageSize;
                 numUD_Eeprom_WriteTime.Value = cfg.EEPROM_WriteTime;
 
-                CaUtil.AdjUI_FilesLoactionList(cfg.FilePaths, Saturn_FilePathId.Hw.ToString(), cboBox_Path_Hw);
-                CaUtil.AdjUI_FilesLoactionList(cfg.FilePaths, Saturn_FilePathId.Fw.ToString(), cboBox_Path_Fw);
-                CaUtil.AdjUI_FilesLoactionList(cfg.FilePaths, Saturn_FilePathId.RomCode.ToString(), cboBox_Path_OutputImage);
+                CaUtil.AdjUI_FilesLocationList(cfg.FilePaths, Saturn_FilePathId.Hw.ToString(), cboBox_Path_Hw);
+                CaUtil.AdjUI_FilesLocationList(cfg.FilePaths, Saturn_FilePathId.Fw.ToString(), cboBox_Path_Fw);
+                CaUtil.AdjUI_FilesLocationList(cfg.FilePaths, Saturn_FilePathId.RomCode.ToString(), cboBox_Path_OutputImage);
 
             }
             catch (Exception ex)

@@ -302,7 +302,7 @@ namespace DrateTo.FunRegMap
 
                 // Polling runs at the config's access interval.
                 timerGetData.Interval = regMap.AccInterval;
-                CaUtil.AdjUI_FilesLoactionList(regMap.FilePaths, "CMD", cboBox_Path);
+                CaUtil.AdjUI_FilesLocationList(regMap.FilePaths, "CMD", cboBox_Path);
 
                 // These defaults apply to chips the switch below does not change. dataList is
                 // cleared so ranges from a previous config do not pile up.

@@ -40,8 +40,8 @@ namespace DrateTo.FunRomUpdate
         {
             // Fills both lists from the saved paths stored under the Offline_Kit and
             // Offline_Target keys.
-            CaUtil.AdjUI_FilesLoactionList(cfg.FilePaths, FilePathId_RomUpdate.Offline_Kit.ToString(), cboBox_RomCode_Kit);
-            CaUtil.AdjUI_FilesLoactionList(cfg.FilePaths, FilePathId_RomUpdate.Offline_Target.ToString(), cboBox_RomCode_Target);
+            CaUtil.AdjUI_FilesLocationList(cfg.FilePaths, FilePathId_RomUpdate.Offline_Kit.ToString(), cboBox_RomCode_Kit);
+            CaUtil.AdjUI_FilesLocationList(cfg.FilePaths, FilePathId_RomUpdate.Offline_Target.ToString(), cboBox_RomCode_Target);
         }
 
         // For Save config

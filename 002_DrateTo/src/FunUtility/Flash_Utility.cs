@@ -112,11 +112,11 @@ namespace DrateTo.FunUtility
                 hexEditor_UD_Offset.Text = cfg.Partial_Offset.ToString("X6");
                 hexEditor_UD_Size.Text   = cfg.Partial_Size.ToString("X6");
 
-                CaUtil.AdjUI_FilesLoactionList(cfg.FilePaths, 
+                CaUtil.AdjUI_FilesLocationList(cfg.FilePaths, 
                                           Flash_Utility_FilePathId.Program.ToString(),
                                           cboBox_Path_ProgramImage);
 
-                CaUtil.AdjUI_FilesLoactionList(cfg.FilePaths, 
+                CaUtil.AdjUI_FilesLocationList(cfg.FilePaths, 
                                           Flash_Utility_FilePathId.Dump.ToString(),
                                           cboBox_Path_DumpImage);
 

@@ -120,8 +120,8 @@ namespace DrateTo.FunUtility
                 this.numUD_Eeprom_MemoryCapacity.Value = config.EEPROM_Capacity;
                 this.numUD_Eeprom_PageSize.Value = config.EEPROM_PageSize;
                 this.numUD_Eeprom_WriteTime.Value = config.EEPROM_WriteTime;
-                CaUtil.AdjUI_FilesLoactionList(config.FilePaths, I2_FilePathId.EEPROM_Program.ToString(), this.cboBox_Path_ProgramImage);
-                CaUtil.AdjUI_FilesLoactionList(config.FilePaths, I2_FilePathId.EEPROM_Dump.ToString(), this.cboBox_Path_DumpImage);
+                CaUtil.AdjUI_FilesLocationList(config.FilePaths, I2_FilePathId.EEPROM_Program.ToString(), this.cboBox_Path_ProgramImage);
+                CaUtil.AdjUI_FilesLocationList(config.FilePaths, I2_FilePathId.EEPROM_Dump.ToString(), this.cboBox_Path_DumpImage);
 
                 // Runs after the saved numbers are loaded, so for a type in the switch the preset
                 // capacity, page size and write time replace the saved ones.
@@ -633,7 +633,7 @@ namespace DrateTo.FunUtility
         /// </summary>
         public string CmdList(string strCmdList, List<string> rstList)
         {
-            byte bSalveAddr = 0;
+            byte bCmdSlaveAddr = 0;
             int nDelay = 0;
             byte[] buffTx = new byte[10];
 
@@ -654,7 +654,7 @@ namespace DrateTo.FunUtility
                         bool bDelayDone = false;
                         // Reset per line so nothing carries over. A D line whose delay does not
                         // parse falls through to a transfer to address 0xFF.
-                        bSalveAddr = 0xFF;
+                        bCmdSlaveAddr = 0xFF;
                         nTxRsp = 0;
                         nRxRsp = 0;
 
@@ -675,7 +675,7 @@ namespace DrateTo.FunUtility
 
                             if (string.Compare(temp[j], "S", true) == 0)
                             {
-                                bSalveAddr = byte.Parse(temp[j + 1], System.Globalization.NumberStyles.HexNumber);
+                                bCmdSlaveAddr = byte.Parse(temp[j + 1], System.Globalization.NumberStyles.HexNumber);
                             }
                             else if (string.Compare(temp[j], "W", true) == 0)
                             {
@@ -715,9 +715,9 @@ namespace DrateTo.FunUtility
                         if (bDelayDone)
                         {
                         }
-                        else if (dev.I2CM_ExecTask(bSalveAddr, usClock, nTxRsp, nRxRsp, buffTx, bRxData, false))
+                        else if (dev.I2CM_ExecTask(bCmdSlaveAddr, usClock, nTxRsp, nRxRsp, buffTx, bRxData, false))
                         {
-                            echo = string.Format("[S] {0:X2}", bSalveAddr);
+                            echo = string.Format("[S] {0:X2}", bCmdSlaveAddr);
                             if (nTxRsp != 0)
                                 echo += string.Format("  [W] {0}", CaConverter.ToHexStringWithSpace(buffTx));
                             if (nRxRsp != 0)

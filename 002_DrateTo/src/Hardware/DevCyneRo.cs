@@ -1112,7 +1112,7 @@ namespace DrateTo.Hardware
             return true;
         }
 
-        public Boolean Em_RegOp_MtpSectorErase(Boolean IsSop2, UInt16 nAdddr, UInt16 nLen)
+        public Boolean Em_RegOp_MtpSectorErase(Boolean IsSop2, UInt16 nAddr, UInt16 nLen)
         {
             // REG EFUSE CTRL0[0] = 1
             CmdItf.Cmd = Cmd_Em_Action;
@@ -1120,8 +1120,8 @@ namespace DrateTo.Hardware
             ExecuteCmd_Pre();
             bHidBuffer[nPos++] = (byte)(IsSop2 ? 0x01 : 0x00);
             bHidBuffer[nPos++] = (byte)EmAct_MtpSectorErase;
-            bHidBuffer[nPos++] = CaConverter.Msb(nAdddr);
-            bHidBuffer[nPos++] = CaConverter.Lsb(nAdddr);
+            bHidBuffer[nPos++] = CaConverter.Msb(nAddr);
+            bHidBuffer[nPos++] = CaConverter.Lsb(nAddr);
             bHidBuffer[nPos++] = CaConverter.Msb(nLen);
             bHidBuffer[nPos++] = CaConverter.Lsb(nLen);
 

@@ -93,16 +93,16 @@ namespace DrateTo.PrinoRex
         /// <summary>
         /// Generate ISP image
         /// </summary>
-        /// <param name="strFieHw"></param>
+        /// <param name="strFileHw"></param>
         /// <param name="strFileFw"></param>
         /// <param name="strFileOut"></param>
         /// <param name="bStdOut"></param>
         /// <returns></returns>
-        public static bool GenImage_Isp(String strFieHw, String strFileFw, String strFileOut, bool bStdOut = false)
+        public static bool GenImage_Isp(String strFileHw, String strFileFw, String strFileOut, bool bStdOut = false)
         {
             IsStdOut = bStdOut;
             imageType = ImageType.ISP;
-            strFile_HW = strFieHw;
+            strFile_HW = strFileHw;
             strFile_FW = strFileFw;
             strFile_Out = strFileOut;
 

@@ -33,7 +33,7 @@ namespace DrateTo.PrinoRex
             bLoadOk = true;
         }
 
-        private void Deocde_MJPEG(string strFile)
+        private void Decode_MJPEG(string strFile)
         {
             int pos = 0;
             List<JpegTag> lstJpegTag = new List<JpegTag>();
@@ -132,7 +132,7 @@ namespace DrateTo.PrinoRex
             //-------------------------------------------------
             // case ~
             //-------------------------------------------------
-            if (tag.marker == JpegMarker.APP0) JEPG_APP0(pos);
+            if (tag.marker == JpegMarker.APP0) JPEG_APP0(pos);
             else if (tag.marker == JpegMarker.COM) JPEG_COM(pos);
             else if(tag.marker == JpegMarker.SOF0) JPEG_SOF0(pos);
             else if(tag.marker == JpegMarker.SOS) JPEG_SOS(pos);
@@ -143,7 +143,7 @@ namespace DrateTo.PrinoRex
         /// Xdensity 2, Ydensity 2, thumbnail width 1 and height 1, then 3 bytes per thumbnail
         /// pixel. A 16x8 thumbnail carries 384 bytes.
         /// </summary>
-        private void JEPG_APP0(int pos)
+        private void JPEG_APP0(int pos)
         {
             Out_Detail(0, JPEG_Field("Identifier") + string.Format("{0}", CaConverter.ToHexStringWithSpace(bData, pos, 5)));
             Out_Detail(0, JPEG_Field("") + string.Format("{0}", Encoding.Default.GetString(bData, pos, 5)));
@@ -1441,7 +1441,7 @@ namespace DrateTo.PrinoRex
 
                 if (format == VideoFormat.HEVC)Decode_HEVC(strFile);
                 else if(format == VideoFormat.H264)Decode_HEVC(strFile, true);
-                else if(format == VideoFormat.MJPEG) Deocde_MJPEG(strFile);
+                else if(format == VideoFormat.MJPEG) Decode_MJPEG(strFile);
                 tableModel.Selections.Clear();
                 // Selects and decodes the first unit so the detail pane is filled right after
                 // loading.

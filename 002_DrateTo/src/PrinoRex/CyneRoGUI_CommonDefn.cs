@@ -39,7 +39,7 @@ namespace DrateTo.PrinoRex
         /// Declared double even though the names use the dw prefix, so the interval values here are
         /// not limited to whole numbers.
         /// </summary>
-        public double dwFrameIntervaMax = 0, dwFrameIntervaMin = 0;
+        public double dwFrameIntervalMax = 0, dwFrameIntervalMin = 0;
         public uint dwMaxVideoFrameSize = 0;
         public uint dwMaxPayloadTransferSize_UnUsed = 0;
         /// <summary>
@@ -48,7 +48,7 @@ namespace DrateTo.PrinoRex
         public uint Off_dwResolution = 0;
         public uint Off_dwMaxVideoFrameBufferSize = 0;
         public uint Off_dwDefaultFrameInterval = 0;
-        public uint Off_dwFrameIntervall = 0;
+        public uint Off_dwFrameInterval = 0;
     }
 
     public class EncodeCfg

@@ -342,7 +342,7 @@ namespace DrateTo.PrinoRex
                                 streamInfoList[ep].Off_dwDefaultFrameInterval = (UInt32)ALRATRO_GenImg.DB_DataType_GenData_Desc(
                                     strOutPath, IsConfigHere, 
                                     Signature_Get_Position_Uvc_dwDefaultFrameInterval, ep);
-                                streamInfoList[ep].Off_dwFrameIntervall = (UInt32)ALRATRO_GenImg.DB_DataType_GenData_Desc(
+                                streamInfoList[ep].Off_dwFrameInterval = (UInt32)ALRATRO_GenImg.DB_DataType_GenData_Desc(
                                     strOutPath, IsConfigHere, 
                                     Signature_Get_Position_Uvc_dwFrameIntervall, ep);
                             }
@@ -1401,16 +1401,16 @@ namespace DrateTo.PrinoRex
                     si.bFormatIndex = (byte)(formatIdx + 1);
                     si.bFrameIndex = (byte)(frameIdx + 1);
                     // Min and max are taken over converted intervals. A higher fps gives a smaller
-                    // interval, so dwFrameIntervaMin belongs to the highest rate.
-                    si.dwFrameIntervaMin = si.dwFrameIntervaMax = Format_GetInterval(format, frame, 0);
+                    // interval, so dwFrameIntervalMin belongs to the highest rate.
+                    si.dwFrameIntervalMin = si.dwFrameIntervalMax = Format_GetInterval(format, frame, 0);
                     minInterval = maxInterval = frame.FrameInterval[0];
                 }
                 else
                 {
                     if (frame.FrameInterval[idx] < minInterval) minInterval = frame.FrameInterval[idx];
                     if (frame.FrameInterval[idx] > maxInterval) maxInterval = frame.FrameInterval[idx];
-                    if (tmp < si.dwFrameIntervaMin) si.dwFrameIntervaMin = Format_GetInterval(format, frame, idx);
-                    if (tmp > si.dwFrameIntervaMax) si.dwFrameIntervaMax = Format_GetInterval(format, frame, idx);
+                    if (tmp < si.dwFrameIntervalMin) si.dwFrameIntervalMin = Format_GetInterval(format, frame, idx);
+                    if (tmp > si.dwFrameIntervalMax) si.dwFrameIntervalMax = Format_GetInterval(format, frame, idx);
                 }
             }
 
@@ -1501,13 +1501,13 @@ namespace DrateTo.PrinoRex
                 strData += string.Format(" 0x{0:X2},", streamInfoList[i].bFrameIndex);
                 strData += string.Format(" 0x{0:X4},", streamInfoList[i].dwWidth);
                 strData += string.Format(" 0x{0:X4},", streamInfoList[i].dwHeight);
-                strData += string.Format(" 0x{0:X8},", (uint)streamInfoList[i].dwFrameIntervaMin);
-                strData += string.Format(" 0x{0:X8},", (uint)streamInfoList[i].dwFrameIntervaMax);
+                strData += string.Format(" 0x{0:X8},", (uint)streamInfoList[i].dwFrameIntervalMin);
+                strData += string.Format(" 0x{0:X8},", (uint)streamInfoList[i].dwFrameIntervalMax);
                 strData += string.Format(" 0x{0:X8},", streamInfoList[i].dwMaxVideoFrameSize);
                 strData += string.Format(" 0x{0:X8},", streamInfoList[i].Off_dwResolution);
                 strData += string.Format(" 0x{0:X8},", streamInfoList[i].Off_dwMaxVideoFrameBufferSize);
                 strData += string.Format(" 0x{0:X8},", streamInfoList[i].Off_dwDefaultFrameInterval);
-                strData += string.Format(" 0x{0:X8} }},\n", streamInfoList[i].Off_dwFrameIntervall);
+                strData += string.Format(" 0x{0:X8} }},\n", streamInfoList[i].Off_dwFrameInterval);
             }
 
             strInfo += strData;

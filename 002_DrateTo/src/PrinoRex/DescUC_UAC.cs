@@ -78,7 +78,7 @@ namespace DrateTo.PrinoRex
 				tableModel_SampleFreq.Rows.Clear();
 				foreach (UAC_SampleFrequencyAlt freqAlt in descUAC.SampleFrequencyAltSet)
 				{
-					tableModel_SampleFreq.Rows.Add(CreateRow_SampleFrequence(freqAlt));
+					tableModel_SampleFreq.Rows.Add(CreateRow_SampleFrequency(freqAlt));
 				}
 
 				// This is set only after every field and row has loaded; an exception above leaves
@@ -182,7 +182,7 @@ namespace DrateTo.PrinoRex
 			}
 		}
 		#region Table Row
-		private Row CreateRow_SampleFrequence(UAC_SampleFrequencyAlt freqAlt)
+		private Row CreateRow_SampleFrequency(UAC_SampleFrequencyAlt freqAlt)
 		{
 			Row row = new Row();
 			
@@ -259,9 +259,9 @@ namespace DrateTo.PrinoRex
 		{
 			UAC_SampleFrequencyAlt alt = new UAC_SampleFrequencyAlt();
 			if (tableModel_SampleFreq.Selections.SelectedItems.Length == 0)
-				tableModel_SampleFreq.Rows.Add(CreateRow_SampleFrequence(alt));
+				tableModel_SampleFreq.Rows.Add(CreateRow_SampleFrequency(alt));
 			else
-				tableModel_SampleFreq.Rows.Insert(GetSelectedIndex(tableModel_SampleFreq), CreateRow_SampleFrequence(alt));
+				tableModel_SampleFreq.Rows.Insert(GetSelectedIndex(tableModel_SampleFreq), CreateRow_SampleFrequency(alt));
 		}
 
 		private void btn_Delete_SampleFreq_Click(object sender, EventArgs e)

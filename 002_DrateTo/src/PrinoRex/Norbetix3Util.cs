@@ -17,7 +17,7 @@ namespace DrateTo.PrinoRex
             try
             {
                 int n;
-                int bitWrited = 0;
+                int bitsPending = 0;
                 string strLine;
                 string[] bufList = null;
                 ushort firstReg, secondReg, thirdReg;
@@ -37,26 +37,26 @@ namespace DrateTo.PrinoRex
                     thirdReg = (ushort)(ushort.Parse(bufList[2]) & 0x3FF);
                     // Bits are packed MSB-first: each row shifts 30 new bits in below whatever
                     // bits are still left over from earlier rows.
-                    reg = (reg << 10) | firstReg; bitWrited += 10;
-                    reg = (reg << 10) | secondReg; bitWrited += 10;
-                    reg = (reg << 10) | thirdReg; bitWrited += 10;
+                    reg = (reg << 10) | firstReg; bitsPending += 10;
+                    reg = (reg << 10) | secondReg; bitsPending += 10;
+                    reg = (reg << 10) | thirdReg; bitsPending += 10;
                     // Emit whole bytes from the top of the pending bits. For example, the first
                     // row gives 30 bits, which writes 3 bytes and keeps 6 bits. The next row
                     // brings that to 36 bits, writing 4 bytes and keeping 4.
-                    while (bitWrited >= 8)
+                    while (bitsPending >= 8)
                     {
-                        n = bitWrited - 8;
+                        n = bitsPending - 8;
                         byte data = (byte)(reg >> (n));
                         // Clears the bits just written so only the remaining n low bits stay in
                         // reg.
                         reg &= ~(ulong)(data << n);
                         srDst.WriteByte(data);
-                        bitWrited -= 8;
+                        bitsPending -= 8;
                     }
                 }
-                if (bitWrited > 0)
+                if (bitsPending > 0)
                 {
-                    srDst.WriteByte((byte)(reg << (8 - bitWrited)));
+                    srDst.WriteByte((byte)(reg << (8 - bitsPending)));
                 }
                 srSrc.Close(); srDst.Close();
                 CaUtil.ShowMsgBox_Ok(filePathDst + " ok");

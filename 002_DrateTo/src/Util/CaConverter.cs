@@ -243,11 +243,11 @@ namespace DrateTo.Util
         /// </summary>
         public static String FormatHexString(String strData)
         {
-            int nStrLem = strData.Length;
+            int nStrLen = strData.Length;
             String strNewData = "";
 
             int i = 0;
-            while (i < nStrLem)
+            while (i < nStrLen)
             {
                 if (HexChar.IndexOf(strData.Substring(i, 1)) == -1) { i += 1; continue; }
                 else

@@ -387,7 +387,7 @@ namespace DrateTo.Util
         /// <summary>
         /// Fills the combo box with the recent files of strID, newest first, and selects the newest.
         /// </summary>
-        public static void AdjUI_FilesLoactionList(List<FilePaths> list, string strID, ComboBox cboBox)
+        public static void AdjUI_FilesLocationList(List<FilePaths> list, string strID, ComboBox cboBox)
         {
             cboBox.Items.Clear();
             FilePaths filePaths = FindFilePaths(list, strID);
