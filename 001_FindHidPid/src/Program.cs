@@ -6,11 +6,11 @@ namespace FindHidPid
 {
 	class Program : Win32
 	{
-		public static int DEV_VID = (int)0x1E4E;
-		public static int DEV_PID = (int)0x7204;
-		public static int DEV_PID_EJ899_HID = (int)0x720B;
-		public static int DEV_PID_EJ899_HID_Billboard = (int)0x720C;
-		public static int DEV_PID_CYNERO = (int)0x720D;
+		public static int DEV_VID = 0x1E4E;
+		public static int DEV_PID = 0x7204;
+		public static int DEV_PID_EJ899_HID = 0x720B;
+		public static int DEV_PID_EJ899_HID_Billboard = 0x720C;
+		public static int DEV_PID_CYNERO = 0x720D;
 		
 		/// <summary>
 		/// Product ids are tried in a fixed order and the first found becomes the exit code; -1

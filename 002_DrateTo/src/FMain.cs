@@ -826,7 +826,7 @@ namespace DrateTo
                 // Int16, 5 to 8 as Int32, 9 or more as Int64. For example 0x8000 shows -32768,
                 // 0x12345 shows 74565 and 0xFFFFFFFF shows -1.
                 if (length > 8)
-                    tsTxtBox_DecSign.Text = ((Int64)hexNumber).ToString();
+                    tsTxtBox_DecSign.Text = hexNumber.ToString();
                 else if (length > 4)
                     tsTxtBox_DecSign.Text =((Int32)hexNumber).ToString();
                 else

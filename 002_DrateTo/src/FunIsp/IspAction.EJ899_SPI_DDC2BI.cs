@@ -743,7 +743,7 @@ namespace DrateTo.FunIsp
                 }
 
                 //Task: Write Data to Target I2C
-                if (!dev.I2CM_ExecTaskEx(ispInfo.DCC2BI_ddc_desc_addr, ispInfo.I2C_Clock, (ushort)I2C_index, 0, DDC2BI_ram_addr, (ushort)(DDC2BI_ram_addr + I2C_index))) return false;
+                if (!dev.I2CM_ExecTaskEx(ispInfo.DCC2BI_ddc_desc_addr, ispInfo.I2C_Clock, I2C_index, 0, DDC2BI_ram_addr, (ushort)(DDC2BI_ram_addr + I2C_index))) return false;
                 if (!E1_Wait_ACK(0, 0, SysDelay.mTime_3k))
                 {
                     return false;

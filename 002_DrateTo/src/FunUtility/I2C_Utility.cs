@@ -930,7 +930,7 @@ namespace DrateTo.FunUtility
 
                             bDevAddr = EEPROM_Get_DeviceAddr(opType, i);
 
-                            if (!dev.I2CM_ExecTask(bDevAddr, usClock, nData, (ushort)EEPROM_PageSize, bTxData, bRxData, false))
+                            if (!dev.I2CM_ExecTask(bDevAddr, usClock, nData, EEPROM_PageSize, bTxData, bRxData, false))
                                 throw new Exception(ErrCode.Err_Description);
 
                             Array.Copy(bRxData, 0, bRead, i, (long)EEPROM_PageSize);

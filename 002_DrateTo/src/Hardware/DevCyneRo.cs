@@ -988,7 +988,7 @@ namespace DrateTo.Hardware
             CmdItf.Cmd = Cmd_Em_Ctrl;
 
             ExecuteCmd_Pre();
-            bHidBuffer[nPos++] = (byte)bCtrl;
+            bHidBuffer[nPos++] = bCtrl;
             nRspLen = 0;
             return ExecuteCmd();
         }
@@ -1003,7 +1003,7 @@ namespace DrateTo.Hardware
 
             ExecuteCmd_Pre();
             bHidBuffer[nPos++] = (byte)(IsSop2 ? 0x01 : 0x00);
-            bHidBuffer[nPos++] = (byte)bType;
+            bHidBuffer[nPos++] = bType;
             nRspLen = 5;
             return ExecuteCmd();
         }
@@ -1017,7 +1017,7 @@ namespace DrateTo.Hardware
 
             ExecuteCmd_Pre();
             bHidBuffer[nPos++] = (byte)(IsSop2 ? 0x01 : 0x00);
-            bHidBuffer[nPos++] = (byte)EmOp_RegRead;
+            bHidBuffer[nPos++] = EmOp_RegRead;
             bHidBuffer[nPos++] = CaConverter.Msb(addr);
             bHidBuffer[nPos++] = CaConverter.Lsb(addr);
             bHidBuffer[nPos++] = CaConverter.Msb(len);
@@ -1045,7 +1045,7 @@ namespace DrateTo.Hardware
 
             ExecuteCmd_Pre();
             bHidBuffer[nPos++] = (byte)(IsSop2 ? 0x01 : 0x00);
-            bHidBuffer[nPos++] = (byte)EmOp_RegWrite;
+            bHidBuffer[nPos++] = EmOp_RegWrite;
             bHidBuffer[nPos++] = CaConverter.Msb(addr);
             bHidBuffer[nPos++] = CaConverter.Lsb(addr);
             bHidBuffer[nPos++] = CaConverter.Msb(1);
@@ -1079,12 +1079,12 @@ namespace DrateTo.Hardware
 
             ExecuteCmd_Pre();
             bHidBuffer[nPos++] = (byte)(IsSop2 ? 0x01 : 0x00);
-            bHidBuffer[nPos++] = (byte)EmOp_RegWriteByte;
+            bHidBuffer[nPos++] = EmOp_RegWriteByte;
             bHidBuffer[nPos++] = CaConverter.Msb(addr);
             bHidBuffer[nPos++] = CaConverter.Lsb(addr);
             bHidBuffer[nPos++] = CaConverter.Msb(7);
             bHidBuffer[nPos++] = CaConverter.Lsb(7);
-            bHidBuffer[nPos++] = (byte)bData;
+            bHidBuffer[nPos++] = bData;
 
             nRspLen = Offset_Rsp_Data;
             return ExecuteCmd();
@@ -1097,7 +1097,7 @@ namespace DrateTo.Hardware
 
             ExecuteCmd_Pre();
             bHidBuffer[nPos++] = (byte)(IsSop2 ? 0x01 : 0x00);
-            bHidBuffer[nPos++] = (byte)EmAct_Identify;
+            bHidBuffer[nPos++] = EmAct_Identify;
 
             // Identify always returns 256 data bytes after the 5-byte header, so the reply is 261
             // bytes and uses the 275-byte report.
@@ -1119,7 +1119,7 @@ namespace DrateTo.Hardware
 
             ExecuteCmd_Pre();
             bHidBuffer[nPos++] = (byte)(IsSop2 ? 0x01 : 0x00);
-            bHidBuffer[nPos++] = (byte)EmAct_MtpSectorErase;
+            bHidBuffer[nPos++] = EmAct_MtpSectorErase;
             bHidBuffer[nPos++] = CaConverter.Msb(nAddr);
             bHidBuffer[nPos++] = CaConverter.Lsb(nAddr);
             bHidBuffer[nPos++] = CaConverter.Msb(nLen);
@@ -1136,7 +1136,7 @@ namespace DrateTo.Hardware
 
             ExecuteCmd_Pre();
             bHidBuffer[nPos++] = (byte)(IsSop2 ? 0x01 : 0x00);
-            bHidBuffer[nPos++] = (byte)EmAct_MtpSectorRead;
+            bHidBuffer[nPos++] = EmAct_MtpSectorRead;
             bHidBuffer[nPos++] = CaConverter.Msb(nAddr);
             bHidBuffer[nPos++] = CaConverter.Lsb(nAddr);
 
@@ -1158,7 +1158,7 @@ namespace DrateTo.Hardware
 
             ExecuteCmd_Pre();
             bHidBuffer[nPos++] = (byte)(IsSop2 ? 0x01 : 0x00);
-            bHidBuffer[nPos++] = (byte)EmAct_MtpSectorWrite;
+            bHidBuffer[nPos++] = EmAct_MtpSectorWrite;
             bHidBuffer[nPos++] = CaConverter.Msb(nAddr);
             bHidBuffer[nPos++] = CaConverter.Lsb(nAddr);
             bHidBuffer[nPos++] = CaConverter.Msb(len);
@@ -1177,7 +1177,7 @@ namespace DrateTo.Hardware
 
             ExecuteCmd_Pre();
             bHidBuffer[nPos++] = (byte)(IsSop2 ? 0x01 : 0x00);
-            bHidBuffer[nPos++] = (byte)(bType);
+            bHidBuffer[nPos++] = bType;
             // The data follows the 5-byte header, so the reply asks for 5 + nLen bytes.
             nRspLen = 5 + nLen;
             if (!ExecuteCmd())
@@ -1197,7 +1197,7 @@ namespace DrateTo.Hardware
             //已測試正常: Poseidon，已通過writesn->readsn驗證
             ExecuteCmd_Pre();
             bHidBuffer[nPos++] = (byte)(IsSop2 ? 0x01 : 0x00);
-            bHidBuffer[nPos++] = (byte)bType;
+            bHidBuffer[nPos++] = bType;
             bHidBuffer[nPos++] = CaConverter.Msb(nStartAddr);
             bHidBuffer[nPos++] = CaConverter.Lsb(nStartAddr);
             bHidBuffer[nPos++] = CaConverter.Msb(nLen);

@@ -199,13 +199,13 @@ namespace DrateTo.PrinoRex
             {
                 case VideoFormat.RGB24_DS: // 3Byte
                 case VideoFormat.P010:
-                    nFrameSize = (int)nFrameSize * 3;
+                    nFrameSize = nFrameSize * 3;
                     break;
                 case VideoFormat.AYUV: // 4byte + Alpha
                 case VideoFormat.ARGB32_DS:
                 case VideoFormat.Y410:
                 case VideoFormat.Y210:
-                    nFrameSize = (int)nFrameSize * 4;
+                    nFrameSize = nFrameSize * 4;
                     break;
                 case VideoFormat.NV12:
                 case VideoFormat.NV21:
@@ -217,7 +217,7 @@ namespace DrateTo.PrinoRex
                 case VideoFormat.YUY2:
                 case VideoFormat.UYVY:
                 case VideoFormat.YVYU:
-                    nFrameSize = (int)nFrameSize * 2;
+                    nFrameSize = nFrameSize * 2;
                     break;
                 
             }

@@ -323,7 +323,7 @@ namespace DrateTo.PrinoRex
         private void Thread_RunAll(FW_DEF_ALG alg)
         {
             if (alg == FW_DEF_ALG.FMT_MJPEG)
-                frmSeqStop = (int)(TEST_FRAME_COUNT - 1);
+                frmSeqStop = TEST_FRAME_COUNT - 1;
             else
                 frmSeqStop = TEST_FRAME_COUNT;
 

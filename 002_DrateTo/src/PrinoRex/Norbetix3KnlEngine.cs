@@ -694,7 +694,7 @@ namespace DrateTo.PrinoRex
                 devHid.R32_BurstWrite_Init(P001_ADDR_DATA);
                 devHid.R32_BurstWrite_Add(P001_CMD_CROP_XY_WH, false);
                 devHid.R32_BurstWrite_Add((((uint)UC_P001.CFG_CROP_H << 16) + UC_P001.CFG_CROP_W), false);
-                devHid.R32_BurstWrite_Add((((uint)valY << 16) + valX), true);
+                devHid.R32_BurstWrite_Add(((valY << 16) + valX), true);
 
                 // REQ
                 devHid.R32_Write(P001_ADDR_REQ, P001_REQ);

@@ -132,7 +132,7 @@ namespace DrateTo.Util
 				sum += b;
 			}
 
-			return (byte)(sum);
+			return sum;
 		}
 
 		/// <summary>
