@@ -147,7 +147,7 @@ namespace DrateTo.FunHwSetting
                 GenImg_AddReg(61876, 2, 0);      // Patch-OFF02
                 GenImg_AddReg(61880, 2, (uint)bFwImage.Length);  // FW Len
                 GenImg_AddReg(61888, 1, 1);      // ODM control FW length hash is enable
-                GenImg_AddReg(61894, 1, nFwXOR); // FW encode value
+                GenImg_AddReg(EJ732.RegAdr_DMA_XOR_VALUE, 1, nFwXOR); // FW encode value
                 GenImg_AddReg(61896, 4, 0xFFFFFFFF); // FW Encode-xK
                 GenImg_AddReg(61900, 4, Checksum.Get_CRC(ChecksumAlg.CRC32, bFwImage));    // FW Length Hash-32
                 GenImg_AddReg(61692, 1, 0);      // Only One Set Flag     // Set only one setting data
@@ -157,7 +157,7 @@ namespace DrateTo.FunHwSetting
                 sfBinOut.WriteByte(0x0E);
                 sfBinOut.Write(bHwSetting, 0, bHwSetting.Length);
 
-                GenImg_AddReg(37112, 4, BitConverter.ToUInt32(EJ732.RegVal_VER_FW, 0));      // Override HW Profile, same as VER_FW
+                GenImg_AddReg(EJ732.RegAdr_VER_FW, 4, BitConverter.ToUInt32(EJ732.RegVal_VER_FW, 0));      // Override HW Profile, same as VER_FW
                 GenImg_AddReg(61908, 4, 0);                     // Calc_Check Flag, which means do not kill setting if hash not match
                 // Placeholder for the HW-setting CRC32, filled in after the bytes before it are
                 // final.

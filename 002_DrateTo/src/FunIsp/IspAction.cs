@@ -1,3 +1,4 @@
+using DrateTo.FunHwSetting;
 using DrateTo.Util;
 using System;
 using System.Collections.Generic;
@@ -808,12 +809,12 @@ namespace DrateTo.FunIsp
                             nIdx = (int)blkList_R[i].Addr + j;
                             // These ranges are left out of the compare and only reported once at
                             // the end.
-                            if (nIdx >= 0x0B && nIdx <= 0x0F)
+                            if (nIdx >= EJ732.IMAGE_OFF_CRC32_SIGNATURE && nIdx <= 0x0F)
                             {
                                 bSkipCrc = true;
                             }
                             else if (
-                                (nIdx >= 0x1000 && nIdx <= 0x1007) || (nIdx >= 0x1010 && nIdx <= 0x1017)
+                                (nIdx >= EJ732.IMAGE_OFF_TRIM_PD1_S && nIdx <= EJ732.IMAGE_OFF_TRIM_PD1_E) || (nIdx >= EJ732.IMAGE_OFF_TRIM_PD2_S && nIdx <= EJ732.IMAGE_OFF_TRIM_PD2_E)
                                 )
                             {
                                 bSkipTrimCode = true;

@@ -854,23 +854,23 @@ namespace DrateTo.Hardware
         {
             byte bData = 0;
 
-            if (!RegRead(0x11, 0xF004, ref bData)) return false;
+            if (!RegRead(Cmd_RegOp_Path_Local, 0xF004, ref bData)) return false;
             bData &= 0xEF;
-            if (!RegWrite(0x11, 0xF004, bData)) return false;
+            if (!RegWrite(Cmd_RegOp_Path_Local, 0xF004, bData)) return false;
 
             // The clock field in bits 0 and 1 is set to 1 (60 MHz) and bit 4 doubles it; bit 4 was
             // cleared and written first so the divider changes while doubling is off.
             bData &= 0xFC;
             bData |= 1;   // 60MHz
             bData |= 0x10;
-            if (!RegWrite(0x11, 0xF004, bData)) return false;   // 60*2=120MHz
+            if (!RegWrite(Cmd_RegOp_Path_Local, 0xF004, bData)) return false;   // 60*2=120MHz
             return true;
         }
 
         public Boolean EJ899_Kit_GPIO3_Init()
         {
-            if (!RegWrite(0x11, 0x80F0, 0x00)) return false;
-            if (!RegWrite(0x11, 0x80F1, 0x00)) return false;
+            if (!RegWrite(Cmd_RegOp_Path_Local, 0x80F0, 0x00)) return false;
+            if (!RegWrite(Cmd_RegOp_Path_Local, 0x80F1, 0x00)) return false;
             return true;
         }
 
@@ -878,15 +878,15 @@ namespace DrateTo.Hardware
         {
             byte bData = 0;
 
-            if (!RegRead(0x11, 0x80e2, ref bData)) return false;
+            if (!RegRead(Cmd_RegOp_Path_Local, 0x80e2, ref bData)) return false;
             if (IsH)
             {
                 // Clearing bits 6 and 7 drives the pin high, and setting them drives it low.
-                if (!RegWrite(0x11, 0x80e2, (byte) (bData & 0x3f))) return false;
+                if (!RegWrite(Cmd_RegOp_Path_Local, 0x80e2, (byte) (bData & 0x3f))) return false;
             }
             else
             {
-                if (!RegWrite(0x11, 0x80e2, (byte) (bData | 0xc0))) return false;
+                if (!RegWrite(Cmd_RegOp_Path_Local, 0x80e2, (byte) (bData | 0xc0))) return false;
             }
             return true;
         }
@@ -898,9 +898,9 @@ namespace DrateTo.Hardware
                 byte bData = 0;
 
                 // VMIC
-                if (!RegRead(0x11, 0x807B, ref bData)) return false;
+                if (!RegRead(Cmd_RegOp_Path_Local, 0x807B, ref bData)) return false;
                 bData &= 0xef;
-                if (!RegWrite(0x11, 0x807B, bData)) return false;
+                if (!RegWrite(Cmd_RegOp_Path_Local, 0x807B, bData)) return false;
                 System.Threading.Thread.Sleep(200);
             }
             else
@@ -908,18 +908,18 @@ namespace DrateTo.Hardware
                 byte bData = 0;
 
                 // Vconn Enable
-                if (!RegWrite(0x11, 0x835C, 0xff)) return false;    // P6 output
-                if (!RegWrite(0x11, 0x835D, 0x03)) return false;    // Ecc_AuxP_1p1_SEL
-                if (!RegWrite(0x11, 0x80A9, 0xff)) return false;    // CC- attach LOW
+                if (!RegWrite(Cmd_RegOp_Path_Local, 0x835C, 0xff)) return false;    // P6 output
+                if (!RegWrite(Cmd_RegOp_Path_Local, 0x835D, 0x03)) return false;    // Ecc_AuxP_1p1_SEL
+                if (!RegWrite(Cmd_RegOp_Path_Local, 0x80A9, 0xff)) return false;    // CC- attach LOW
 
                 // MTP initiate
-                if (!RegRead(0x11, 0x8097, ref bData)) return false;
+                if (!RegRead(Cmd_RegOp_Path_Local, 0x8097, ref bData)) return false;
                 bData &= 0xFB;
-                if (!RegWrite(0x11, 0x8097, bData)) return false;
+                if (!RegWrite(Cmd_RegOp_Path_Local, 0x8097, bData)) return false;
 
-                if (!RegRead(0x11, 0x809A, ref bData)) return false;
+                if (!RegRead(Cmd_RegOp_Path_Local, 0x809A, ref bData)) return false;
                 bData |= 0x84;
-                if (!RegWrite(0x11, 0x809A, bData)) return false;
+                if (!RegWrite(Cmd_RegOp_Path_Local, 0x809A, bData)) return false;
                 System.Threading.Thread.Sleep(200);
             }
             return true;
@@ -927,60 +927,60 @@ namespace DrateTo.Hardware
 
         public Boolean EJ899_Kit_Init_899()
         {
-            if (!RegUpdate(0x11, 0x809A, 0x80, 0x00)) return false;
-            if (!RegUpdate(0x11, 0x809A, 0x04, 0x00)) return false;
-            if (!RegUpdate(0x11, 0x8097, 0x04, 0x04)) return false;
-            if (!RegWrite(0x11, 0x80A9, 0x0b)) return false;
-            if (!RegUpdate(0x11, 0x80D3, 0x20, 0x20)) return false;
+            if (!RegUpdate(Cmd_RegOp_Path_Local, 0x809A, 0x80, 0x00)) return false;
+            if (!RegUpdate(Cmd_RegOp_Path_Local, 0x809A, 0x04, 0x00)) return false;
+            if (!RegUpdate(Cmd_RegOp_Path_Local, 0x8097, 0x04, 0x04)) return false;
+            if (!RegWrite(Cmd_RegOp_Path_Local, 0x80A9, 0x0b)) return false;
+            if (!RegUpdate(Cmd_RegOp_Path_Local, 0x80D3, 0x20, 0x20)) return false;
             return true;
         }
 
         public Boolean EJ899_Kit_BMC_Clock()
         {
-            return RegUpdate(0x11, 0x80A4, 0x7F, 0x24);
+            return RegUpdate(Cmd_RegOp_Path_Local, 0x80A4, 0x7F, 0x24);
         }
 
         public Boolean EJ899_Kit_RXLV(byte rxlv)
         {
             if ((rxlv & 0x04) == 0)
             {
-                if (!RegUpdate(0x11, 0x8199, 0x10, 0x00)) return false;
+                if (!RegUpdate(Cmd_RegOp_Path_Local, 0x8199, 0x10, 0x00)) return false;
             }
             else
             {
-                if (!RegUpdate(0x11, 0x8199, 0x10, 0x10)) return false;
+                if (!RegUpdate(Cmd_RegOp_Path_Local, 0x8199, 0x10, 0x10)) return false;
             }
             // Bit 2 of rxlv selects 0x8199 bit 4, and bits 0 and 1 go into 0x80AF bits 4 and 5;
             // for example, rxlv 6 sets bit 4 and writes 0x20.
-            if (!RegUpdate(0x11, 0x80AF, 0x30, (byte)((rxlv & 0x03) << 4))) return false;
+            if (!RegUpdate(Cmd_RegOp_Path_Local, 0x80AF, 0x30, (byte)((rxlv & 0x03) << 4))) return false;
             return true;
         }
 
         public Boolean Kit_RegRead(UInt16 uiAddr, ref byte bData)
         {
-            return RegRead(0x11, uiAddr, ref bData);
+            return RegRead(Cmd_RegOp_Path_Local, uiAddr, ref bData);
         }
 
         public Boolean Kit_RegWrite(UInt16 uiAddr, byte bData)
         {
-            return RegWrite(0x11, uiAddr, bData);
+            return RegWrite(Cmd_RegOp_Path_Local, uiAddr, bData);
         }
 
         public Boolean Kit_RegUpdate(UInt16 uiAddr, byte bMask, byte bData)
         {
-            return RegUpdate(0x11, uiAddr, bMask, bData);
+            return RegUpdate(Cmd_RegOp_Path_Local, uiAddr, bMask, bData);
         }
 
         public Boolean Kit_RegRead_Burst(UInt16 uiAddr, byte[] bBuffer, int nOffset, int nCount)
         {
-            return RegRead_Burst(0x11, uiAddr, bBuffer, nOffset, nCount);
+            return RegRead_Burst(Cmd_RegOp_Path_Local, uiAddr, bBuffer, nOffset, nCount);
         }
 
         public Boolean Kit_RegWrite_Burst(Byte bCmd, UInt16 uiAddr, byte[] bBuffer, int nOffset, int nCount, Boolean IsMtp = false)
         {
             // bCmd and IsMtp are ignored: this always uses the local path with a normal burst
             // write.
-            return RegWrite_Burst(0x11, uiAddr, bBuffer, nOffset, nCount, false);
+            return RegWrite_Burst(Cmd_RegOp_Path_Local, uiAddr, bBuffer, nOffset, nCount, false);
         }
 
         public Boolean Em_Control(byte bCtrl)
