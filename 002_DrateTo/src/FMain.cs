@@ -707,9 +707,7 @@ namespace DrateTo
         }
         private void tsCboBox_USB_SelectedIndexChanged(object sender, EventArgs e)
         {
-            int nVidIdx = tsCboBox_USB.Text.IndexOf("VID");
-            if (nVidIdx >= 0)
-                UsbDevPathSelected = tsCboBox_USB.Text.Substring(nVidIdx);
+            tsCboBox_USB_TextChanged(sender, e);
         }
 
         #region Hex Calc
