@@ -189,6 +189,14 @@ namespace CyneRo.Tests
         }
 
         [Fact]
+        public void ScriptReadOfA4ByteAddressChipOverTheJLinkReturnsTheRegister()
+        {
+            List<string> rstList = new List<string>();
+            RegMapUtil.CmdList(Map(ChipType.RegAddr_4, new RegAcc_JLink()), "w 20001000 C3000000\nr 20001000", rstList);
+            Assert.Equal(new[] { "W 20001000 C3", "R 20001000  C3" }, rstList);
+        }
+
+        [Fact]
         public void GetInfoDumpsTheEJ899MtpToTheLogFolder()
         {
             RegMap regMap = Map(ChipType.EJ899, new RegAcc_CyneRo_I2C());

@@ -1818,9 +1818,8 @@ namespace DrateTo.FunRegMap
 
                     bData = I2C_ExecTask_RBuf[0];
                 }
+                else return false;
 
-                // On a RegAddr_1 chip with a path not listed, this returns true without reading,
-                // and bData is left unchanged.
                 return true;
             }
             else if (regMap.Chip == ChipType.RegAddr_2)
@@ -1831,9 +1830,8 @@ namespace DrateTo.FunRegMap
                 {
                     if (!dev_CyneRo.I2CM_ExecTask(regMap.RegMap_AccPath.SlaveAddr[0], (ushort)regMap.RegMap_AccPath.Clock, 2, 1, I2C_ExecTask_WBuf, I2C_ExecTask_RBuf)) return false;
                 }
+                else return false;
 
-                // For RegAddr_2 and 4-byte chips, any path other than CyneRo I2C returns true with
-                // bData taken from a stale receive buffer.
                 bData = I2C_ExecTask_RBuf[0];
                 return true;
             }
@@ -1845,6 +1843,15 @@ namespace DrateTo.FunRegMap
                 {
                     if (!dev_CyneRo.I2CM_ExecTask(regMap.RegMap_AccPath.SlaveAddr[0], (ushort)regMap.RegMap_AccPath.Clock, 4, 1, I2C_ExecTask_WBuf, I2C_ExecTask_RBuf)) return false;
                 }
+                else if (type == typeof(RegAcc_JLink))
+                {
+                    if (!dev_JLink.Read(usAddr, 1, I2C_ExecTask_RBuf)) return false;
+                }
+                else if (type == typeof(RegAcc_ALRATRO_USB))
+                {
+                    if (!dev_ALRATRO.R32_Local_BufRead(usAddr, I2C_ExecTask_RBuf, 0, 1)) return false;
+                }
+                else return false;
 
                 bData = I2C_ExecTask_RBuf[0];
                 return true;
