@@ -257,6 +257,24 @@ namespace CyneRo.Tests
         }
 
         [Fact]
+        public void DiscoverIdentityOfACableAfterAnAdapterUsesTheCableLayout()
+        {
+            // An adapter (DFP product type 4) answers first, then a passive cable (product type 3), each with one Product Type VDO.
+            PdMsg.strLogFile = TempFile("identity.txt");
+            PdMsg.swLog = new StreamWriter(PdMsg.strLogFile);
+            foreach (uint idHeader in new uint[] { 0x02001E4E, 0x18001E4E })
+            {
+                PdMsg.dataObj = new PdDataObjects(new uint[] { 0xFF00A041, idHeader, 0, 0x720D0100, 0x11 }.SelectMany(BitConverter.GetBytes).ToArray());
+                PdMsg.DataMessage_VendorDefined();
+            }
+            PdMsg.swLog.Close();
+
+            string strLog = File.ReadAllText(PdMsg.strLogFile);
+            Assert.Contains("Alternate Mode Adapter VDO 00_00_00_11", strLog);
+            Assert.Contains("Passive Cable VDO 00_00_00_11", strLog);
+        }
+
+        [Fact]
         public void AudioTestFollowsThePromptsAndLogsTheAnswers()
         {
             string strLog = RunPd(PdAction.AudioTest, page =>

@@ -573,8 +573,7 @@ namespace DrateTo.FunUtility
                             Add_Title("[Product Type VDO(s)]");
                         }
                         // productTypeVdo is set while index 1 (the ID Header) is decoded earlier
-                        // in this loop. Because it is static, it keeps the value from an earlier
-                        // message when this header sets nothing.
+                        // in this loop.
                         Add_DataObject(string.Format("{0}", productTypeVdo.ToDescription()), dataObj.valueList[oIdx]);
                         if (svdm_Version == Structured_VDM_Version.Version_10)
                         {
@@ -600,6 +599,9 @@ namespace DrateTo.FunUtility
             u32Tmp = CaConverter.GetBitsValue(dataObj.valueList[oIdx], 30, 1);
             Add_Data(string.Format("B30       {0, -44} {1}", "USB Communications Capable as a USB Device", u32Tmp));
             u32Tmp = CaConverter.GetBitsValue(dataObj.valueList[oIdx], 27, 3);
+            // A cable plug reports 3 (passive) or 4 (active) here; any other value starts from
+            // Unknown.
+            productTypeVdo = (u32Tmp == 3) ? Svdm_ProductTypeVdo.Passive_Cable : (u32Tmp == 4) ? Svdm_ProductTypeVdo.Active_Cable : Svdm_ProductTypeVdo.Unknown;
             // The product type is named only when IsDFP is false, meaning the bits are read as a
             // UFP product type.
             if (!IsDFP)
@@ -634,11 +636,12 @@ namespace DrateTo.FunUtility
             Add_Data(string.Format("B30       {0, -44} {1}", "USB Communications Capable as a USB Device", u32Tmp));
 
             u32Tmp = CaConverter.GetBitsValue(dataObj.valueList[oIdx], 27, 3);
+            productTypeVdo = (u32Tmp == 3) ? Svdm_ProductTypeVdo.Passive_Cable : (u32Tmp == 4) ? Svdm_ProductTypeVdo.Active_Cable : Svdm_ProductTypeVdo.Unknown;
             if (!IsDFP)
             {
                 Add_Data(string.Format("B29...27  {0, -44} {1} ({2})", "Product Type (UFP)", u32Tmp, ((Svdm_ProductType_UFP)u32Tmp).ToDescription()));
                 // UFP type 5 selects the Alternate Mode Adapter layout and type 6 selects the
-                // VCONN-powered device layout. Any other value leaves productTypeVdo unchanged.
+                // VCONN-powered device layout, in place of the cable layouts set above.
                 if (u32Tmp == 5)
                     productTypeVdo = Svdm_ProductTypeVdo.Alternate_Mode_Adapter;
                 else if (u32Tmp == 6)
