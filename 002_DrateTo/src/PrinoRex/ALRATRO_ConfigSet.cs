@@ -136,14 +136,17 @@ namespace DrateTo.PrinoRex
         private
         void bgWorker_DoWork(object sender, DoWorkEventArgs e)
         {
-            // Polls every 10 ms for a run request and never exits. The flag is cleared only after
-            // Thread_CmdList returns, so a request picks up whatever is in itemRun at that moment.
+            // Polls every 10 ms for a run request and never exits. The run and the clearing of the
+            // flag hold itemRun's lock, so RunItem waits for them before it fills the next request.
             while (true)
             {
                 if (bExec_CmdList)
                 {
-                    Thread_CmdList();
-                    bExec_CmdList = false;
+                    lock (itemRun)
+                    {
+                        Thread_CmdList();
+                        bExec_CmdList = false;
+                    }
                 }
 
 
@@ -322,39 +325,42 @@ namespace DrateTo.PrinoRex
         private
         void RunItem(TreeNode node)
         {
-            try
+            lock (itemRun)
             {
-                strRunNote = "";
-                // Cleared before the null checks, so an early return leaves an empty list and no
-                // run request.
-                itemRun.Clear();
-
-                if (node == null) return;
-                if (node.Tag == null) return;
-                if (node.Tag.GetType() == typeof(ClassSub))
+                try
                 {
-                    strRunNote = ((ClassSub)node.Tag).Name;
+                    strRunNote = "";
+                    // Cleared before the null checks, so an early return leaves an empty list and no
+                    // run request.
+                    itemRun.Clear();
 
-                    foreach (TreeNode subNode in node.Nodes)
+                    if (node == null) return;
+                    if (node.Tag == null) return;
+                    if (node.Tag.GetType() == typeof(ClassSub))
                     {
-                        // Every child of a subclass node is taken to carry an ItemR. The writes
-                        // run in tree order, top to bottom.
-                        itemRun.Add((ItemR)subNode.Tag);
+                        strRunNote = ((ClassSub)node.Tag).Name;
+
+                        foreach (TreeNode subNode in node.Nodes)
+                        {
+                            // Every child of a subclass node is taken to carry an ItemR. The writes
+                            // run in tree order, top to bottom.
+                            itemRun.Add((ItemR)subNode.Tag);
+                        }
                     }
-                }
-                else if (node.Tag.GetType() == typeof(ItemR))
-                {
-                    strRunNote = ((ItemR)node.Tag).Name;
+                    else if (node.Tag.GetType() == typeof(ItemR))
+                    {
+                        strRunNote = ((ItemR)node.Tag).Name;
 
-                    itemRun.Add((ItemR)node.Tag);
-                }
-                else return;
+                        itemRun.Add((ItemR)node.Tag);
+                    }
+                    else return;
 
-                // Set last, after itemRun and strRunNote are filled, so the polling worker never
-                // starts on a half-built list.
-                bExec_CmdList = true;
+                    // Set last, after itemRun and strRunNote are filled, so the polling worker never
+                    // starts on a half-built list.
+                    bExec_CmdList = true;
+                }
+                catch (Exception ex) { log.Error(ex); }
             }
-            catch (Exception ex) { log.Error(ex); }
         }
 
 
